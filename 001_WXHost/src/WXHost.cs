@@ -1,0 +1,589 @@
+namespace WXHost
+{
+    /// <summary>
+    /// _IHostEventHelperEvents_EventProvider
+    /// Wires delegates for the events of _IHostEventHelperEvents to sink helpers
+    /// that are advised on the underlying connection point.
+    /// </summary>
+    internal sealed partial class _IHostEventHelperEvents_EventProvider : WXHost._IHostEventHelperEvents_Event, System.IDisposable
+    {
+        /// <summary>
+        /// Held for the provider's lifetime so Init can look the connection point up again after
+        /// the last handler is removed.
+        /// </summary>
+        private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
+        /// <summary>
+        /// One sink helper per added handler, in the order they were added. It is null until the
+        /// first add and again after the last removal.
+        /// </summary>
+        private System.Collections.ArrayList m_aEventSinkHelpers;
+        /// <summary>
+        /// Null means no sinks are advised. The add methods test this field to decide whether Init
+        /// must run first.
+        /// </summary>
+        private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
+
+        /// <summary>
+        /// Looks up the connection point for this event interface and starts a fresh sink list. If
+        /// FindConnectionPoint fails, the interop call throws before either field is assigned, so
+        /// the next add tries the lookup again.
+        /// </summary>
+        private void Init () {
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint pCPT = null;
+            // Interface identifier of the event interface whose connection point is requested. The
+            // byte order must stay as written for the Guid(byte[]) constructor.
+            System.Guid riid = new System.Guid(new byte[] {
+                        14, 198, 91, 7, 106, 1, 97, 65, 181, 75, 164, 166, 
+                        139, 142, 12, 183});
+            m_ConnectionPointContainer.FindConnectionPoint(ref riid, out pCPT);
+            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pCPT));
+            m_aEventSinkHelpers = new System.Collections.ArrayList();
+        }
+
+        /// <summary>
+        /// Each add advises its own new sink, so every handler holds a separate connection. Adding
+        /// the same delegate twice advises two sinks, and the handler is then called twice per
+        /// event.
+        /// </summary>
+        public void add_OnHostExited (WXHost._IHostEventHelperEvents_OnHostExitedEventHandler value) {
+            // Add and remove share this lock, so the list and the connection point always change
+            // together.
+            System.Threading.Monitor.Enter(this);
+            try {
+                // This is true on first use and again after the last handler was removed, because
+                // removal clears both fields.
+                if ((m_ConnectionPoint == null)) 
+                {
+                    Init();
+                }
+                WXHost._IHostEventHelperEvents_SinkHelper newSink = new WXHost._IHostEventHelperEvents_SinkHelper();
+                int cookie = 0;
+                // Advise runs before the sink joins the list. If Advise throws, the list is
+                // unchanged and nothing is left to unadvise.
+                m_ConnectionPoint.Advise(newSink, out cookie);
+                // The cookie is the only handle Unadvise accepts, so it is kept with the sink that
+                // owns it.
+                newSink.m_dwCookie = cookie;
+                // Only this event's delegate is set on the sink. Its other delegate fields stay
+                // null, which the remove methods depend on.
+                newSink.m_OnHostExitedDelegate = value;
+                m_aEventSinkHelpers.Add(newSink);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        /// <summary>
+        /// Removes one subscription: the earliest-added sink whose delegate equals the one given. A
+        /// delegate that was never added, or a call with no handlers at all, does nothing.
+        /// </summary>
+        public void remove_OnHostExited (WXHost._IHostEventHelperEvents_OnHostExitedEventHandler value) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                // Null when nothing was ever added or after the last handler was removed.
+                if ((m_aEventSinkHelpers != null)) 
+                {
+                    for (
+                      int index = 0; 
+                      index < m_aEventSinkHelpers.Count; 
+                      index = index + 1) {
+                        WXHost._IHostEventHelperEvents_SinkHelper processor = ((WXHost._IHostEventHelperEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                        // The null check skips sinks that were advised for other events of this
+                        // interface. Delegate Equals matches on the same target and method, not on
+                        // identity.
+                        if (((processor.m_OnHostExitedDelegate != null) 
+                                    && processor.m_OnHostExitedDelegate.Equals(value))) 
+                        {
+                            // The sink leaves the list before Unadvise. If Unadvise throws, the
+                            // sink is not in the list any more.
+                            m_aEventSinkHelpers.RemoveAt(index);
+                            m_ConnectionPoint.Unadvise(processor.m_dwCookie);
+                            // The connection point is kept only while at least one sink is
+                            // advised.
+                            if ((m_aEventSinkHelpers.Count == 0)) 
+                            {
+                                // Drops this runtime's reference to the connection point. Clearing
+                                // both fields afterwards makes the next add call Init again.
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            // Stops after the first match, so duplicate adds need one remove each.
+                            // Stopping here also avoids indexing the list after it has been set to
+                            // null.
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        /// <summary>
+        /// Same pattern as add_OnHostExited: one advised sink per call, holding only the started
+        /// delegate.
+        /// </summary>
+        public void add_OnHostStarted (WXHost._IHostEventHelperEvents_OnHostStartedEventHandler value) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) 
+                {
+                    Init();
+                }
+                WXHost._IHostEventHelperEvents_SinkHelper newSink = new WXHost._IHostEventHelperEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(newSink, out cookie);
+                newSink.m_dwCookie = cookie;
+                newSink.m_OnHostStartedDelegate = value;
+                m_aEventSinkHelpers.Add(newSink);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        /// <summary>
+        /// Same pattern as remove_OnHostExited, but it matches on the started delegate.
+        /// </summary>
+        public void remove_OnHostStarted (WXHost._IHostEventHelperEvents_OnHostStartedEventHandler value) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_aEventSinkHelpers != null)) 
+                {
+                    for (
+                      int index = 0; 
+                      index < m_aEventSinkHelpers.Count; 
+                      index = index + 1) {
+                        WXHost._IHostEventHelperEvents_SinkHelper processor = ((WXHost._IHostEventHelperEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                        if (((processor.m_OnHostStartedDelegate != null) 
+                                    && processor.m_OnHostStartedDelegate.Equals(value))) 
+                        {
+                            m_aEventSinkHelpers.RemoveAt(index);
+                            m_ConnectionPoint.Unadvise(processor.m_dwCookie);
+                            if ((m_aEventSinkHelpers.Count == 0)) 
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// Throws InvalidCastException if the object does not implement IConnectionPointContainer.
+        /// The connection point is not looked up until the first handler is added.
+        /// </summary>
+        public _IHostEventHelperEvents_EventProvider (object pointContainer) {
+            m_ConnectionPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(pointContainer));
+        }
+        
+        #region IDisposable Members
+
+        /// <summary>
+        /// Calls Finalize directly and then tells the runtime not to finalize this instance again.
+        /// </summary>
+        public void Dispose()
+        {
+            Finalize();
+            System.GC.SuppressFinalize(this);
+        }
+
+        #endregion IDisposable Members
+    }
+
+
+
+    /// <summary>
+    ///_IHostEvents_EventProvider
+    ///This class implements the strongly typed connection point container that is
+    ///used to consume and manage events for WXHost._IHostEvents. Advising instances of this
+    ///interface off of this object simply causes calls to be wired-up/unwired between
+    ///This container and the underlying connection point.
+    ///</summary>
+    internal sealed partial class _IHostEvents_EventProvider : WXHost._IHostEvents_Event, System.IDisposable
+    {
+        /// <summary>
+        /// Same role as in the helper-events provider: kept so Init can run again after the last
+        /// removal.
+        /// </summary>
+        private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
+        private System.Collections.ArrayList m_aEventSinkHelpers;
+        private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
+
+        /// <summary>
+        /// Finds the connection point for the task and host event interface. A failed lookup throws
+        /// and leaves both fields unchanged.
+        /// </summary>
+        private void Init () {
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint pCPT = null;
+            // Interface identifier of this event interface, in the byte order the Guid(byte[])
+            // constructor expects.
+            System.Guid riid = new System.Guid(new byte[] {
+                        52, 228, 225, 134, 5, 234, 29, 73, 132, 125, 25, 166, 
+                        161, 64, 121, 148});
+            m_ConnectionPointContainer.FindConnectionPoint(ref riid, out pCPT);
+            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pCPT));
+            m_aEventSinkHelpers = new System.Collections.ArrayList();
+        }
+        
+        /// <summary>
+        /// Every add here follows the same pattern: lazy Init, a new sink, Advise, store the
+        /// cookie, then set only one delegate field.
+        /// </summary>
+        public void add_TaskStarted (WXHost._IHostEvents_TaskStartedEventHandler value) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) 
+                {
+                    Init();
+                }
+                WXHost._IHostEvents_SinkHelper newSink = new WXHost._IHostEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(newSink, out cookie);
+                newSink.m_dwCookie = cookie;
+                newSink.m_TaskStartedDelegate = value;
+                m_aEventSinkHelpers.Add(newSink);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        /// <summary>
+        /// Every remove here unadvises only the first matching sink. It releases the connection
+        /// point when the list becomes empty and does nothing when no sink matches.
+        /// </summary>
+        public void remove_TaskStarted (WXHost._IHostEvents_TaskStartedEventHandler value) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_aEventSinkHelpers != null)) 
+                {
+                    for (
+                      int index = 0; 
+                      index < m_aEventSinkHelpers.Count; 
+                      index = index + 1) {
+                        WXHost._IHostEvents_SinkHelper processor = ((WXHost._IHostEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                        // Sinks advised for the other five events have null in this field and are
+                        // passed over.
+                        if (((processor.m_TaskStartedDelegate != null) 
+                                    && processor.m_TaskStartedDelegate.Equals(value))) 
+                        {
+                            m_aEventSinkHelpers.RemoveAt(index);
+                            m_ConnectionPoint.Unadvise(processor.m_dwCookie);
+                            if ((m_aEventSinkHelpers.Count == 0)) 
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        /// <summary>
+        /// One advised sink per call, holding only the paused delegate.
+        /// </summary>
+        public void add_TaskPaused (WXHost._IHostEvents_TaskPausedEventHandler value) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) 
+                {
+                    Init();
+                }
+                WXHost._IHostEvents_SinkHelper newSink = new WXHost._IHostEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(newSink, out cookie);
+                newSink.m_dwCookie = cookie;
+                newSink.m_TaskPausedDelegate = value;
+                m_aEventSinkHelpers.Add(newSink);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        public void remove_TaskPaused (WXHost._IHostEvents_TaskPausedEventHandler value) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_aEventSinkHelpers != null)) 
+                {
+                    for (
+                      int index = 0; 
+                      index < m_aEventSinkHelpers.Count; 
+                      index = index + 1) {
+                        WXHost._IHostEvents_SinkHelper processor = ((WXHost._IHostEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                        if (((processor.m_TaskPausedDelegate != null) 
+                                    && processor.m_TaskPausedDelegate.Equals(value))) 
+                        {
+                            m_aEventSinkHelpers.RemoveAt(index);
+                            m_ConnectionPoint.Unadvise(processor.m_dwCookie);
+                            if ((m_aEventSinkHelpers.Count == 0)) 
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        /// <summary>
+        /// One advised sink per call, holding only the resumed delegate.
+        /// </summary>
+        public void add_TaskResumed (WXHost._IHostEvents_TaskResumedEventHandler value) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) 
+                {
+                    Init();
+                }
+                WXHost._IHostEvents_SinkHelper newSink = new WXHost._IHostEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(newSink, out cookie);
+                newSink.m_dwCookie = cookie;
+                newSink.m_TaskResumedDelegate = value;
+                m_aEventSinkHelpers.Add(newSink);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        public void remove_TaskResumed (WXHost._IHostEvents_TaskResumedEventHandler value) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_aEventSinkHelpers != null)) 
+                {
+                    for (
+                      int index = 0; 
+                      index < m_aEventSinkHelpers.Count; 
+                      index = index + 1) {
+                        WXHost._IHostEvents_SinkHelper processor = ((WXHost._IHostEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                        if (((processor.m_TaskResumedDelegate != null) 
+                                    && processor.m_TaskResumedDelegate.Equals(value))) 
+                        {
+                            m_aEventSinkHelpers.RemoveAt(index);
+                            m_ConnectionPoint.Unadvise(processor.m_dwCookie);
+                            if ((m_aEventSinkHelpers.Count == 0)) 
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        /// <summary>
+        /// One advised sink per call, holding only the task-exited delegate.
+        /// </summary>
+        public void add_TaskExited (WXHost._IHostEvents_TaskExitedEventHandler value) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) 
+                {
+                    Init();
+                }
+                WXHost._IHostEvents_SinkHelper newSink = new WXHost._IHostEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(newSink, out cookie);
+                newSink.m_dwCookie = cookie;
+                newSink.m_TaskExitedDelegate = value;
+                m_aEventSinkHelpers.Add(newSink);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        public void remove_TaskExited (WXHost._IHostEvents_TaskExitedEventHandler value) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_aEventSinkHelpers != null)) 
+                {
+                    for (
+                      int index = 0; 
+                      index < m_aEventSinkHelpers.Count; 
+                      index = index + 1) {
+                        WXHost._IHostEvents_SinkHelper processor = ((WXHost._IHostEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                        if (((processor.m_TaskExitedDelegate != null) 
+                                    && processor.m_TaskExitedDelegate.Equals(value))) 
+                        {
+                            m_aEventSinkHelpers.RemoveAt(index);
+                            m_ConnectionPoint.Unadvise(processor.m_dwCookie);
+                            if ((m_aEventSinkHelpers.Count == 0)) 
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        /// <summary>
+        /// This host-exited event belongs to this interface's connection point. It is separate from
+        /// OnHostExited on the helper-events provider, so handlers must be removed from the
+        /// provider they were added to.
+        /// </summary>
+        public void add_HostExited (WXHost._IHostEvents_HostExitedEventHandler value) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) 
+                {
+                    Init();
+                }
+                WXHost._IHostEvents_SinkHelper newSink = new WXHost._IHostEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(newSink, out cookie);
+                newSink.m_dwCookie = cookie;
+                newSink.m_HostExitedDelegate = value;
+                m_aEventSinkHelpers.Add(newSink);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        public void remove_HostExited (WXHost._IHostEvents_HostExitedEventHandler value) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_aEventSinkHelpers != null)) 
+                {
+                    for (
+                      int index = 0; 
+                      index < m_aEventSinkHelpers.Count; 
+                      index = index + 1) {
+                        WXHost._IHostEvents_SinkHelper processor = ((WXHost._IHostEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                        if (((processor.m_HostExitedDelegate != null) 
+                                    && processor.m_HostExitedDelegate.Equals(value))) 
+                        {
+                            m_aEventSinkHelpers.RemoveAt(index);
+                            m_ConnectionPoint.Unadvise(processor.m_dwCookie);
+                            if ((m_aEventSinkHelpers.Count == 0)) 
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        /// <summary>
+        /// One advised sink per call, holding only the state-change delegate.
+        /// </summary>
+        public void add_TaskStateChange (WXHost._IHostEvents_TaskStateChangeEventHandler value) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) 
+                {
+                    Init();
+                }
+                WXHost._IHostEvents_SinkHelper newSink = new WXHost._IHostEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(newSink, out cookie);
+                newSink.m_dwCookie = cookie;
+                newSink.m_TaskStateChangeDelegate = value;
+                m_aEventSinkHelpers.Add(newSink);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        public void remove_TaskStateChange (WXHost._IHostEvents_TaskStateChangeEventHandler value) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_aEventSinkHelpers != null)) 
+                {
+                    for (
+                      int index = 0; 
+                      index < m_aEventSinkHelpers.Count; 
+                      index = index + 1) {
+                        WXHost._IHostEvents_SinkHelper processor = ((WXHost._IHostEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                        if (((processor.m_TaskStateChangeDelegate != null) 
+                                    && processor.m_TaskStateChangeDelegate.Equals(value))) 
+                        {
+                            m_aEventSinkHelpers.RemoveAt(index);
+                            m_ConnectionPoint.Unadvise(processor.m_dwCookie);
+                            // Once the last sink of any of the six events is removed, the shared
+                            // connection point is released.
+                            if ((m_aEventSinkHelpers.Count == 0)) 
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        /// <summary>
+        /// The cast throws if the object is not a connection point container. The lookup is
+        /// deferred to the first add.
+        /// </summary>
+        public _IHostEvents_EventProvider (object pointContainer) {
+            m_ConnectionPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(pointContainer));
+        }
+        
+        #region IDisposable Members
+
+        /// <summary>
+        /// Calls Finalize directly and then tells the runtime not to finalize this instance again.
+        /// </summary>
+        public void Dispose()
+        {
+            Finalize();
+            System.GC.SuppressFinalize(this);
+        }
+
+        #endregion IDisposable Members
+    }
+}

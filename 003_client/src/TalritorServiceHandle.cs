@@ -1,0 +1,9 @@
+namespace client
+{
+	/// <summary>
+	/// Empty type with no members.
+	/// </summary>
+	public class TalritorServiceHandle
+	{
+	}
+}
