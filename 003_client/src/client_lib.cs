@@ -203,7 +203,7 @@ namespace client {
 			void playlistStopped(client.player.PlayListItem currentItem, Int32 stopTimeOffsetMS);
 			void beacon(string tracker, client.player.BeaconType beacon);
 			void thirdPartyTracker(string tracker);
-			void clickInfo(client.player.InternalClickInfo info);
+			void clickInfo(client.InternalClickInfo info);
 			void sendImpression(string impressionTracker);
 		}
 	}
