@@ -133,5 +133,29 @@ namespace WXHost
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(30)]
         public virtual extern void TaskStateChangedNotify([In, MarshalAs(UnmanagedType.Interface)] CTask pTask);
+
+        [DispId(3)]
+        public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+
+        [DispId(4)]
+        public virtual extern int HostId { [MethodImpl(MethodImplOptions.InternalCall), DispId(4)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(4)] [param: In] set; }
+
+        [DispId(19)]
+        public virtual extern int TaskCount { [MethodImpl(MethodImplOptions.InternalCall), DispId(19)] get; }
+
+        [DispId(20)]
+        public virtual extern ITaskCollection Tasks { [MethodImpl(MethodImplOptions.InternalCall), DispId(20)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+
+        public virtual extern event _IHostEvents_TaskStartedEventHandler TaskStarted;
+
+        public virtual extern event _IHostEvents_TaskPausedEventHandler TaskPaused;
+
+        public virtual extern event _IHostEvents_TaskResumedEventHandler TaskResumed;
+
+        public virtual extern event _IHostEvents_TaskExitedEventHandler TaskExited;
+
+        public virtual extern event _IHostEvents_HostExitedEventHandler HostExited;
+
+        public virtual extern event _IHostEvents_TaskStateChangeEventHandler TaskStateChange;
     }
 }

@@ -189,4 +189,197 @@ namespace WXHost
 
     [ComVisible(false)]
     public delegate void _IHostEvents_TaskStateChangeEventHandler([In, MarshalAs(UnmanagedType.IDispatch)] object pTask);
+
+    /// <summary>
+    /// The host's own copy of the task, plug-in and event-log interfaces. They carry the same IIDs
+    /// and DispIds as the copies in JaltaVex, but name the coclass CTask where CHostClass takes or
+    /// returns a task.
+    /// </summary>
+    [ComImport, Guid("BF34ED35-FAE5-4D2E-A3AB-4F3624E4E6D2"), TypeLibType((short) 0x1040)]
+    public interface IAppEvent
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(1)]
+        void ReportEventW([In] uint wEventType, [In] uint wEventID, [In] params object[] @params);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(2)]
+        void Open([In, MarshalAs(UnmanagedType.BStr)] string bsEventSource, [In, MarshalAs(UnmanagedType.BStr)] string bsCLSID);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(3)]
+        string FormatMessageW([In] bool vbReportEvent, [In] uint wEventType, [In] uint wEventID, [In] params object[] @params);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(4)]
+        void Close();
+    }
+
+    [ComImport, Guid("BF34ED35-FAE5-4D2E-A3AB-4F3624E4E6D2"), CoClass(typeof(CAppEventClass))]
+    public interface CAppEvent : IAppEvent
+    {
+    }
+
+    [ComImport, Guid("58F63677-0439-44E2-A743-56E96BDC8DB2"), TypeLibType((short) 0x1040)]
+    public interface IHost
+    {
+        [DispId(3)]
+        string Name { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(3)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(3)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(4)]
+        int HostId { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(4)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(4)] [param: In] set; }
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(5)]
+        void Pause();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(6)]
+        void Resume();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(7)]
+        void Stop();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(8)]
+        void Suspend();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(9)]
+        void Start([In] bool bCreateMessageLoop);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(10)]
+        IPlugIn QueryPlugIn([In, MarshalAs(UnmanagedType.BStr)] string bsTaskName);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(11)]
+        CTask QueryTask([In, MarshalAs(UnmanagedType.BStr)] string bsTaskName);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(12)]
+        void PauseTask([In, MarshalAs(UnmanagedType.BStr)] string bsTaskName);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(13)]
+        void ResumeTask([In, MarshalAs(UnmanagedType.BStr)] string bsTaskName);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(14)]
+        void StopTask([In, MarshalAs(UnmanagedType.BStr)] string bsTaskName);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(15)]
+        void SuspendTask([In, MarshalAs(UnmanagedType.BStr)] string bsTaskName);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x10)]
+        void AddTask([In, MarshalAs(UnmanagedType.BStr)] string bsTaskName, [In, MarshalAs(UnmanagedType.Interface)] CTask pObject);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x11)]
+        void RemoveTask([In, MarshalAs(UnmanagedType.Interface)] CTask pTask);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x12)]
+        void StartTask([In, MarshalAs(UnmanagedType.BStr)] string bsName, [In, MarshalAs(UnmanagedType.BStr)] string bsPlugInProgId, [In] bool vbAutoStart, [In] int nParentTaskId);
+        [DispId(0x13)]
+        int TaskCount { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x13)] get; }
+        [DispId(20)]
+        ITaskCollection Tasks { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(20)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x16)]
+        void TaskPausedNotify([In, MarshalAs(UnmanagedType.Interface)] CTask pTask);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x17)]
+        void TaskResumedNotify([In, MarshalAs(UnmanagedType.Interface)] CTask pTask);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x18)]
+        int ScriptingAdvise([In, MarshalAs(UnmanagedType.IDispatch)] object pJavascriptCallbackObject, [In, MarshalAs(UnmanagedType.BStr)] string bsEventType);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x19)]
+        void ScriptingUnadvise([In] int lCookie);
+        [return: MarshalAs(UnmanagedType.IDispatch)]
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x1a)]
+        object CreateObject([In, MarshalAs(UnmanagedType.BStr)] string bsProgId);
+        [return: MarshalAs(UnmanagedType.IDispatch)]
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x1f)]
+        object CreateTempObject([In, MarshalAs(UnmanagedType.BStr)] string bsProgId);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x1d)]
+        void ExitHost([In] int nCode);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(30)]
+        void TaskStateChangedNotify([In, MarshalAs(UnmanagedType.Interface)] CTask pTask);
+    }
+
+    [ComImport, Guid("58F63677-0439-44E2-A743-56E96BDC8DB2"), CoClass(typeof(CHostClass))]
+    public interface CHost : IHost, _IHostEvents_Event
+    {
+    }
+
+    [ComImport, Guid("E7D45FFD-6C68-43AC-B78C-201A4CCFB2CE"), TypeLibType((short) 0x1040)]
+    public interface IPlugIn
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(1)]
+        WXHost.TaskResult Run([In, MarshalAs(UnmanagedType.Interface)] CTask pTask);
+    }
+
+    [ComImport, Guid("C8F72E86-5CB3-4019-8543-9F656B524C0C"), TypeLibType((short) 0x1040)]
+    public interface ITask
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(3)]
+        void Start();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(4)]
+        void Stop([In] int hSyncHandle);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(5)]
+        void Pause();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(6)]
+        void Resume();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(7)]
+        void Suspend([In] int hSyncHandle);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(8)]
+        void WaitForStartup([In] int TimeOut);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(9)]
+        WXHost.TaskEvent WaitForEvents([In] int TimeOut);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(10)]
+        WXHost.TaskEvent WaitForShutdown([In] int TimeOut);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(12)]
+        void Run();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(14)]
+        int AddTimerEvent([In] int nInterval);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(15)]
+        void SetTimerEventInterval([In] int nEventId, [In] int nInterval);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x10)]
+        void RemoveTimerEvent([In] int nEventId);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x11)]
+        void AddUserEvent([In] int hEventHandle, [In] ref int pnEventId);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x12)]
+        void RemoveUserEvent([In] int nEventId);
+        [DispId(0x13)]
+        IPlugIn PlugIn { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x13)] [return: MarshalAs(UnmanagedType.Interface)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x13)] [param: In, MarshalAs(UnmanagedType.Interface)] set; }
+        [DispId(20)]
+        string Name { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(20)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(20)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(0x15)]
+        string PlugInProgId { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x15)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x15)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(0x16)]
+        IHost Host { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x16)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(0x17)]
+        IAppEvent AppEvent { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x17)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(0x18)]
+        int TaskId { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x18)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x18)] [param: In] set; }
+        [DispId(0x19)]
+        int ParentTaskId { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x19)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x19)] [param: In] set; }
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x1a)]
+        void InitPlugIn();
+        [DispId(0x21)]
+        int ThreadHandle { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x21)] get; }
+        [DispId(0x22)]
+        WXHost.TaskState TaskState { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x22)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x22)] [param: In] set; }
+        [DispId(0x23)]
+        int ThreadId { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x23)] get; }
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x24)]
+        int ScriptingAdvise([In, MarshalAs(UnmanagedType.IDispatch)] object pJavascriptCallbackObject, [In, MarshalAs(UnmanagedType.BStr)] string bsEventType);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x25)]
+        void HardDelete();
+        [DispId(0x26), IndexerName("Info")]
+        object this[[In, MarshalAs(UnmanagedType.BStr)] string bsName] { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x26)] [return: MarshalAs(UnmanagedType.Struct)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x26)] [param: In, MarshalAs(UnmanagedType.Struct)] set; }
+    }
+
+    /// <summary>
+    /// No coclass of the library implements the task interface, so this one has no CoClass.
+    /// </summary>
+    [ComImport, Guid("C8F72E86-5CB3-4019-8543-9F656B524C0C")]
+    public interface CTask : ITask
+    {
+    }
+
+    /// <summary>
+    /// One entry of the column map that InitObject receives. Its fields are not described in this
+    /// library, so the struct is declared without them.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack=4)]
+    public struct ColumnMapEntry
+    {
+    }
+
+    [ComEventInterface(typeof(_IHostEventHelperEvents), typeof(_IHostEventHelperEvents_EventProvider)), ComVisible(false), TypeLibType((short) 0x10)]
+    public interface _IHostEventHelperEvents_Event
+    {
+        event _IHostEventHelperEvents_OnHostExitedEventHandler OnHostExited;
+        event _IHostEventHelperEvents_OnHostStartedEventHandler OnHostStarted;
+    }
+
+    [ComEventInterface(typeof(_IHostEvents), typeof(_IHostEvents_EventProvider)), ComVisible(false), TypeLibType((short) 0x10)]
+    public interface _IHostEvents_Event
+    {
+        event _IHostEvents_TaskStartedEventHandler TaskStarted;
+        event _IHostEvents_TaskPausedEventHandler TaskPaused;
+        event _IHostEvents_TaskResumedEventHandler TaskResumed;
+        event _IHostEvents_TaskExitedEventHandler TaskExited;
+        event _IHostEvents_HostExitedEventHandler HostExited;
+        event _IHostEvents_TaskStateChangeEventHandler TaskStateChange;
+    }
 }

@@ -45,7 +45,7 @@ namespace WXHost
         /// the same delegate twice advises two sinks, and the handler is then called twice per
         /// event.
         /// </summary>
-        public void add_OnHostExited (WXHost._IHostEventHelperEvents_OnHostExitedEventHandler value) {
+        public event WXHost._IHostEventHelperEvents_OnHostExitedEventHandler OnHostExited { add {
             // Add and remove share this lock, so the list and the connection point always change
             // together.
             System.Threading.Monitor.Enter(this);
@@ -78,7 +78,7 @@ namespace WXHost
         /// Removes one subscription: the earliest-added sink whose delegate equals the one given. A
         /// delegate that was never added, or a call with no handlers at all, does nothing.
         /// </summary>
-        public void remove_OnHostExited (WXHost._IHostEventHelperEvents_OnHostExitedEventHandler value) {
+        remove {
             System.Threading.Monitor.Enter(this);
             try {
                 // Null when nothing was ever added or after the last handler was removed.
@@ -120,13 +120,13 @@ namespace WXHost
             finally {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
         
         /// <summary>
         /// Same pattern as add_OnHostExited: one advised sink per call, holding only the started
         /// delegate.
         /// </summary>
-        public void add_OnHostStarted (WXHost._IHostEventHelperEvents_OnHostStartedEventHandler value) {
+        public event WXHost._IHostEventHelperEvents_OnHostStartedEventHandler OnHostStarted { add {
             System.Threading.Monitor.Enter(this);
             try {
                 if ((m_ConnectionPoint == null)) 
@@ -148,7 +148,7 @@ namespace WXHost
         /// <summary>
         /// Same pattern as remove_OnHostExited, but it matches on the started delegate.
         /// </summary>
-        public void remove_OnHostStarted (WXHost._IHostEventHelperEvents_OnHostStartedEventHandler value) {
+        remove {
             System.Threading.Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) 
@@ -177,7 +177,7 @@ namespace WXHost
             finally {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
 
         /// <summary>
         /// Throws InvalidCastException if the object does not implement IConnectionPointContainer.
@@ -190,11 +190,10 @@ namespace WXHost
         #region IDisposable Members
 
         /// <summary>
-        /// Calls Finalize directly and then tells the runtime not to finalize this instance again.
+        /// Tells the runtime not to finalize this instance; the provider has no finalizer of its own.
         /// </summary>
         public void Dispose()
         {
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
 
@@ -240,7 +239,7 @@ namespace WXHost
         /// Every add here follows the same pattern: lazy Init, a new sink, Advise, store the
         /// cookie, then set only one delegate field.
         /// </summary>
-        public void add_TaskStarted (WXHost._IHostEvents_TaskStartedEventHandler value) {
+        public event WXHost._IHostEvents_TaskStartedEventHandler TaskStarted { add {
             System.Threading.Monitor.Enter(this);
             try {
                 if ((m_ConnectionPoint == null)) 
@@ -263,7 +262,7 @@ namespace WXHost
         /// Every remove here unadvises only the first matching sink. It releases the connection
         /// point when the list becomes empty and does nothing when no sink matches.
         /// </summary>
-        public void remove_TaskStarted (WXHost._IHostEvents_TaskStartedEventHandler value) {
+        remove {
             System.Threading.Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) 
@@ -294,12 +293,12 @@ namespace WXHost
             finally {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
         
         /// <summary>
         /// One advised sink per call, holding only the paused delegate.
         /// </summary>
-        public void add_TaskPaused (WXHost._IHostEvents_TaskPausedEventHandler value) {
+        public event WXHost._IHostEvents_TaskPausedEventHandler TaskPaused { add {
             System.Threading.Monitor.Enter(this);
             try {
                 if ((m_ConnectionPoint == null)) 
@@ -318,7 +317,7 @@ namespace WXHost
             }
         }
         
-        public void remove_TaskPaused (WXHost._IHostEvents_TaskPausedEventHandler value) {
+        remove {
             System.Threading.Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) 
@@ -347,12 +346,12 @@ namespace WXHost
             finally {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
         
         /// <summary>
         /// One advised sink per call, holding only the resumed delegate.
         /// </summary>
-        public void add_TaskResumed (WXHost._IHostEvents_TaskResumedEventHandler value) {
+        public event WXHost._IHostEvents_TaskResumedEventHandler TaskResumed { add {
             System.Threading.Monitor.Enter(this);
             try {
                 if ((m_ConnectionPoint == null)) 
@@ -371,7 +370,7 @@ namespace WXHost
             }
         }
         
-        public void remove_TaskResumed (WXHost._IHostEvents_TaskResumedEventHandler value) {
+        remove {
             System.Threading.Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) 
@@ -400,12 +399,12 @@ namespace WXHost
             finally {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
         
         /// <summary>
         /// One advised sink per call, holding only the task-exited delegate.
         /// </summary>
-        public void add_TaskExited (WXHost._IHostEvents_TaskExitedEventHandler value) {
+        public event WXHost._IHostEvents_TaskExitedEventHandler TaskExited { add {
             System.Threading.Monitor.Enter(this);
             try {
                 if ((m_ConnectionPoint == null)) 
@@ -424,7 +423,7 @@ namespace WXHost
             }
         }
         
-        public void remove_TaskExited (WXHost._IHostEvents_TaskExitedEventHandler value) {
+        remove {
             System.Threading.Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) 
@@ -453,14 +452,14 @@ namespace WXHost
             finally {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
         
         /// <summary>
         /// This host-exited event belongs to this interface's connection point. It is separate from
         /// OnHostExited on the helper-events provider, so handlers must be removed from the
         /// provider they were added to.
         /// </summary>
-        public void add_HostExited (WXHost._IHostEvents_HostExitedEventHandler value) {
+        public event WXHost._IHostEvents_HostExitedEventHandler HostExited { add {
             System.Threading.Monitor.Enter(this);
             try {
                 if ((m_ConnectionPoint == null)) 
@@ -479,7 +478,7 @@ namespace WXHost
             }
         }
         
-        public void remove_HostExited (WXHost._IHostEvents_HostExitedEventHandler value) {
+        remove {
             System.Threading.Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) 
@@ -508,12 +507,12 @@ namespace WXHost
             finally {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
         
         /// <summary>
         /// One advised sink per call, holding only the state-change delegate.
         /// </summary>
-        public void add_TaskStateChange (WXHost._IHostEvents_TaskStateChangeEventHandler value) {
+        public event WXHost._IHostEvents_TaskStateChangeEventHandler TaskStateChange { add {
             System.Threading.Monitor.Enter(this);
             try {
                 if ((m_ConnectionPoint == null)) 
@@ -532,7 +531,7 @@ namespace WXHost
             }
         }
         
-        public void remove_TaskStateChange (WXHost._IHostEvents_TaskStateChangeEventHandler value) {
+        remove {
             System.Threading.Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) 
@@ -563,7 +562,7 @@ namespace WXHost
             finally {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
 
         /// <summary>
         /// The cast throws if the object is not a connection point container. The lookup is
@@ -576,11 +575,10 @@ namespace WXHost
         #region IDisposable Members
 
         /// <summary>
-        /// Calls Finalize directly and then tells the runtime not to finalize this instance again.
+        /// Tells the runtime not to finalize this instance; the provider has no finalizer of its own.
         /// </summary>
         public void Dispose()
         {
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
 
