@@ -28,5 +28,19 @@ namespace WXTransferProtocols
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(6)]
         public virtual extern void ScriptingUnadvise([In] int lCookie);
+
+        public virtual extern event _ITransferEvents_OnStartEventHandler OnStart;
+
+        public virtual extern event _ITransferEvents_OnProgressEventHandler OnProgress;
+
+        public virtual extern event _ITransferEvents_OnCompleteEventHandler OnComplete;
+
+        public virtual extern event _ITransferEvents_OnPauseEventHandler OnPause;
+
+        public virtual extern event _ITransferEvents_OnResumeEventHandler OnResume;
+
+        public virtual extern event _ITransferEvents_OnCancelEventHandler OnCancel;
+
+        public virtual extern event _ITransferEvents_OnMessageEventHandler OnMessage;
     }
 }

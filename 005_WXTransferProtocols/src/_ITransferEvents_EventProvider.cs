@@ -416,12 +416,10 @@ namespace WXTransferProtocols
         }
 
         /// <summary>
-        /// Runs the finalizer's cleanup directly, then suppresses finalization so that cleanup does
-        /// not run a second time.
+        /// Suppresses finalization; the provider has no finalizer of its own to run first.
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
             GC.SuppressFinalize(this);
         }
     }
