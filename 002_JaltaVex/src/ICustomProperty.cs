@@ -11,6 +11,7 @@ namespace JaltaVex {
     [GuidAttribute("C4F9AE05-6AEE-4FAA-8929-13079424F1B6")]
     [TypeLibTypeAttribute(((short)(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)))]
     public interface ICustomProperty {
+        int LongValue { [MethodImplAttribute(MethodImplOptions.InternalCall)] get; }
 
         // Method accessors for JaltaVex.CCustomProperty
         /// <summary>
@@ -131,5 +132,11 @@ namespace JaltaVex {
         [DispId(13)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void HardDelete();
+    }
+
+    [ComImportAttribute()]
+    [GuidAttribute("C4F9AE05-6AEE-4FAA-8929-13079424F1B6")]
+    [CoClassAttribute(typeof(CCustomPropertyClass))]
+    public interface CCustomProperty : ICustomProperty {
     }
 }

@@ -12,6 +12,8 @@ namespace JaltaVex {
     [GuidAttribute("DA7680A8-141E-4981-81E1-48F9679070E4")]
     [TypeLibTypeAttribute(((short)(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)))]
     public interface ICustomPropertyCollection : IEnumerable {
+        [DispId(0)]
+        object this[[In, MarshalAs(UnmanagedType.Struct)] object Index] { [MethodImplAttribute(MethodImplOptions.InternalCall), DispId(0)] [return: MarshalAs(UnmanagedType.Struct)] get; }
 
         // Method accessors for JaltaVex.CCustomPropertyCollection._NewEnum
         /// <summary>
@@ -71,5 +73,11 @@ namespace JaltaVex {
         [return: MarshalAs(UnmanagedType.Interface)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         CCustomProperty ItemByIndex([In] int nIndex);
+    }
+
+    [ComImportAttribute()]
+    [GuidAttribute("DA7680A8-141E-4981-81E1-48F9679070E4")]
+    [CoClassAttribute(typeof(CCustomPropertyCollectionClass))]
+    public interface CCustomPropertyCollection : ICustomPropertyCollection {
     }
 }

@@ -11,6 +11,20 @@ namespace JaltaVex {
   TypeLibType((short)4160)]
   public interface IRSSMgr
   {
+    CCustomPropertyCollection CustomProperties {
+       [return: MarshalAs(UnmanagedType.Interface)] get;
+    } // CustomProperties
+
+    string ScreenName {
+       [return: MarshalAs(UnmanagedType.BStr)] get;
+       [param: In, MarshalAs(UnmanagedType.BStr)] set;
+    } // ScreenName
+
+    string ScreenNameId {
+       [return: MarshalAs(UnmanagedType.BStr)] get;
+       [param: In, MarshalAs(UnmanagedType.BStr)] set;
+    } // ScreenNameId
+
     /// <summary>
     /// With vbKeepFeed false the returned feed is not meant to persist. The two strings are
     /// marshalled as BSTR, so null arrives as a null BSTR rather than an empty one.
@@ -111,5 +125,15 @@ namespace JaltaVex {
     [DispId(0x0024)]
     void FlushTrackingQueues();
   } // IRSSMgr
+
+  /// <summary>
+  /// The manager's coclass interface, with the events of its source interface. No class for it is
+  /// imported here, so it names no CoClass.
+  /// </summary>
+  [ComImport,
+  Guid("A83D21DE-EAB9-4B3B-B687-D431F617ED17")]
+  public interface CRSSMgr : IRSSMgr, _IRSSMgrEvents_Event
+  {
+  } // CRSSMgr
 
 } // JaltaVex

@@ -28,4 +28,10 @@ namespace JaltaVex {
     void Delete();
   } // ITrackingRecord
 
+  [ComImport,
+  Guid("05CC651D-BAAB-4656-B28C-AF81C9A734A3")]
+  public interface CTrackingRecord : ITrackingRecord
+  {
+  } // CTrackingRecord
+
 } // JaltaVex

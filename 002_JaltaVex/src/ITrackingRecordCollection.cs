@@ -36,4 +36,10 @@ namespace JaltaVex {
     [return: MarshalAs(UnmanagedType.Interface)] CTrackingRecord ItemByIndex([In]  Int32 Index);
   } // ITrackingRecordCollection
 
+  [ComImport,
+  Guid("85C46142-E030-4E88-9290-C83FD80CA3E7")]
+  public interface CTrackingRecordCollection : ITrackingRecordCollection
+  {
+  } // CTrackingRecordCollection
+
 } // JaltaVex

@@ -108,9 +108,29 @@ namespace JaltaVex
     }
 
     // TypeLibType: 0x1040
+    [ComImport, TypeLibType((short) 0x1040), Guid("BF34ED35-FAE5-4D2E-A3AB-4F3624E4E6D2")]
+    public interface IAppEvent
+    {
+        // MemberDispId: 1
+        [DispId(1), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void ReportEventW([In] uint wEventType, [In] uint wEventID, [In] params object[] @params);
+        // MemberDispId: 2
+        [DispId(2), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void Open([In, MarshalAs(UnmanagedType.BStr)] string bsEventSource, [In, MarshalAs(UnmanagedType.BStr)] string bsCLSID);
+        // MemberDispId: 3
+        [return: MarshalAs(UnmanagedType.BStr)]
+        [DispId(3), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        string FormatMessageW([In] bool vbReportEvent, [In] uint wEventType, [In] uint wEventID, [In] params object[] @params);
+        // MemberDispId: 4
+        [DispId(4), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void Close();
+    }
+
+    // TypeLibType: 0x1040
     [Guid("AE5AE40E-F52E-4813-B129-7AAF2B95291D"), ComImport, TypeLibType((short) 0x1040), DefaultMember("CategoryValue")]
     public interface IRSSCategory
     {
+        int RSSCategoryId { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In] set; }
         // MemberDispId: 4
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(4)]
         void Save([In] bool bForceUpdate);
@@ -119,10 +139,17 @@ namespace JaltaVex
         void HardDelete();
     }
 
+    [ComImport, Guid("AE5AE40E-F52E-4813-B129-7AAF2B95291D"), CoClass(typeof(CRSSCategoryClass))]
+    public interface CRSSCategory : IRSSCategory
+    {
+    }
+
     // TypeLibType: 0x1040
     [Guid("63A7CBC2-CC95-4E07-9B2A-D662F55BBDE5"), TypeLibType((short) 0x1040), ComImport]
     public interface IRSSCategoryCollection : IEnumerable
     {
+        [DispId(0)]
+        object this[[In, MarshalAs(UnmanagedType.Struct)] object Index] { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0)] [return: MarshalAs(UnmanagedType.Struct)] get; }
         // MemberDispId: -4
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         [DispId(-4), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -148,10 +175,34 @@ namespace JaltaVex
         CRSSCategory ItemByIndex([In] int nIndex);
     }
 
+    [ComImport, Guid("63A7CBC2-CC95-4E07-9B2A-D662F55BBDE5"), CoClass(typeof(CRSSCategoryCollectionClass))]
+    public interface CRSSCategoryCollection : IRSSCategoryCollection
+    {
+    }
+
     // TypeLibType: 0x1040
     [Guid("E21C05BE-D66D-4F8B-88F1-689DB04C1E6C"), TypeLibType((short) 0x1040), ComImport]
     public interface IRSSChannel
     {
+        int RSSChannelId { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In] set; }
+        string Title { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        string ServiceUUID { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        string TrackingLevel { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        string AdService { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        string TalriTorCategory { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        string CustomProperty { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        string ChannelFormat { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        string Program { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        int TTL { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In] set; }
+        bool OnChannelMenu { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In] set; }
+        bool IsPreview { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In] set; }
+        CRSSChannelImage Image { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.Interface)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In, MarshalAs(UnmanagedType.Interface)] set; }
+        ICacheGroup CacheGroup { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        CRSSFeed Feed { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        CRSSItemCollection Items { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        CRSSItemCollection get_ItemsFiltered([In] int lFilter, [In, MarshalAs(UnmanagedType.BStr)] string bsSortProperty, [In] int lSortDirection);
         // MemberDispId: 35
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x23)]
         void Register([MarshalAs(UnmanagedType.Interface), In] ICacheMgr pCacheMgr);
@@ -169,10 +220,19 @@ namespace JaltaVex
         void Save([In] bool bForceUpdate);
     }
 
+    [ComImport, Guid("E21C05BE-D66D-4F8B-88F1-689DB04C1E6C"), CoClass(typeof(CRSSChannelClass))]
+    public interface CRSSChannel : IRSSChannel
+    {
+    }
+
     // TypeLibType: 0x1040
     [ComImport, TypeLibType((short) 0x1040), Guid("9CCF94BC-32B1-4334-9D05-378E038B5CA4")]
     public interface IRSSChannelCollection : IEnumerable
     {
+        [DispId(1)]
+        int Count { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(1)] get; }
+        [DispId(0)]
+        object this[[In, MarshalAs(UnmanagedType.Struct)] object Index] { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0)] [return: MarshalAs(UnmanagedType.Struct)] get; }
         // MemberDispId: -4
         [DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
@@ -217,10 +277,20 @@ namespace JaltaVex
         CRSSChannel ItemByIndex([In] int nIndex);
     }
 
+    [ComImport, Guid("9CCF94BC-32B1-4334-9D05-378E038B5CA4"), CoClass(typeof(CRSSChannelCollectionClass))]
+    public interface CRSSChannelCollection : IRSSChannelCollection
+    {
+    }
+
     // TypeLibType: 0x1040
     [ComImport, TypeLibType((short) 0x1040), Guid("76103D8A-C282-4713-A42B-F87483509D8F")]
     public interface IRSSChannelImage
     {
+        int RSSChannelImageId { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In] set; }
+        string Link { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        int Width { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In] set; }
+        int Height { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In] set; }
+        ICacheObject CacheObject { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.Interface)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In, MarshalAs(UnmanagedType.Interface)] set; }
         // MemberDispId: 45
         [DispId(0x2d), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void Register([In, MarshalAs(UnmanagedType.Interface)] ICacheMgr pCacheMgr, [MarshalAs(UnmanagedType.BStr), In] string bsGroupName);
@@ -241,10 +311,17 @@ namespace JaltaVex
         void Save([In] bool bForceUpdate);
     }
 
+    [ComImport, Guid("76103D8A-C282-4713-A42B-F87483509D8F"), CoClass(typeof(CRSSChannelImageClass))]
+    public interface CRSSChannelImage : IRSSChannelImage
+    {
+    }
+
     // TypeLibType: 0x1040
     [ComImport, Guid("BB91248E-2876-4314-999D-EAC376A25AE6"), TypeLibType((short) 0x1040)]
     public interface IRSSEnclosure
     {
+        int RSSEnclosureId { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In] set; }
+        ICacheObject CacheObject { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.Interface)] get; }
         // MemberDispId: 45
         [DispId(0x2d), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void Register([In, MarshalAs(UnmanagedType.Interface)] ICacheMgr pCacheMgr, [In, MarshalAs(UnmanagedType.BStr)] string bsGroupName);
@@ -268,10 +345,19 @@ namespace JaltaVex
         void DeleteNotify();
     }
 
+    [ComImport, Guid("BB91248E-2876-4314-999D-EAC376A25AE6"), CoClass(typeof(CRSSEnclosureClass))]
+    public interface CRSSEnclosure : IRSSEnclosure
+    {
+    }
+
     // TypeLibType: 0x1040
     [Guid("B1BBE0D8-A85D-4EFB-86E5-24B04DFEFBAC"), TypeLibType((short) 0x1040), ComImport]
     public interface IRSSEnclosureCollection : IEnumerable
     {
+        [DispId(1)]
+        int Count { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(1)] get; }
+        [DispId(0)]
+        object this[[In, MarshalAs(UnmanagedType.Struct)] object Index] { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0)] [return: MarshalAs(UnmanagedType.Struct)] get; }
         // MemberDispId: -4
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(-4)]
@@ -303,5 +389,10 @@ namespace JaltaVex
         [return: MarshalAs(UnmanagedType.Interface)]
         [DispId(10), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         CRSSEnclosure ItemByIndex([In] int nIndex);
+    }
+
+    [ComImport, Guid("B1BBE0D8-A85D-4EFB-86E5-24B04DFEFBAC"), CoClass(typeof(CRSSEnclosureCollectionClass))]
+    public interface CRSSEnclosureCollection : IRSSEnclosureCollection
+    {
     }
 }

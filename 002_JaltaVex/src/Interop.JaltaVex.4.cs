@@ -13,6 +13,12 @@ namespace JaltaVex
     [ComImport, Guid("982C102B-E56E-4604-95AA-7C30A7A935C5"), TypeLibType((short) 0x1040)]
     public interface IRSSFeed
     {
+        int RSSFeedId { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+        CRSSChannelCollection Channels { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        bool IsPreview { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+        bool IsTVTonic { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        bool OnChannelMenu { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+        FeedState State { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
         /// <summary>
         /// The InternalCall members have no managed body, and the runtime forwards every call to
         /// the COM object. A failing HRESULT comes back as a COMException rather than a return
@@ -56,9 +62,16 @@ namespace JaltaVex
         bool IsSame([In, MarshalAs(UnmanagedType.BStr)] string bsUrl);
     }
 
+    [ComImport, Guid("982C102B-E56E-4604-95AA-7C30A7A935C5"), CoClass(typeof(CRSSFeedClass))]
+    public interface CRSSFeed : IRSSFeed
+    {
+    }
+
     [ComImport, Guid("60134AD1-C452-4405-9A58-E2E95398505E"), TypeLibType((short) 0x1040)]
     public interface IRSSFeedCollection : IEnumerable
     {
+        [DispId(0)]
+        object this[[In, MarshalAs(UnmanagedType.Struct)] object Index] { [MethodImpl(MethodImplOptions.InternalCall), DispId(0)] [return: MarshalAs(UnmanagedType.Struct)] get; }
         /// <summary>
         /// DispId -4 is the standard DISPID_NEWENUM slot, so the runtime calls this member when the
         /// collection is used in a foreach. The custom marshaler wraps the native IEnumVARIANT as a
@@ -105,9 +118,27 @@ namespace JaltaVex
         CRSSFeed ItemByIndex([In] int nIndex);
     }
 
+    [ComImport, Guid("60134AD1-C452-4405-9A58-E2E95398505E"), CoClass(typeof(CRSSFeedCollectionClass))]
+    public interface CRSSFeedCollection : IRSSFeedCollection
+    {
+    }
+
     [ComImport, Guid("483DC595-347B-4CF4-8BC7-BD88F0E0A57E"), TypeLibType((short) 0x1040)]
     public interface IRSSItem
     {
+        int RSSItemId { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+        string Title { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        string ItemGUID { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        DateTime PubDate { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+        string Descriptor { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        string ItemType { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        string ExpandedLocalPathName { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        bool IsLocal { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        bool Touched { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+        bool MarkedForDelete { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+        CRSSEnclosureCollection Enclosures { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        CRSSCategoryCollection Categories { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        CRSSItemBannerCollection Banners { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
         void SoftDelete();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(15)]
@@ -145,18 +176,41 @@ namespace JaltaVex
         void SetLongCP([In, MarshalAs(UnmanagedType.BStr)] string bsName, [In] int newVal);
     }
 
+    [ComImport, Guid("483DC595-347B-4CF4-8BC7-BD88F0E0A57E"), CoClass(typeof(CRSSItemClass))]
+    public interface CRSSItem : IRSSItem
+    {
+    }
+
     [ComImport, Guid("4475D4DE-A23A-4EB5-B405-3AAADB061578"), TypeLibType((short) 0x1040)]
     public interface IRSSItemBanner
     {
+        int RSSItemBannerId { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+        string ItemGUID { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        string Type { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        string Medium { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        string Provider { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        string Region { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        string Position { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        int Start { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+        int Duration { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+        string ClickThruCmd { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        string TrackingUrl { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
         [MethodImpl(MethodImplOptions.InternalCall), DispId(12)]
         void HardDelete();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(13)]
         void Save([In] bool bForceUpdate);
     }
 
+    [ComImport, Guid("4475D4DE-A23A-4EB5-B405-3AAADB061578"), CoClass(typeof(CRSSItemBannerClass))]
+    public interface CRSSItemBanner : IRSSItemBanner
+    {
+    }
+
     [ComImport, Guid("58E76039-012C-4CE8-A07D-B6FE2827B9BA"), TypeLibType((short) 0x1040)]
     public interface IRSSItemBannerCollection : IEnumerable
     {
+        [DispId(0)]
+        object this[[In, MarshalAs(UnmanagedType.Struct)] object Index] { [MethodImpl(MethodImplOptions.InternalCall), DispId(0)] [return: MarshalAs(UnmanagedType.Struct)] get; }
         [MethodImpl(MethodImplOptions.InternalCall), DispId(-4)] [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         IEnumerator GetEnumerator();
         /// <summary>
@@ -172,9 +226,18 @@ namespace JaltaVex
         void Remove([In, MarshalAs(UnmanagedType.Interface)] CRSSItemBanner pItemBanner);
     }
 
+    [ComImport, Guid("58E76039-012C-4CE8-A07D-B6FE2827B9BA"), CoClass(typeof(CRSSItemBannerCollectionClass))]
+    public interface CRSSItemBannerCollection : IRSSItemBannerCollection
+    {
+    }
+
     [ComImport, Guid("10024522-6CDB-48F4-9AEB-69E60D5F50F4"), TypeLibType((short) 0x1040)]
     public interface IRSSItemCollection : IEnumerable
     {
+        [DispId(1)]
+        int Count { [MethodImpl(MethodImplOptions.InternalCall), DispId(1)] get; }
+        [DispId(0)]
+        object this[[In, MarshalAs(UnmanagedType.Struct)] object Index] { [MethodImpl(MethodImplOptions.InternalCall), DispId(0)] [return: MarshalAs(UnmanagedType.Struct)] get; }
         [MethodImpl(MethodImplOptions.InternalCall), DispId(-4)] [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         IEnumerator GetEnumerator();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(2)]
@@ -207,5 +270,10 @@ namespace JaltaVex
         CRSSItem FindExistingItem([In, MarshalAs(UnmanagedType.BStr)] string bsGUID, [In, MarshalAs(UnmanagedType.BStr)] string bsTitle, [In, MarshalAs(UnmanagedType.BStr)] string bsDescription);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x30)]
         void Remove([In, MarshalAs(UnmanagedType.Interface)] CRSSItem pItem);
+    }
+
+    [ComImport, Guid("10024522-6CDB-48F4-9AEB-69E60D5F50F4"), CoClass(typeof(CRSSItemCollectionClass))]
+    public interface CRSSItemCollection : IRSSItemCollection
+    {
     }
 }

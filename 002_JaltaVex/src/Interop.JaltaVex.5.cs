@@ -242,4 +242,113 @@ namespace JaltaVex
  /// </summary>
  [ComVisible(false)]
  public delegate void _IRSSMgrEvents_OnTransferStartedEventHandler([In, MarshalAs(UnmanagedType.IDispatch)] object pTransferOwner, [In, MarshalAs(UnmanagedType.IDispatch)] object pTransferTask);
+
+ [Guid("04D1AB0A-1788-4EEC-A9FA-2FF3839D780B")]
+ public enum GroupPriority
+ {
+  groupPriorityUnknown = 0,
+  groupPriorityRealTime = 1,
+  groupPriorityHigh = 2,
+  groupPriorityMedium = 3,
+  groupPriorityLow = 4,
+ }
+
+ /// <summary>
+ /// A feed's subscription state. The library holds no type information for it, so it carries no
+ /// Guid; only the states that callers name are declared.
+ /// </summary>
+ public enum FeedState
+ {
+  FromNone,
+  NOT_SUBSCRIBED,
+  FEEDSTATE_PREVIEW_SUBSCRIBED,
+ }
+
+ [ComEventInterface(typeof(_IRSSMgrEvents), typeof(_IRSSMgrEvents_EventProvider))]
+ [ComVisible(false)]
+ [TypeLibType(TypeLibTypeFlags.FHidden)]
+ public interface _IRSSMgrEvents_Event
+ {
+  event _IRSSMgrEvents_OnTransferStartedEventHandler OnTransferStarted;
+
+  event _IRSSMgrEvents_OnEnclosureCompleteEventHandler OnEnclosureComplete;
+
+  event _IRSSMgrEvents_OnPausedEventHandler OnPaused;
+
+  event _IRSSMgrEvents_OnResumedEventHandler OnResumed;
+
+  event _IRSSMgrEvents_OnStoppedEventHandler OnStopped;
+
+  event _IRSSMgrEvents_OnSuspendedEventHandler OnSuspended;
+
+  event _IRSSMgrEvents_OnItemAddedEventHandler OnItemAdded;
+
+  event _IRSSMgrEvents_OnItemRemovedEventHandler OnItemRemoved;
+
+  event _IRSSMgrEvents_OnStopAddInEventHandler OnStopAddIn;
+
+  event _IRSSMgrEvents_OnPlayItemEventHandler OnPlayItem;
+
+  event _IRSSMgrEvents_OnPlayChannelEventHandler OnPlayChannel;
+
+  event _IRSSMgrEvents_OnObjectUpdatedEventHandler OnObjectUpdated;
+ }
+
+ /// <summary>
+ /// The sink coclass of the manager's events; its default interface is the event interface.
+ /// </summary>
+ [ComImport]
+ [Guid("6D316FE9-E439-4A50-9BA8-E6AE79E175FB")]
+ public interface CRSSMgrEventsSink : _IRSSMgrEvents
+ {
+ }
+
+ /// <summary>
+ /// Source interface of the feed subscription events. It declares no events, so its sink helper
+ /// and provider forward nothing.
+ /// </summary>
+ [ComImport]
+ [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+ [Guid("519F3D81-0B8E-4333-BCBE-F264499C8D15")]
+ [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+ public interface _IFeedSubscriptionEvents
+ {
+ }
+
+ [ComEventInterface(typeof(_IFeedSubscriptionEvents), typeof(_IFeedSubscriptionEvents_EventProvider))]
+ [ComVisible(false)]
+ [TypeLibType(TypeLibTypeFlags.FHidden)]
+ public interface _IFeedSubscriptionEvents_Event
+ {
+ }
+
+ /// <summary>
+ /// Source interface of the unpack events; like the subscription events, it declares none.
+ /// </summary>
+ [ComImport]
+ [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+ [Guid("73744207-D8E0-4D63-A1AA-33E8EC38D794")]
+ [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+ public interface _IUnpackEvents
+ {
+ }
+
+ [ComEventInterface(typeof(_IUnpackEvents), typeof(_IUnpackEvents_EventProvider))]
+ [ComVisible(false)]
+ [TypeLibType(TypeLibTypeFlags.FHidden)]
+ public interface _IUnpackEvents_Event
+ {
+ }
+
+ /// <summary>
+ /// Coclass interfaces whose default interface this library does not hold: they carry no Guid and
+ /// no members of their own, so they are plain interfaces rather than COM imports.
+ /// </summary>
+ public interface CRSSMgrModule
+ {
+ }
+
+ public interface CUnpack : _IUnpackEvents_Event
+ {
+ }
 }

@@ -13,6 +13,7 @@ namespace JaltaVex
     [ComImport, Guid("A90C35F6-1ACE-488E-9605-4CDF812AE4FF"), TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FAggregatable), ClassInterface(ClassInterfaceType.None)]
     public class CCustomPropertyClass : ICustomProperty, CCustomProperty
     {
+        public virtual extern int LongValue { [MethodImpl(MethodImplOptions.InternalCall)] get; }
         /// <summary>
         /// Every extern member here has no managed body; InternalCall routes the call through the
         /// COM interop layer, so the DispId must match the native interface slot or the wrong
@@ -43,6 +44,8 @@ namespace JaltaVex
     [ComImport, Guid("CE7E9A81-A458-4084-82EC-A5A9CC987B41"), TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None)]
     public class CCustomPropertyCollectionClass : ICustomPropertyCollection, CCustomPropertyCollection, IEnumerable
     {
+        [DispId(0)]
+        public virtual extern object this[[In, MarshalAs(UnmanagedType.Struct)] object Index] { [MethodImpl(MethodImplOptions.InternalCall), DispId(0)] [return: MarshalAs(UnmanagedType.Struct)] get; }
         /// <summary>
         /// DispId -4 is the standard COM DISPID_NEWENUM; the custom marshaler converts the returned
         /// native IEnumVARIANT into a managed IEnumerator. Changing either breaks foreach.
@@ -84,6 +87,7 @@ namespace JaltaVex
     [ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), DefaultMember("CategoryValue"), Guid("A283243B-B4CA-40DA-A117-87E248BF651D"), ClassInterface(ClassInterfaceType.None)]
     public class CRSSCategoryClass : IRSSCategory, CRSSCategory
     {
+        public virtual extern int RSSCategoryId { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
         [MethodImpl(MethodImplOptions.InternalCall), DispId(4)]
         public virtual extern void Save([In] bool bForceUpdate);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(5)]
@@ -96,6 +100,8 @@ namespace JaltaVex
     [ComImport, Guid("49D70084-CB21-4C63-A499-913F12F49439"), TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FAggregatable), ClassInterface(ClassInterfaceType.None)]
     public class CRSSCategoryCollectionClass : IRSSCategoryCollection, CRSSCategoryCollection, IEnumerable
     {
+        [DispId(0)]
+        public virtual extern object this[[In, MarshalAs(UnmanagedType.Struct)] object Index] { [MethodImpl(MethodImplOptions.InternalCall), DispId(0)] [return: MarshalAs(UnmanagedType.Struct)] get; }
         [MethodImpl(MethodImplOptions.InternalCall), DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         public virtual extern IEnumerator GetEnumerator();
@@ -127,6 +133,25 @@ namespace JaltaVex
     [ComImport, Guid("3E5A2EEB-2628-45FE-8A8F-C598932E5507"), ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate)]
     public class CRSSChannelClass : IRSSChannel, CRSSChannel
     {
+        public virtual extern int RSSChannelId { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+        public virtual extern string Title { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        public virtual extern string ServiceUUID { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        public virtual extern string TrackingLevel { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        public virtual extern string AdService { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        public virtual extern string TalriTorCategory { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        public virtual extern string CustomProperty { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        public virtual extern string ChannelFormat { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        public virtual extern string Program { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        public virtual extern int TTL { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+        public virtual extern bool OnChannelMenu { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+        public virtual extern bool IsPreview { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+        public virtual extern CRSSChannelImage Image { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.Interface)] set; }
+        public virtual extern ICacheGroup CacheGroup { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern CRSSFeed Feed { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern CRSSItemCollection Items { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern CRSSItemCollection get_ItemsFiltered([In] int lFilter, [In, MarshalAs(UnmanagedType.BStr)] string bsSortProperty, [In] int lSortDirection);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x23)]
         public virtual extern void Register([In, MarshalAs(UnmanagedType.Interface)] ICacheMgr pCacheMgr);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x24)]
@@ -150,6 +175,10 @@ namespace JaltaVex
     [ComImport, Guid("833BCDBB-A74F-4BC5-BAB5-CE4312FDA4CF"), ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FAggregatable)]
     public class CRSSChannelCollectionClass : IRSSChannelCollection, CRSSChannelCollection, IEnumerable
     {
+        [DispId(1)]
+        public virtual extern int Count { [MethodImpl(MethodImplOptions.InternalCall), DispId(1)] get; }
+        [DispId(0)]
+        public virtual extern object this[[In, MarshalAs(UnmanagedType.Struct)] object Index] { [MethodImpl(MethodImplOptions.InternalCall), DispId(0)] [return: MarshalAs(UnmanagedType.Struct)] get; }
         [MethodImpl(MethodImplOptions.InternalCall), DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         public virtual extern IEnumerator GetEnumerator();
@@ -199,6 +228,11 @@ namespace JaltaVex
     [ComImport, Guid("EB719723-C0AB-4DB9-8512-916C8EF2D850"), ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate)]
     public class CRSSChannelImageClass : IRSSChannelImage, CRSSChannelImage
     {
+        public virtual extern int RSSChannelImageId { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+        public virtual extern string Link { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        public virtual extern int Width { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+        public virtual extern int Height { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+        public virtual extern ICacheObject CacheObject { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.Interface)] set; }
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x2d)]
         public virtual extern void Register([In, MarshalAs(UnmanagedType.Interface)] ICacheMgr pCacheMgr, [In, MarshalAs(UnmanagedType.BStr)] string bsGroupName);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x2e)]
@@ -223,6 +257,8 @@ namespace JaltaVex
     [ComImport, Guid("B1F9731D-8106-49C0-A31A-2A720FC53476"), ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate)]
     public class CRSSEnclosureClass : IRSSEnclosure, CRSSEnclosure
     {
+        public virtual extern int RSSEnclosureId { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+        public virtual extern ICacheObject CacheObject { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x2d)]
         public virtual extern void Register([In, MarshalAs(UnmanagedType.Interface)] ICacheMgr pCacheMgr, [In, MarshalAs(UnmanagedType.BStr)] string bsGroupName);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x2e)]
@@ -250,6 +286,10 @@ namespace JaltaVex
     [ComImport, ClassInterface(ClassInterfaceType.None), Guid("62109F93-7A62-402C-ADB4-2AB870727953"), TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FAggregatable)]
     public class CRSSEnclosureCollectionClass : IRSSEnclosureCollection, CRSSEnclosureCollection, IEnumerable
     {
+        [DispId(1)]
+        public virtual extern int Count { [MethodImpl(MethodImplOptions.InternalCall), DispId(1)] get; }
+        [DispId(0)]
+        public virtual extern object this[[In, MarshalAs(UnmanagedType.Struct)] object Index] { [MethodImpl(MethodImplOptions.InternalCall), DispId(0)] [return: MarshalAs(UnmanagedType.Struct)] get; }
         [MethodImpl(MethodImplOptions.InternalCall), DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         public virtual extern IEnumerator GetEnumerator();
@@ -279,6 +319,12 @@ namespace JaltaVex
     [ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None), Guid("2164E564-AAC1-4E00-A4BE-5251CB12B4E4")]
     public class CRSSFeedClass : IRSSFeed, CRSSFeed
     {
+        public virtual extern int RSSFeedId { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+        public virtual extern CRSSChannelCollection Channels { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern bool IsPreview { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+        public virtual extern bool IsTVTonic { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        public virtual extern bool OnChannelMenu { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
+        public virtual extern FeedState State { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In] set; }
         /// <summary>
         /// Parse is a native operation on the feed; when to call it relative to Refresh is left to
         /// the caller.

@@ -36,8 +36,7 @@ namespace JaltaVex
 
 		public void Dispose()
 		{
-			// Cleanup runs now, and the finalizer is suppressed so it does not run twice.
-			this.Finalize();
+			// The provider has no finalizer of its own, so there is no cleanup to run here.
 			GC.SuppressFinalize(this);
 		}
 	}

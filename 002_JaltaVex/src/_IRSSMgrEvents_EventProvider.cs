@@ -790,9 +790,7 @@ namespace JaltaVex
 
 		public void Dispose()
 		{
-			// Runs the finalization cleanup now, then suppresses the finalizer so the GC does not
-			// run it a second time.
-			this.Finalize();
+			// The provider has no finalizer of its own, so there is no cleanup to run here.
 			GC.SuppressFinalize(this);
 		}
 	}

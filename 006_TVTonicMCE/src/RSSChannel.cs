@@ -1429,7 +1429,7 @@ namespace TVTonicMCE
                 foreach (CRSSItem oItem in Object.Items)
                 {
                     // Soft-deleted items are not counted, even if they are still marked.
-                    if (!oItem.StatusCheck(ObjectStatus.OBJSTAT_SOFT_DELETED))
+                    if (!oItem.StatusCheck(ObjectStatus.statusDeleted))
                     {
                         if (oItem.MarkedForDelete)
                         {
@@ -1507,7 +1507,7 @@ namespace TVTonicMCE
                         // new of 5 items".
                         if (oItem.ItemType == "segment")
                         {
-                            if (!oItem.StatusCheck(ObjectStatus.OBJSTAT_SOFT_DELETED))
+                            if (!oItem.StatusCheck(ObjectStatus.statusDeleted))
                             {
                                 nItemsActive++;
 

@@ -177,14 +177,14 @@ namespace TVTonicMCE
                 try
                 {
                     if (Object == null)
-                        return RefreshType.RefreshType_None;
+                        return RefreshType.refreshUnknown;
                     // The COM value is cast straight to the managed enum, so their numbering must
                     // match.
                     return (RefreshType)GetProperty("RefreshType");
                 }
                 catch (Exception)
                 {
-                    return RefreshType.RefreshType_None;
+                    return RefreshType.refreshUnknown;
                 }
             }
             set
@@ -347,14 +347,14 @@ namespace TVTonicMCE
             {
                 try
                 {
-                    // Failed is also reported for an unbound wrapper or a read error.
+                    // FileNotFound is also reported for an unbound wrapper or a read error.
                     if (Object == null)
-                        return ObjectStatus.ObjectStatus_Failed;
+                        return ObjectStatus.statusFileNotFound;
                     return (ObjectStatus)GetProperty("Status");
                 }
                 catch (Exception)
                 {
-                    return ObjectStatus.ObjectStatus_Failed;
+                    return ObjectStatus.statusFileNotFound;
                 }
             }
         }

@@ -101,16 +101,16 @@ namespace TVTonicMCE
             {
                 try
                 {
-                    // None stands for both an unbound wrapper and a failed read.
+                    // Unknown stands for both an unbound wrapper and a failed read.
                     if (Object == null)
-                        return RefreshType.RefreshType_None;
+                        return RefreshType.refreshUnknown;
                     // The raw COM value is cast directly to the managed enum, so the enum's values
                     // must match the COM ones.
                     return (RefreshType)GetProperty("RefreshType");
                 }
                 catch (Exception)
                 {
-                    return RefreshType.RefreshType_None;
+                    return RefreshType.refreshUnknown;
                 }
             }
             set
@@ -285,15 +285,15 @@ namespace TVTonicMCE
             {
                 try
                 {
-                    // Failed is returned for an unbound wrapper or a read error, as well as for a
+                    // FileNotFound is returned for an unbound wrapper or a read error, as well as for a
                     // real failure reported by COM.
                     if (Object == null)
-                        return ObjectStatus.ObjectStatus_Failed;
+                        return ObjectStatus.statusFileNotFound;
                     return (ObjectStatus)GetProperty("Status");
                 }
                 catch (Exception)
                 {
-                    return ObjectStatus.ObjectStatus_Failed;
+                    return ObjectStatus.statusFileNotFound;
                 }
             }
         }

@@ -97,7 +97,7 @@ namespace TVTonicMCE
         #region Deleted OVERRIDE
 
         /// <summary>
-        /// Uses StatusCheck(DELETED) instead of the raw property; a failure is logged and reads as
+        /// Uses StatusCheck(statusDeleted) instead of the raw property; a failure is logged and reads as
         /// false.
         /// </summary>
         new public bool Deleted
@@ -105,7 +105,7 @@ namespace TVTonicMCE
             get
             {
                 bool retVal = false;
-                try { retVal = base.StatusCheck(ObjectStatus.DELETED); }
+                try { retVal = base.StatusCheck(ObjectStatus.statusDeleted); }
                 catch (Exception ex)
                 {
                     TVTonicManager.Current.Log.Error(string.Format("RSSItem.get_Deleted {0}",ex.Message));

@@ -162,7 +162,7 @@ namespace TVTonicMCE
 		}
 		
 		/// <summary>
-		/// Missing object or failed read both report rtNever.
+		/// Missing object or failed read both report refreshUnknown.
 		/// </summary>
 		public JaltaVex.RefreshType RefreshType
 		{
@@ -170,11 +170,11 @@ namespace TVTonicMCE
 			{ 
 				try 
 				{
-					if (Object == null) return JaltaVex.RefreshType.rtNever;
+					if (Object == null) return JaltaVex.RefreshType.refreshUnknown;
 					return (JaltaVex.RefreshType)GetProperty("RefreshType", null);
 				} 
 				catch(System.Exception) { }
-				return JaltaVex.RefreshType.rtNever;
+				return JaltaVex.RefreshType.refreshUnknown;
 			}
 			set 
 			{ 
@@ -287,7 +287,7 @@ namespace TVTonicMCE
 		}
 		
 		/// <summary>
-		/// Defaults to osActive on failure, so an unreadable feed looks active.
+		/// Defaults to statusAvailable on failure, so an unreadable feed looks available.
 		/// </summary>
 		public JaltaVex.ObjectStatus Status
 		{
@@ -295,11 +295,11 @@ namespace TVTonicMCE
 			{ 
 				try 
 				{
-					if (Object == null) return JaltaVex.ObjectStatus.osActive;
+					if (Object == null) return JaltaVex.ObjectStatus.statusAvailable;
 					return (JaltaVex.ObjectStatus)GetProperty("Status", null);
 				} 
 				catch(System.Exception) { }
-				return JaltaVex.ObjectStatus.osActive;
+				return JaltaVex.ObjectStatus.statusAvailable;
 			}
 		}
 		
