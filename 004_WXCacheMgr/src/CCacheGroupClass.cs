@@ -52,5 +52,44 @@ namespace WXCacheMgr {
         [DispId(24)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void MakeRoom([In, MarshalAs(UnmanagedType.Interface)] CCacheObject pCacheObject, [In] double dfContentLength);
+        
+        [DispId(1)]
+        public virtual extern int CacheGroupId { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(1)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(1)] [param: In] set; }
+        
+        [DispId(2)]
+        public virtual extern GroupPriority Priority { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(2)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(2)] [param: In] set; }
+        
+        [DispId(5)]
+        public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(5)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(5)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        
+        [DispId(6)]
+        public virtual extern string PathName { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(6)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(6)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        
+        [DispId(14)]
+        public virtual extern string ExpandedLocalPathName { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(14)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        
+        [DispId(11)]
+        public virtual extern CCacheObjectCollection Objects { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(11)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        
+        [DispId(15)]
+        public virtual extern double DiskSpaceUsed { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(15)] get; }
+        
+        [DispId(18)]
+        public virtual extern double MaxDiskSpace { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(18)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(18)] [param: In] set; }
+        
+        [DispId(19)]
+        public virtual extern double MinDiskSpace { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(19)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(19)] [param: In] set; }
+        
+        [DispId(25)]
+        public virtual extern int RoundRobin { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(25)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(25)] [param: In] set; }
+        
+        [DispId(26)]
+        public virtual extern bool DownloadsDisabled { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(26)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(26)] [param: In] set; }
+        
+        [DispId(27)]
+        public virtual extern double BytesTransferred { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(27)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(27)] [param: In] set; }
+        
+        [DispId(28)]
+        public virtual extern bool DownloadsDisableable { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(28)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(28)] [param: In] set; }
     }
 }

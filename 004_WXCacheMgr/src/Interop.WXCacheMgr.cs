@@ -415,9 +415,7 @@ namespace WXCacheMgr {
         /// <summary>
         ///Release resources.</summary>
         public void Dispose() {
-            this.Finalize();
-            // Suppressing finalization after cleanup keeps the finalizer from running the same
-            // cleanup again.
+            // The provider has no finalizer of its own, so there is no cleanup to run here.
             System.GC.SuppressFinalize(this);
         }
     }

@@ -327,7 +327,7 @@ namespace TVTonicMCE
                 Task oTask = new Task();
                 // No try/catch here, so a missing Object or a failing read throws rather than
                 // defaulting.
-                WXCacheMgr.ITask oObject = (WXCacheMgr.ITask)GetProperty("DownloadTask");
+                JaltaVex.ITask oObject = (JaltaVex.ITask)GetProperty("DownloadTask");
                 if (oObject != null)
                     oTask.ObjectId = oObject.TaskId;
                 return oTask;

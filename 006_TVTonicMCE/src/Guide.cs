@@ -544,7 +544,7 @@ namespace TVTonicMCE
 											oInternalCacheObject.URL = oNewChannel.ImageUrl;
 											oInternalCacheObject.LocalPathName = "";
 											oInternalCacheObject.SoftDelete();
-											oInternalCacheObject.Status = ObjectStatus.Uninitialized;
+											oInternalCacheObject.Status = WXCacheMgr.ObjectStatus.statusUnknown;
 											oInternalCacheObject.Refresh(true);
 										}
 									}
