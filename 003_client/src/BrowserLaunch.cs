@@ -25,9 +25,9 @@ namespace client
             {
                 System.Diagnostics.Process.Start(uri.AbsoluteUri);
             }
-            catch (System.IO.IOException e)
+            catch (System.Exception e)
             {
-                logger.Error("IO exception when launching browser for click URL", e);
+                logger.Error("Exception when launching browser for click URL", e);
             }
         }
 

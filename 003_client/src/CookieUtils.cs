@@ -260,7 +260,7 @@ namespace client {
                 b.Append("INSERT INTO cookies (tindex, name, value, domain, path, expires_ms) VALUES (NULL, '"
                         + escapeSqlValue(c.getName()) + "','" + escapeSqlValue(c.getValue()) + "','" + escapeSqlValue(c.getDomain()) + "','" + escapeSqlValue(c.getPath()) + "'");
 
-                b.AppendFormat(",'" + c.getExpires().TimeOfDay + "');");
+                b.Append("," + c.getExpires().Ticks / TimeSpan.TicksPerMillisecond + ");");
 
                 dbManager.insertCookie(b.ToString());
             }
@@ -319,7 +319,7 @@ namespace client {
         * @return deletedStatus - boolean status, true if a cookie was deleted.
         */
         private bool checkCookieExpirationAndDelete(Cookie c) {
-            if (!(c.getExpires().CompareTo(new DateTime()) >= 0)) {
+            if (c.getExpires() != new DateTime() && c.getExpires().CompareTo(DateTime.Now) < 0) {
                 logger.Debug("cookie expired:" + c.toString());
                 dbManager.deleteCookie(c);
                 return true;

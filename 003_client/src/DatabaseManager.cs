@@ -342,10 +342,10 @@ namespace client
 					c.setValue(reader.GetString(2));
 					c.setDomain(reader.GetString(3));
 					c.setPath(reader.GetString(4));
-					object expTime = reader.GetInt32(5);
+					object expTime = reader.GetInt64(5);
 					if(expTime != null) {
-						// The stored integer is passed as ticks to DateTime.
-						c.setExpires(new DateTime(reader.GetInt32(5)));
+						// The stored integer is milliseconds, turned into ticks for DateTime.
+						c.setExpires(new DateTime(reader.GetInt64(5) * TimeSpan.TicksPerMillisecond));
 					}
 					cookies.Add(c);
 				}

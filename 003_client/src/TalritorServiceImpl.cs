@@ -85,7 +85,7 @@ namespace client
 						reschedule_sooner = true;
 						reschedule_thread();
 					}
-				}catch(System.Exception)
+				}catch(System.Exception e) when (!(e is System.Threading.ThreadAbortException))
 				{
 					reschedule_sooner = true;
 					reschedule_thread();
@@ -115,8 +115,7 @@ namespace client
 			service_thread.IsBackground = true;
 			service_thread.Start();
 			
-			// Callers always receive null as the handle.
-			return null;
+			return new TalritorServiceHandle();
 		}
 		
 		
@@ -254,8 +253,8 @@ namespace client
 		{
 			System.IO.DirectoryInfo dir_info = new System.IO.DirectoryInfo(ad_dir_base_path);
 			// The notification database sits in the parent of the ad directory. The path is cut at
-			// the last backslash, so a Windows-style full path is assumed.
-			String parent_dir = dir_info.FullName.Substring(0, dir_info.FullName.LastIndexOf("\\"));
+			// the last directory separator of the platform.
+			String parent_dir = dir_info.FullName.Substring(0, dir_info.FullName.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 			DatabaseManager dbm = new DatabaseManager(parent_dir, logger);
 			int attempting_request_count =1;
 			String url ="";
@@ -348,6 +347,9 @@ namespace client
 			}
 			else
 			{
+				// A caller's thread never waits here: a live service thread goes on by itself and
+				// sees the new flags, and only a finished one is joined and replaced below.
+				if(service_thread != System.Threading.Thread.CurrentThread && service_thread.IsAlive) return;
 				if(reschedule_sooner)
 				{
 					sleep_sec = 60;
@@ -579,10 +581,10 @@ namespace client
 							}
 							
 
-						// Keys are full Windows paths from FileInfo.FullName, so the split is on a
-						// backslash.
-						String directory_path = keyArray[count].Substring(0, keyArray[count].LastIndexOf("\\"));
-						String file_name = keyArray[count].Substring(keyArray[count].LastIndexOf("\\") + 1);
+						// Keys are full paths from FileInfo.FullName, so the split is on the
+						// platform's directory separator.
+						String directory_path = keyArray[count].Substring(0, keyArray[count].LastIndexOf(System.IO.Path.DirectorySeparatorChar));
+						String file_name = keyArray[count].Substring(keyArray[count].LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 
 						System.IO.DirectoryInfo directory = new System.IO.DirectoryInfo(directory_path);
 						directory.Create();
@@ -776,7 +778,7 @@ namespace client
 						bool fixFlashCompanionAd = false;
 
 						// First pass. Each playlist line is checked against every needed creative
-						// by its file name (the text after the last backslash). If the file exists
+						// by its file name (the text after the last separator). If the file exists
 						// locally, the remote URL in the element is replaced by the local full
 						// path and the tag is renamed with a "downloaded" suffix. If the file does
 						// not exist, the line is wrapped in an XML comment so the player ignores
@@ -790,7 +792,7 @@ namespace client
 							for(int j = 0; j < keyArray.Length; j++) {
 								// check for the downloaded files and overwrite the path there
 								System.IO.FileInfo CheckIfFileExists = new System.IO.FileInfo(keyArray[j]);
-								if(currentData.IndexOf(keyArray[j].Substring(keyArray[j].LastIndexOf("\\")+1)) > 0 && CheckIfFileExists.Exists) {	
+								if(currentData.IndexOf(keyArray[j].Substring(keyArray[j].LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1)) > 0 && CheckIfFileExists.Exists) {	
 									// if file exitst change its url to local destination for it to play locally
 									String newValue = currentData;
 									if(newValue.IndexOf("streaming") > 0) {
@@ -826,13 +828,13 @@ namespace client
 										download_static_url = newValue;
 									}
 									// if filename and format in the playlist data matches, take note of this
-								}else if(currentData.IndexOf(keyArray[j].Substring(keyArray[j].LastIndexOf("\\")+1)) > 0 && currentData.IndexOf(vformat.ToString()) > 0 && !(CheckIfFileExists.Exists)) {
+								}else if(currentData.IndexOf(keyArray[j].Substring(keyArray[j].LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1)) > 0 && currentData.IndexOf(vformat.ToString()) > 0 && !(CheckIfFileExists.Exists)) {
 									// A 1-based index is stored here. The second pass compares it
 									// with a running count of "<ad>" lines to decide which ad
 									// blocks to drop.
 									nonDownloadFilePath[nonDownloadFileCount] = j + 1;
 									currentData = "<!--" + currentData + "-->";
-								}else if(currentData.IndexOf(keyArray[j].Substring(keyArray[j].LastIndexOf("\\")+1)) > 0 && !(CheckIfFileExists.Exists)) {
+								}else if(currentData.IndexOf(keyArray[j].Substring(keyArray[j].LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1)) > 0 && !(CheckIfFileExists.Exists)) {
 									currentData = "<!--" + currentData + "-->";
 								}
 							}
