@@ -15,6 +15,10 @@ namespace JaltaVex {
        [return: MarshalAs(UnmanagedType.Interface)] get;
     } // CustomProperties
 
+    CRSSFeedCollection Feeds {
+       [return: MarshalAs(UnmanagedType.Interface)] get;
+    } // Feeds
+
     string ScreenName {
        [return: MarshalAs(UnmanagedType.BStr)] get;
        [param: In, MarshalAs(UnmanagedType.BStr)] set;
