@@ -125,7 +125,7 @@ namespace TVTonicMCE
 			set
 			{ 
 				m_oActiveChannel = value;
-				FirePropertyUpdated("Active");
+				FirePropertyUpdated("ActiveChannel");
 			}
 		}
 		
@@ -579,7 +579,7 @@ namespace TVTonicMCE
 
 												internalCacheObject.PollingRate = "1D";
 												internalCacheObject.LastRefresh = DateTime.MinValue;						
-												internalCacheObject.RefreshType = RefreshType.Asynchronous;
+												internalCacheObject.RefreshType = WXCacheMgr.RefreshType.Asynchronous;
 												internalCacheObject.URL = oNewChannel.ImageUrl;
 												internalCacheObject.Save(true);
 
@@ -683,7 +683,7 @@ namespace TVTonicMCE
 
         public bool DownloadRequired()
         {
-            if(!TVTonicManager.Current.GetIsConnected())
+            if(!TVTonicManager.Current.IsConnected)
             {
                 return false;
             }

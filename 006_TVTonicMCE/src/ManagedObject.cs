@@ -263,7 +263,7 @@ namespace TVTonicMCE
         /// clears the cached reference, and the read is retried once against a freshly resolved
         /// object. Returns null on failure; a null from a live object is returned unchanged.
         /// </summary>
-        public Object GetProperty(string sName, Object[] args)
+        public Object GetProperty(string sName, params Object[] args)
         {
             object obj = "";
 
@@ -344,7 +344,7 @@ namespace TVTonicMCE
         /// Writes a COM property by late binding with the same single retry as GetProperty. Every
         /// failure is swallowed, so callers cannot tell a failed write from a successful one.
         /// </summary>
-        public void SetProperty(string sName, Object[] args)
+        public void SetProperty(string sName, params Object[] args)
         {
             try
             {
@@ -402,7 +402,7 @@ namespace TVTonicMCE
         /// Calls a public instance method on the COM object with one retry after a stale-reference
         /// failure. Returns null on any failure and "" when no object could be resolved.
         /// </summary>
-        public object InvokeMethod(string sName, Object[] args)
+        public object InvokeMethod(string sName, params Object[] args)
         {
             object obj = "";
 

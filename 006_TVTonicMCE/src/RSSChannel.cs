@@ -1,5 +1,4 @@
 using System;
-using WXCacheLib;
 using JaltaVex;
 using Microsoft.MediaCenter.UI;
 

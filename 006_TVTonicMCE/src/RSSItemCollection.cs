@@ -1,10 +1,7 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
-using WXHostLib;
-using WXObjectStoreLib;
 
-using TracerX;
 using System.Security.Cryptography;
 
 using JaltaVex;
