@@ -12,6 +12,7 @@ namespace JaltaVex {
     [TypeLibTypeAttribute(((short)(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)))]
     public interface ICustomProperty {
         int LongValue { [MethodImplAttribute(MethodImplOptions.InternalCall)] get; }
+        string StringValue { [MethodImplAttribute(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
 
         // Method accessors for JaltaVex.CCustomProperty
         /// <summary>

@@ -201,6 +201,7 @@ namespace JaltaVex {
         public virtual extern CRSSEnclosureCollection Enclosures { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
         public virtual extern CRSSCategoryCollection Categories { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
         public virtual extern CRSSItemBannerCollection Banners { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern CRSSChannel Channel { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
         /// <summary>
         /// Пометить объект как удалённый
         /// </summary>

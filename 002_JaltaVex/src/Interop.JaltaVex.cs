@@ -14,6 +14,7 @@ namespace JaltaVex
     public class CCustomPropertyClass : ICustomProperty, CCustomProperty
     {
         public virtual extern int LongValue { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        public virtual extern string StringValue { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
         /// <summary>
         /// Every extern member here has no managed body; InternalCall routes the call through the
         /// COM interop layer, so the DispId must match the native interface slot or the wrong

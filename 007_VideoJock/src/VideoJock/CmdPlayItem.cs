@@ -73,13 +73,13 @@ namespace VideoJock
 						{
 							switch( cache.Status )
 							{
-							case ObjectStatus.deployable:
+							case WXCacheMgr.ObjectStatus.deployable:
 								return "";
-							case ObjectStatus.local:
+							case WXCacheMgr.ObjectStatus.local:
 								return cache.ExpandedLocalPathName;
-							case ObjectStatus.NAL:
-							case ObjectStatus.remote:
-							case ObjectStatus.localPreferred:
+							case WXCacheMgr.ObjectStatus.NAL:
+							case WXCacheMgr.ObjectStatus.remote:
+							case WXCacheMgr.ObjectStatus.localPreferred:
 								return cache.URL;
 							default:
 								return "";
