@@ -424,6 +424,7 @@ namespace VideoJock
 			}
 			VJ.Current.Debug(String.Format("************ Hide Banner {0}", banner.Url));
 			this.VJ.FireDisplayCompanionBannerEvent( null );
+			m_currentBanner = null;
 			// A hidden banner is dropped from the list, so each banner is shown at most once per
 			// play.
 			m_banners.Remove( banner );

@@ -61,7 +61,7 @@ namespace VideoJock
 		public bool ShouldDisplayImage( double playTime )
 		{
 			// A start of 0 with duration 0 shows for the whole play. A start of 0 with a duration
-			// still shows from 0 onwards, since the duration is not checked then.
+			// shows from 0 through the duration.
 			if ( this.Start == 0 )
 			{
 				if ( this.Duration == 0 )
@@ -70,7 +70,7 @@ namespace VideoJock
 				}
 				else
 				{
-					return playTime >= this.Start;
+					return playTime <= this.Duration;
 				}
 			}
 			else
