@@ -73,13 +73,13 @@ namespace VideoJock
 						{
 							switch( cache.Status )
 							{
-							case ObjectStatus.deployable:
+							case WXCacheMgr.ObjectStatus.deployable:
 								return "";
-							case ObjectStatus.local:
+							case WXCacheMgr.ObjectStatus.local:
 								return cache.ExpandedLocalPathName;
-							case ObjectStatus.NAL:
-							case ObjectStatus.remote:
-							case ObjectStatus.localPreferred:
+							case WXCacheMgr.ObjectStatus.NAL:
+							case WXCacheMgr.ObjectStatus.remote:
+							case WXCacheMgr.ObjectStatus.localPreferred:
 								return cache.URL;
 							default:
 								return "";
@@ -424,6 +424,7 @@ namespace VideoJock
 			}
 			VJ.Current.Debug(String.Format("************ Hide Banner {0}", banner.Url));
 			this.VJ.FireDisplayCompanionBannerEvent( null );
+			m_currentBanner = null;
 			// A hidden banner is dropped from the list, so each banner is shown at most once per
 			// play.
 			m_banners.Remove( banner );
