@@ -81,10 +81,12 @@ namespace TVTonicMCE
             }
         }
 
+        /// <summary>
+        /// The item that VJ plays, null when nothing plays.
+        /// </summary>
         public RSSItem ActiveItem
         {
             get { return m_oActiveItem; }
-            set { m_oActiveItem = value; }
         }
 
         /// <summary>
@@ -96,10 +98,12 @@ namespace TVTonicMCE
             set { m_oHighlightedItem = value; }
         }
 
+        /// <summary>
+        /// The channel of the item that VJ plays.
+        /// </summary>
         public RSSChannel ActiveChannel
         {
             get { return m_oActiveChannel; }
-            set { m_oActiveChannel = value; }
         }
 
         /// <summary>
@@ -177,7 +181,7 @@ namespace TVTonicMCE
 
         #region Launch and Rundown
         /// <summary>
-        /// Hooks the feed manager's events and shows the running page.
+        /// Hooks the feed manager's and VJ's events and shows the running page.
         /// </summary>
         public void Launch()
         {
@@ -186,13 +190,15 @@ namespace TVTonicMCE
                 m_oEventSource = RSSMgr.Object;
                 m_oEventSource.OnObjectUpdated += new _IRSSMgrEvents_OnObjectUpdatedEventHandler(OnObjectUpdated);
                 m_oEventSource.OnStopped += new _IRSSMgrEvents_OnStoppedEventHandler(OnStopped);
+                VJ.Playing += OnPlaying;
+                VJ.UserAgent = UserAgent;
             }
             AddInHost.Current.ApplicationContext.GoToPage(ClientRunningPage);
         }
 
         /// <summary>
-        /// Unhooks the feed manager's events; bRelease also drops the wrappers, so that the next
-        /// launch binds to the service anew.
+        /// Unhooks the feed manager's and VJ's events; bRelease also drops the wrappers, so that
+        /// the next launch binds to the service anew.
         /// </summary>
         public void Rundown(bool bRelease)
         {
@@ -200,6 +206,7 @@ namespace TVTonicMCE
             {
                 m_oEventSource.OnObjectUpdated -= new _IRSSMgrEvents_OnObjectUpdatedEventHandler(OnObjectUpdated);
                 m_oEventSource.OnStopped -= new _IRSSMgrEvents_OnStoppedEventHandler(OnStopped);
+                VJ.Playing -= OnPlaying;
                 m_oEventSource = null;
             }
             if (bRelease)
@@ -225,7 +232,7 @@ namespace TVTonicMCE
         }
         #endregion
 
-        #region Feed manager events
+        #region Feed manager and VJ events
         /// <summary>
         /// Raised on the service's thread; the channel's or feed's wrapper gets it on the
         /// application thread. A new channel gets its wrapper here, others only when one exists.
@@ -260,6 +267,12 @@ namespace TVTonicMCE
                     Log.Error(string.Format("OnObjectUpdated '{0}' {1}", bsPropertyName, e.Message));
                 }
             });
+        }
+
+        private void OnPlaying(VideoJock.VJCmd oCmd)
+        {
+            m_oActiveItem = (oCmd == null) ? null : (RSSItem)GetWrapper(oCmd.ItemId, typeof(RSSItem));
+            m_oActiveChannel = (oCmd == null) ? null : (RSSChannel)GetWrapper(VJ.CurrentChannelId, typeof(RSSChannel));
         }
 
         private void OnStopped()
