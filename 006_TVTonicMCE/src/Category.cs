@@ -132,8 +132,9 @@ namespace TVTonicMCE
             if (!bSuppressQuickTime || (bSuppressQuickTime && !bIsQuickTime))
             {
                 // The preview channel goes to the front without clearing sorted, so it stays first
-                // until a later append triggers a re-sort.
-                if (oChannel.RSSChannelId == TVTonicManager.Current.VJ.PreviewChannelId )		m_oChannels.Insert(0, oChannel);
+                // until a later append triggers a re-sort. A channel of no service channel (id 0) is
+                // not the preview channel, set or not.
+                if (oChannel.RSSChannelId != 0 && oChannel.RSSChannelId == TVTonicManager.Current.VJ.PreviewChannelId )		m_oChannels.Insert(0, oChannel);
                 else
                 {
                     m_oChannels.Add(oChannel);

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Net.Sockets;
+using System.Net;
 using Microsoft.MediaCenter.Hosting;
 using Microsoft.MediaCenter.UI;
 using JaltaVex;
@@ -148,7 +148,8 @@ namespace TVTonicMCE
         }
 
         /// <summary>
-        /// Whether the guide server can be reached.
+        /// Whether the guide server answers, asked as the guide is downloaded (WebRequest, so the
+        /// framework's proxy setting applies); any answer, an error status too, counts.
         /// </summary>
         public bool IsConnected
         {
@@ -156,13 +157,19 @@ namespace TVTonicMCE
             {
                 try
                 {
-                    using (TcpClient oClient = new TcpClient())
-                    {
-                        return oClient.ConnectAsync("guide.example", 80).Wait(2000) && oClient.Connected;
-                    }
+                    WebRequest oRequest = WebRequest.Create("http://guide.example/");
+                    oRequest.Method = "HEAD";
+                    oRequest.Timeout = 2000;
+                    oRequest.GetResponse().Close();
+                    return true;
                 }
-                catch (Exception e)
+                catch (WebException e)
                 {
+                    if (e.Response != null)
+                    {
+                        e.Response.Close();
+                        return true;
+                    }
                     Log.Debug(string.Format("IsConnected {0}", e.Message));
                 }
                 return false;
