@@ -207,6 +207,65 @@ namespace Tests
             Assert.True(SpinWait.SpinUntil(() => SubscribedIds().Length == 0, 5000));
         }
 
+        // J4: this add-in's subscribed channels, the preview channel first, then by title; previews,
+        // other programs' channels and those off the channel menu are left out.
+        [Fact]
+        public void SubscribedChannelsListThePreviewChannelFirstThenByTitle()
+        {
+            int nZulu = Subscribe("Zulu", "").RSSChannelId;
+            Subscribe("Mike", "");
+            Subscribe("Alpha", "");
+            m_oRSSMgr.SubscribeFeed("Other", FeedPath(), "", false, true, false, "", "", "", "another program", "");
+            m_oRSSMgr.SubscribeFeed("Preview", FeedPath(), "", true, true, false, "", "", "", APP_ID, "");
+            m_oRSSMgr.SubscribeFeed("Off menu", FeedPath(), "", false, false, false, "", "", "", APP_ID, "");
+            Setting("PreviewChannelId", nZulu);
+
+            Assert.Equal(new[] { "Zulu", "Alpha", "Mike" }, SubscribedTitles());
+        }
+
+        // The service's new channels join the subscribed list in title order, after the preview
+        // channel when there is one.
+        [Theory]
+        [InlineData(true, new[] { "Zulu", "Alpha", "Mike", "November" })]
+        [InlineData(false, new[] { "Alpha", "Mike", "November", "Zulu" })]
+        public void ChannelsAddedByTheServiceJoinTheSubscribedListInOrder(bool bPreview, string[] aTitles)
+        {
+            int nZulu = Subscribe("Zulu", "").RSSChannelId;
+            Subscribe("Mike", "");
+            if (bPreview)
+            {
+                Setting("PreviewChannelId", nZulu);
+            }
+            Assert.Equal(2, SubscribedIds().Length);
+            Launch();
+
+            Subscribe("Alpha", "");
+            Subscribe("November", "");
+            Assert.True(SpinWait.SpinUntil(() => SubscribedIds().Length == 4, 5000));
+            Assert.Equal(aTitles, SubscribedTitles());
+        }
+
+        // The manager keeps one wrapper per object id; id 0 always gives a new one, and only the
+        // registered wrapper is removed.
+        [Fact]
+        public void GetWrapperKeepsOneWrapperPerObjectId()
+        {
+            int nId = Subscribe("Shows", "").RSSChannelId;
+            Application.InvokeAndWait(delegate
+            {
+                Assert.NotSame(m_oManager.GetWrapper(0, typeof(RSSChannel)), m_oManager.GetWrapper(0, typeof(RSSChannel)));
+                Assert.Null(m_oManager.GetWrapper(nId, null));
+                RSSChannel oChannel = (RSSChannel)m_oManager.GetWrapper(nId, typeof(RSSChannel));
+                Assert.Equal("Shows", oChannel.Title);
+                Assert.Same(oChannel, m_oManager.GetWrapper(nId, null));
+                Assert.Same(oChannel, m_oManager.GetWrapper(nId, typeof(RSSChannel)));
+                m_oManager.RemoveWrapper(new RSSChannel(nId));
+                Assert.Same(oChannel, m_oManager.GetWrapper(nId, null));
+                m_oManager.RemoveWrapper(oChannel);
+                Assert.Null(m_oManager.GetWrapper(nId, null));
+            });
+        }
+
         // The feed of the test data, subscribed by this add-in under that title.
         private CRSSChannel Subscribe(string sTitle, string sServiceUUID)
         {
@@ -273,6 +332,17 @@ namespace Tests
                 aIds = Enumerable.Range(0, oList.Count).Select(i => ((RSSChannel)oList[i]).RSSChannelId).ToArray();
             });
             return aIds;
+        }
+
+        private string[] SubscribedTitles()
+        {
+            string[] aTitles = null;
+            Application.InvokeAndWait(delegate
+            {
+                SubscribedChannelsCollection oList = m_oManager.SubscribedChannels;
+                aTitles = Enumerable.Range(0, oList.Count).Select(i => ((RSSChannel)oList[i]).Title).ToArray();
+            });
+            return aTitles;
         }
     }
 

@@ -34,8 +34,10 @@ namespace TVTonicMCE
             if (! oNewChannel.OnChannelMenu) return -1;
             if (oNewChannel.IsPreview) return -1;
             int l = Count - 1; 				//calculate the left index and the right index of the items in the list
-            // The search starts at index 1, so slot 0 stays fixed and is not compared.
-            int r = 1;
+            // The search starts at index 1 when a preview channel is set, so its slot 0 stays fixed
+            // and is not compared.
+            int nPreviewChannelId = TVTonicManager.Current.VJ.PreviewChannelId;
+            int r = (nPreviewChannelId != 0) ? 1 : 0;
             // Binary search on title; on a miss m ends at the insertion point, on an exact title
             // match at that match.
             int m = r + (l - r) / 2; 			// use binary search to insert the new item in the correct position
@@ -63,17 +65,6 @@ namespace TVTonicMCE
             if (nIndex < 0) nIndex = 0;
             if (nIndex > Count)
                 nIndex = Count - 1;
-            // Index 1 is moved past the slot taken by the preview channel when one is set.
-            if (nIndex == 1 && Count >= 1) {
-                int nPreviewChannelId = TVTonicManager.Current.VJ.PreviewChannelId;
-                if (nPreviewChannelId != 0) {
-                    nIndex++;
-                }
-                else {
-                    TVTonicManager.Current.Log.Error("SubscribedChannels: Preview Channel Not Set");
-                }
-            }
-
             // Positions at or past the end append through the duplicate-checking Add(object).
             if (nIndex >= Count) {
                 Add((object)oNewChannel);
@@ -181,7 +172,7 @@ namespace TVTonicMCE
             try
             {
                 pMgr = (CRSSMgr)Shrek.GetClientPlugIn("RSSMgr");
-                CRSSChannelCollection colChannels = pMgr.get_Channels(1, 1, "Title", 1);
+                CRSSChannelCollection colChannels = pMgr.get_Channels(1, 1, "Title", 0);
                 int nPreviewChannelId = TVTonicManager.Current.VJ.PreviewChannelId;
                 if (nPreviewChannelId != 0)
                 {
