@@ -266,6 +266,94 @@ namespace Tests
             });
         }
 
+        // J5: a channel's items in the order of the play settings, and the texts that the pages
+        // show of the channel and its items.
+        [Fact]
+        public void PlayListAndTheTextsShown()
+        {
+            Subscribe("Shows", "bb124c0e-2e85-430f-8f2a-a2f2ca8aa0b4").Items.FindExistingItem("b", "", "").Touched = true;
+            Setting("ItemSortProperty", "Title");
+            Setting("ItemSortDirection", (int)VideoJock.VJ.SortDirection.ASC);
+            DateTime dtNewest = new DateTime(2024, 5, 3, 20, 0, 0, DateTimeKind.Utc).ToLocalTime();
+
+            Application.InvokeAndWait(delegate
+            {
+                RSSChannel oChannel = (RSSChannel)m_oManager.SubscribedChannels[0];
+                Assert.Equal("Shows & more", oChannel.Description);
+                Assert.Equal(dtNewest, oChannel.LastUpdatedDateTime);
+                Assert.Equal("2 new of 3 items\nupdated " + m_oManager.GetDateSpanAsString(dtNewest), oChannel.DropText);
+                RSSItem[] aItems = oChannel.PlayList.Cast<RSSItem>().ToArray();
+                Assert.Equal(new[] { "Alpha", "Bravo Show", "Charlie" }, aItems.Select(o => o.Title));
+                Assert.Equal(new[] { "Ann", "Bob Smith", "Carol" }, aItems.Select(o => o.SubTitle));
+                Assert.Equal("Posted " + dtNewest.ToShortDateString(), aItems[1].DropText);
+                Assert.False(aItems[1].IsPlaying);
+            });
+        }
+
+        // J6: an item plays, then its channel from its first item and on to the next; the active
+        // item and channel follow, and the pages are told which item plays and which no longer does.
+        [Fact]
+        public void ItemAndChannelPlayAndTheActiveItemFollows()
+        {
+            Subscribe("Shows", "");
+            Setting("ItemSortProperty", "Title");
+            Setting("ItemSortDirection", (int)VideoJock.VJ.SortDirection.ASC);
+            Launch();
+            RSSChannel oChannel = null;
+            RSSItem[] aItems = null;
+            Application.InvokeAndWait(delegate
+            {
+                oChannel = (RSSChannel)m_oManager.SubscribedChannels[0];
+                aItems = oChannel.PlayList.Cast<RSSItem>().ToArray();
+                aItems[1].Play();
+            });
+            Assert.Same(aItems[1], m_oManager.ActiveItem);
+            Assert.Same(oChannel, m_oManager.ActiveChannel);
+            string sChanged = "";
+            aItems[1].PropertyChanged += (o, e) => sChanged += e.PropertyName + " ";
+
+            Application.InvokeAndWait(oChannel.Play);
+            Assert.Same(aItems[0], m_oManager.ActiveItem);
+            Assert.False(aItems[1].IsPlaying);
+            Assert.Contains("IsPlaying", sChanged);
+
+            Drive(PlayState.Playing, 0);
+            Drive(PlayState.Finished, 10);
+            Assert.Same(aItems[1], m_oManager.ActiveItem);
+            Assert.True(aItems[1].IsPlaying);
+        }
+
+        // J7: an item is deleted only when the viewer answers Yes, a playing one after playback
+        // moves on; the items marked for deletion are deleted together.
+        [Fact]
+        public void ItemsAreDeletedWithConfirmationAndWhenMarked()
+        {
+            Subscribe("Shows", "");
+            Launch();
+            Application.InvokeAndWait(delegate
+            {
+                RSSChannel oChannel = (RSSChannel)m_oManager.SubscribedChannels[0];
+                RSSItem[] aItems = oChannel.PlayList.Cast<RSSItem>().ToArray();
+                aItems[0].Play();
+
+                AddInHost.Current.MediaCenterEnvironment.DialogAnswer = DialogResult.No;
+                Assert.False(aItems[0].DeleteWithConfirmation());
+                Assert.False(aItems[0].Deleted);
+                AddInHost.Current.MediaCenterEnvironment.DialogAnswer = DialogResult.Yes;
+                Assert.True(aItems[0].DeleteWithConfirmation());
+                Assert.True(aItems[0].Deleted);
+                Assert.Same(aItems[1], m_oManager.ActiveItem);
+
+                aItems[2].MarkedForDelete = true;
+                Assert.Equal(1, oChannel.ItemsMarkedForDeleteCount);
+                oChannel.DeleteMarkedItems();
+                Assert.True(aItems[2].Deleted);
+                Assert.Equal(0, oChannel.ItemsMarkedForDeleteCount);
+                Assert.StartsWith("1 item available", oChannel.DropText);
+            });
+            Assert.Equal(new[] { "a.wmv", "logo.png", "shows.xml" }, Directory.GetFiles(m_sFolder).Select(Path.GetFileName).OrderBy(o => o));
+        }
+
         // The feed of the test data, subscribed by this add-in under that title.
         private CRSSChannel Subscribe(string sTitle, string sServiceUUID)
         {
@@ -343,6 +431,16 @@ namespace Tests
                 aTitles = Enumerable.Range(0, oList.Count).Select(i => ((RSSChannel)oList[i]).Title).ToArray();
             });
             return aTitles;
+        }
+
+        private static void Drive(PlayState eState, double fSeconds)
+        {
+            MediaTransport oTransport = AddInHost.Current.MediaCenterEnvironment.MediaExperience.Transport;
+            Application.InvokeAndWait(delegate
+            {
+                oTransport.Position = TimeSpan.FromSeconds(fSeconds);
+                oTransport.PlayState = eState;
+            });
         }
     }
 

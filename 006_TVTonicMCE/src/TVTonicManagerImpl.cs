@@ -276,10 +276,22 @@ namespace TVTonicMCE
             });
         }
 
+        /// <summary>
+        /// The item that played and the one that plays now tell the pages of it.
+        /// </summary>
         private void OnPlaying(VideoJock.VJCmd oCmd)
         {
+            RSSItem oPrevious = m_oActiveItem;
             m_oActiveItem = (oCmd == null) ? null : (RSSItem)GetWrapper(oCmd.ItemId, typeof(RSSItem));
             m_oActiveChannel = (oCmd == null) ? null : (RSSChannel)GetWrapper(VJ.CurrentChannelId, typeof(RSSChannel));
+            foreach (RSSItem oItem in new RSSItem[] { oPrevious, m_oActiveItem })
+            {
+                if (oItem != null)
+                {
+                    oItem.FirePropertyUpdated("IsPlaying");
+                    oItem.FirePropertyUpdated("IsActive");
+                }
+            }
         }
 
         private void OnStopped()
