@@ -354,6 +354,38 @@ namespace Tests
             Assert.Equal(new[] { "a.wmv", "logo.png", "shows.xml" }, Directory.GetFiles(m_sFolder).Select(Path.GetFileName).OrderBy(o => o));
         }
 
+        // J8: the cache manager's settings written and read through its wrapper, its groups with
+        // their disk use, and a channel's disk use and allocation as the page shows them.
+        [Fact]
+        public void CacheSettingsAndDiskUse()
+        {
+            CacheMgr oCacheMgr = new CacheMgr("plugin:CacheMgr");
+            DateTime dtStart = new DateTime(2024, 5, 1, 2, 0, 0);
+            Application.InvokeAndWait(delegate
+            {
+                oCacheMgr.DefaultMaxDiskSpace = 2048;
+                oCacheMgr.DisableDownloads = true;
+                oCacheMgr.DownloadStartTime = dtStart;
+                oCacheMgr.DownloadLimit = 3;
+            });
+            WXCacheMgr.CCacheMgr oService = (WXCacheMgr.CCacheMgr)new WXHost.CHostMgr().QueryPlugIn("WXRSS", "CacheMgr");
+            Assert.Equal(new object[] { 2048.0, true, dtStart, 3 }, new object[] { oService.DefaultMaxDiskSpace, oService.DisableDownloads, oService.DownloadStartTime, oService.DownloadLimit });
+            oService.MinDiskClearance = 100;
+            using (FileStream oFile = File.OpenWrite(Path.Combine(m_sFolder, "a.wmv")))
+            {
+                oFile.SetLength(512L * 1024 * 1024);
+            }
+            int nGroup = ((WXCacheMgr.CCacheGroup)Subscribe("Shows", "").CacheGroup).CacheGroupId;
+
+            Application.InvokeAndWait(delegate
+            {
+                Assert.Equal(new object[] { 100.0, true }, new object[] { oCacheMgr.MinDiskClearance, oCacheMgr.DisableDownloads });
+                TVTonicMCE.CacheGroup oGroup = oCacheMgr.Groups.Cast<TVTonicMCE.CacheGroup>().Single(o => o.CacheGroupId == nGroup);
+                Assert.Equal(512.0, oGroup.DiskSpaceUsed);
+                Assert.Equal("Disk Space Used: 0.50 GB\nSpace Allocated: 2.00 GB", ((RSSChannel)m_oManager.SubscribedChannels[0]).CacheDropText);
+            });
+        }
+
         // The feed of the test data, subscribed by this add-in under that title.
         private CRSSChannel Subscribe(string sTitle, string sServiceUUID)
         {

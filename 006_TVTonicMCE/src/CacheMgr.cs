@@ -42,7 +42,7 @@ namespace TVTonicMCE
                 
                 // The collection is rebound from this manager's Id and the property name each time
                 // Groups is read.
-                CacheGroupCollection oCacheGroupCollection = new CacheGroupCollection(ObjectId, "Groups");
+                CacheGroupCollection oCacheGroupCollection = new CacheGroupCollection(CacheMgrId, "Groups");
                 return oCacheGroupCollection;
             }
         }
