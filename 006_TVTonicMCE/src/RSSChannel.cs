@@ -1075,9 +1075,9 @@ namespace TVTonicMCE
                 try
                 {
 
-                    // The first item of the list by PubDate, newest first, is used. DateTime.MinValue
-                    // is returned when there are no items, the object is null, or the call throws.
-                    CRSSItemCollection oItemCollection = Object.get_ItemsFiltered(0, "PubDate", 1);
+                    // The first item of the PubDate-filtered list is used. DateTime.MinValue is
+                    // returned when there are no items, the object is null, or the call throws.
+                    CRSSItemCollection oItemCollection = Object.get_ItemsFiltered(0, "PubDate", 0);
 
                     if (oItemCollection.Count > 0)
                     {

@@ -172,7 +172,7 @@ namespace TVTonicMCE
             try
             {
                 pMgr = (CRSSMgr)Shrek.GetClientPlugIn("RSSMgr");
-                CRSSChannelCollection colChannels = pMgr.get_Channels(1, 1, "Title", 0);
+                CRSSChannelCollection colChannels = pMgr.get_Channels(1, 1, "Title", 1);
                 int nPreviewChannelId = TVTonicManager.Current.VJ.PreviewChannelId;
                 if (nPreviewChannelId != 0)
                 {

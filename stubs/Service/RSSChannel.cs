@@ -151,7 +151,7 @@ namespace WXRSS
         }
 
         /// <summary>
-        /// The items sorted by the named property (0 ascending, 1 descending); filter 0 keeps every
+        /// The items sorted by the named property (1 ascending, 0 descending); filter 0 keeps every
         /// item whatever its state, another filter only those not deleted.
         /// </summary>
         public CRSSItemCollection get_ItemsFiltered(int lFilter, string bsSortProperty, int lSortDirection)

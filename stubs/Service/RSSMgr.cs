@@ -131,7 +131,7 @@ namespace WXRSS
         }
 
         /// <summary>
-        /// The channels of all the manager's feeds, sorted by the named property (0 ascending, 1
+        /// The channels of all the manager's feeds, sorted by the named property (1 ascending, 0
         /// descending). The filters are not used.
         /// </summary>
         public CRSSChannelCollection get_Channels(int lFilter, int nItemFilter, string bsSortProperty, int lSortDirection)

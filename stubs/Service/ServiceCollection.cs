@@ -65,15 +65,15 @@ namespace WXRSS
         }
 
         /// <summary>
-        /// The objects in the order of the named property: ascending for direction 0, descending
-        /// otherwise. An unknown property keeps their order.
+        /// The objects in the order of the named property: ascending for direction 1 (as the
+        /// collections' Sort takes bAscending), descending otherwise. An unknown property keeps their order.
         /// </summary>
         internal static IEnumerable<T> Sorted(IEnumerable<T> oItems, string sProperty, int nDirection)
         {
             PropertyInfo oProperty = typeof(T).GetProperty(sProperty ?? "");
             if (oProperty == null)
                 return oItems;
-            if (nDirection == 0)
+            if (nDirection == 1)
                 return oItems.OrderBy(o => oProperty.GetValue(o, null));
             return oItems.OrderByDescending(o => oProperty.GetValue(o, null));
         }

@@ -236,7 +236,7 @@ namespace VideoJock
 			if ( m_currentChannelId == 0 ) return null;
 			CRSSChannel channel = (CRSSChannel)Shrek.GetClientObject( m_currentChannelId );
 			if ( channel == null ) return null;
-			return channel.get_ItemsFiltered( 1, ItemSortProperty, ItemSortDirection == SortDirection.ASC ? 0 : 1 );
+			return channel.get_ItemsFiltered( 1, ItemSortProperty, ItemSortDirection == SortDirection.ASC ? 1 : 0 );
 		}
 
 		//-----------------------------------------------------------------------
