@@ -108,6 +108,18 @@ namespace Tests
             Assert.Equal(new string[] { "0", "100", "25", "50", "75" }.Select(sPercent => m_oServer.Url + "/beacon?id=1&pct=" + sPercent), oTrackers);
         }
 
+        // A content with no play list (the empty id finds none) ends its block on the client's thread.
+        [Fact]
+        public void HandleAdBlockWithoutAPlayListEndsTheBlock()
+        {
+            Start(null, 100);
+
+            m_oClient.handle_ad_block(new ContentInfo(""), AdBlockType.PREROLL_BLOCK, 0);
+
+            Assert.True(m_oContainer.m_oFinished.WaitOne(10000));
+            Assert.Equal(" PREROLL_BLOCK", m_oContainer.m_sFinished);
+        }
+
         // C4: each block takes the items of its own slot and adgroup, in playorder.
         [Fact]
         public void BuildDynamicPlaylistGivesEachBlockItsItemsInPlayorder()

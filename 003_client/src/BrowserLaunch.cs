@@ -25,9 +25,9 @@ namespace client
             {
                 System.Diagnostics.Process.Start(uri.AbsoluteUri);
             }
-            catch (System.Exception e)
+            catch (System.ComponentModel.Win32Exception e)
             {
-                logger.Error("Exception when launching browser for click URL", e);
+                logger.Error("Win32 exception when launching browser for click URL", e);
             }
         }
 

@@ -568,9 +568,7 @@ namespace client
 					playlist_string = talritorService.getPlaylist(current_content_id);
 				}
 
-				// Only the empty string is checked here. A null from getPlaylist is caught by the
-				// null check after this block.
-				if (playlist_string == "")
+				if (string.IsNullOrEmpty(playlist_string))
 				{
 					logger.Error("Null playlist string returned");
 					current_content_id = "";
