@@ -104,6 +104,23 @@ namespace Tests
             Assert.True(oRecord.Playtime > 0);
         }
 
+        // A play that fails to open leaves the paused item playing: a stop then ends it.
+        [Fact]
+        public void FailedPlayLeavesThePlayingItemToStop()
+        {
+            File.Delete(Path.Combine(m_sFolder, "c.wmv"));
+            CRSSChannel oChannel = Subscribe("vjfeed.xml", "", false, "ITEM");
+
+            Application.InvokeAndWait(() => VJ.Current.PlayItem(Item(oChannel, "a")));
+            Drive(PlayState.Playing, 0);
+            Drive(PlayState.Paused, 1);
+            Application.InvokeAndWait(() => VJ.Current.PlayItem(Item(oChannel, "c")));
+            Drive(PlayState.Stopped, 1);
+
+            Assert.Equal(new[] { Item(oChannel, "a"), 0 }, Played());
+            Assert.Equal(TrackingRecordStatus.trsClosed, Records().Single().TrackingRecordStatus);
+        }
+
         // J6: an item's banner shows from its start for its duration, and a later one not before its
         // start; each change is raised to the pages once, the impression pixel is hit when it shows
         // and a record is kept while it shows.
@@ -118,12 +135,6 @@ namespace Tests
                 Application.InvokeAndWait(() => VJ.Current.PlayItem(Item(oChannel, "a")));
                 Drive(PlayState.Playing, 0);
                 Assert.Equal(new[] { "bannerA.png" }, Banners());
-                for (int i = 0; i < 250 && oServer.Requests().Count == 0; i++)
-                {
-                    Thread.Sleep(20);
-                }
-                Assert.StartsWith("/pixel?t=", oServer.Requests().Single());
-                Assert.DoesNotContain("[timestamp]", oServer.Requests().Single());
 
                 Thread.Sleep(1100);
                 Drive(PlayState.Playing, 1);
@@ -133,6 +144,12 @@ namespace Tests
                 TrackingRecord oRecord = Records().Single(o => o.ViewType == 3);
                 Assert.Equal("bannerA", oRecord.TrackedObjectUuid);
                 Assert.Equal(TrackingRecordStatus.trsClosed, oRecord.TrackingRecordStatus);
+                for (int i = 0; i < 250 && oServer.Requests().Count == 0; i++)
+                {
+                    Thread.Sleep(20);
+                }
+                Assert.StartsWith("/pixel?t=", oServer.Requests().Single());
+                Assert.DoesNotContain("[timestamp]", oServer.Requests().Single());
             }
         }
 

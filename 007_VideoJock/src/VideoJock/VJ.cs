@@ -271,12 +271,12 @@ namespace VideoJock
 		{
 			CmdPlayItem cmd = new CmdPlayItem( this );
 			cmd.ItemId = itemId;
-			m_cmdStarted = false;
 			try
 			{
 				cmd.AddBanners( (CRSSItem)Shrek.GetClientObject( itemId ) );
 				if ( cmd.Open( false ) )
 				{
+					m_cmdStarted = false;
 					VJCmd previous = m_currentCmd;
 					m_currentCmd = cmd;
 					if ( previous != null ) Close( previous );
