@@ -207,6 +207,22 @@ namespace Tests
             Assert.True(SpinWait.SpinUntil(() => SubscribedIds().Length == 0, 5000));
         }
 
+        // A guide channel whose feed cannot be read is previewed without a channel: the page gets
+        // no error, the service keeps the feed and the channel stays out of the subscribed list.
+        [Fact]
+        public void PreviewOfAnUnreadableFeedCreatesNoChannel()
+        {
+            string sMissing = Path.Combine(m_sFolder, "missing.xml");
+            CachedGuide(0, "<outline title='Missing' xmlUrl='" + sMissing + "'/>");
+            Guide oGuide = LoadGuide();
+            Launch();
+
+            Application.InvokeAndWait(oGuide.AllCategory["Missing"].CmdPreview.Invoke);
+
+            Assert.NotNull(m_oRSSMgr.Feeds.Find(sMissing));
+            Assert.Empty(SubscribedIds());
+        }
+
         // J4: this add-in's subscribed channels, the preview channel first, then by title; previews,
         // other programs' channels and those off the channel menu are left out.
         [Fact]
