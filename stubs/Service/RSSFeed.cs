@@ -115,14 +115,24 @@ namespace WXRSS
         }
 
         /// <summary>
-        /// Reads the document into the feed's channels, one for each channel element.
+        /// Reads the document into the feed's channels, one for each channel element. A document
+        /// that cannot be read leaves the feed without channels, as the service reads a feed later,
+        /// and the reason is printed.
         /// </summary>
         internal void Read()
         {
             XmlDocument oDoc = new XmlDocument();
             oDoc.XmlResolver = null;
-            using (WebClient oClient = new WebClient())
-                oDoc.Load(new MemoryStream(oClient.DownloadData(m_oLocation)));
+            try
+            {
+                using (WebClient oClient = new WebClient())
+                    oDoc.Load(new MemoryStream(oClient.DownloadData(m_oLocation)));
+            }
+            catch (Exception ex) when (ex is WebException || ex is XmlException)
+            {
+                Console.Error.WriteLine("TVTonic service: the feed {0} cannot be read: {1}", URL, ex.Message);
+                return;
+            }
             Version = oDoc.DocumentElement.GetAttribute("version");
             IsTVTonic = oDoc.SelectSingleNode("/rss/channel/item/descriptor") != null;
             foreach (XmlElement oNode in oDoc.SelectNodes("/rss/channel"))

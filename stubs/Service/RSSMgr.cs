@@ -73,7 +73,7 @@ namespace WXRSS
             RSSFeed oFeed = new RSSFeed(Service, bsUrl);
             oFeed.DefaultPath = bsDefaultPath;
             oFeed.State = FeedState.NOT_SUBSCRIBED;
-            Read(oFeed);
+            oFeed.Read();
             if (vbKeepFeed)
                 m_oFeeds.Items.Add(oFeed);
             RaiseParsed(oFeed);
@@ -95,7 +95,7 @@ namespace WXRSS
             oFeed.TalriTorCategory = bsTalriTorCategory;
             oFeed.State = vbIsPreview ? FeedState.FEEDSTATE_PREVIEW_SUBSCRIBED : FeedState.FromNone;
             oFeed.DateSubscribed = DateTime.Now;
-            Read(oFeed);
+            oFeed.Read();
             foreach (RSSChannel oChannel in oFeed.ChannelList)
             {
                 if (!String.IsNullOrEmpty(bsChannelTitle))
@@ -193,22 +193,6 @@ namespace WXRSS
             if (oRecord == null || oRecord.TrackingRecordStatus != TrackingRecordStatus.trsOpened)
                 throw new ArgumentException(String.Format("No open playback record {0}", nHandle));
             return oRecord;
-        }
-
-        /// <summary>
-        /// Reads the feed's document. One that cannot be read leaves the feed without channels, as
-        /// the service reads a feed later, and the reason is printed.
-        /// </summary>
-        private static void Read(RSSFeed oFeed)
-        {
-            try
-            {
-                oFeed.Read();
-            }
-            catch (Exception ex) when (ex is System.Net.WebException || ex is System.Xml.XmlException)
-            {
-                Console.Error.WriteLine("TVTonic service: the feed {0} cannot be read: {1}", oFeed.URL, ex.Message);
-            }
         }
 
         private void RaiseParsed(RSSFeed oFeed)
