@@ -86,6 +86,7 @@ namespace VideoJock
 			if ( this.TrackingUrl != "" )
 			{
 				string s = "";
+				HttpWebResponse res = null;
 				try
 				{
 					// The tick count fills "[timestamp]" so each hit gets a distinct URL.
@@ -102,7 +103,7 @@ namespace VideoJock
 					req.KeepAlive         = false;
 					req.ProtocolVersion   = HttpVersion.Version11;
 					req.ContentLength     = 0;
-					HttpWebResponse res   = (HttpWebResponse) req.GetResponse();
+					res                   = (HttpWebResponse) req.GetResponse();
 					Stream resStream      = res.GetResponseStream();
 					StreamReader reader   = new StreamReader(resStream);
 					reader.ReadToEnd();
@@ -113,6 +114,11 @@ namespace VideoJock
 				catch ( Exception e )
 				{
 					VJ.Current.Error( String.Format("Tracking Pixel Error {0} '{1}'", e.Message, s ) );
+				}
+				finally
+				{
+					// The response is closed even when reading its body fails.
+					if ( res != null ) res.Close();
 				}
 			}
 		}
