@@ -276,7 +276,7 @@ namespace VideoJock
 							{
 								sourceId = 1;
 							}
-							else if ( PathName.ToUpper().Trim().IndexOf("HTTP://") == 0 )
+							else if ( PathName.ToUpper().Trim().IndexOf("HTTP://") == 0 || PathName.ToUpper().Trim().IndexOf("HTTPS://") == 0 )
 							{
 								sourceId = 2;
 							}
