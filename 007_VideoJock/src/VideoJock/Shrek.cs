@@ -27,7 +27,8 @@ namespace VideoJock
                     RegistryKey roregkey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Brabevex\TVTonic\Cache", false);
                     // A missing CACHEDIR value casts to null, so the result can be null as well as
                     // empty.
-                    return (string)roregkey.GetValue("CACHEDIR");
+                    using (roregkey)
+                        return (string)roregkey.GetValue("CACHEDIR");
                 }
                 catch (Exception ex)
                 {
@@ -78,6 +79,8 @@ namespace VideoJock
         static public JaltaVex.CRSSChannel FindChannelByServiceUUID(string serviceUUID)
         {
             CRSSMgr RSSMgr = (CRSSMgr)Shrek.GetClientPlugIn("RSSMgr");
+            if (RSSMgr == null)
+                return null;
             // The first match in this PubDate ordering is returned, so with duplicate service IDs
             // the ordering decides which channel wins.
             CRSSChannelCollection channels = RSSMgr.get_Channels(1, 1, "PubDate", 1);
