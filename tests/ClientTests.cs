@@ -147,6 +147,20 @@ namespace Tests
             Assert.Equal(new string[] { "car1.wmv", "food.wmv" }, Build("categories.xml", AdBlockType.PREROLL_BLOCK, 0));
         }
 
+        // A play list that is not well-formed gives no list, so the block ends, and the content's
+        // play list is read again for its next block.
+        [Fact]
+        public void BuildDynamicPlaylistOfAMalformedPlayListGivesNoList()
+        {
+            Start(null, 100);
+            string sMalformed = Path.Combine(m_sStorage, "malformed.xml");
+            File.WriteAllText(sMalformed, "<ads><ad>");
+            ContentInfo oContent = new ContentInfo("c1");
+
+            Assert.Null(m_oClient.build_dynamic_playlist(oContent, AdBlockType.PREROLL_BLOCK, 0, sMalformed));
+            Assert.Equal(2, m_oClient.build_dynamic_playlist(oContent, AdBlockType.PREROLL_BLOCK, 0, Path.Combine(s_sData, "blocks.xml")).Count);
+        }
+
         // The rewrite points a companion banner at its downloaded file and comments out a creative
         // that was not downloaded.
         [Fact]

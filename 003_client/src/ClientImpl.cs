@@ -575,12 +575,21 @@ namespace client
 					return null;
 				}
 
-				playlist_doc.LoadXml(playlist_string);
-				// Block lengths and the ad stack are both rebuilt from the same playlist string,
-				// so they stay consistent with each other.
-				adblock_lengths = getAdblockLengths(playlist_doc);
+				try
+				{
+					playlist_doc.LoadXml(playlist_string);
+					// Block lengths and the ad stack are both rebuilt from the same playlist string,
+					// so they stay consistent with each other.
+					adblock_lengths = getAdblockLengths(playlist_doc);
 
-				ad_stack = parser.parseXmlString(playlist_string);
+					ad_stack = parser.parseXmlString(playlist_string);
+				}
+				catch (Exception e)
+				{
+					logger.Error("Exception parsing ad playlist", e);
+					current_content_id = "";
+					return null;
+				}
 			}
 
 			if (playlist_string == null)
