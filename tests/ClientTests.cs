@@ -161,6 +161,76 @@ namespace Tests
             Assert.Equal(2, m_oClient.build_dynamic_playlist(oContent, AdBlockType.PREROLL_BLOCK, 0, Path.Combine(s_sData, "blocks.xml")).Count);
         }
 
+        // A timed image's on and off times (in seconds) and a third-party tracker go to the player
+        // with the beacons, in milliseconds, once it reports the length.
+        [Fact]
+        public void PlayFileSendsTheTimedImageAndTrackerEventsWithTheBeacons()
+        {
+            RecordingPlayer oPlayer = new RecordingPlayer();
+            PlayFile oPlayFile = PlayTimedImage(oPlayer);
+
+            oPlayFile.videoFilePlaybackLengthMilliseconds(4000);
+
+            Assert.Equal(new int[] { 1000, 3000, 500, 1000, 2000, 3000 }, oPlayer.m_aEvents.Select(oEvent => oEvent.getEventOffsetMS()).ToArray());
+        }
+
+        // A timed image with no ad name and no click is shown when its time comes.
+        [Fact]
+        public void PlayFileShowsATimedImageWithoutAnId()
+        {
+            RecordingPlayer oPlayer = new RecordingPlayer();
+            PlayFile oPlayFile = PlayTimedImage(oPlayer);
+
+            oPlayFile.timelineEventOccured(new TimelineEvent(0, 1000));
+
+            Assert.Equal(new List<string> { "showImage image.gif" }, oPlayer.m_oCalls);
+        }
+
+        private PlayFile PlayTimedImage(RecordingPlayer oPlayer)
+        {
+            PlayListImpl oPlayList = new PlayListImpl(new ClientImpl(m_oContainer), new InternalLogger(m_oContainer));
+            oPlayList.initialize(oPlayer);
+            PlayListItem oItem = new PlayListItem();
+            oItem.setVideoFileInfo(new VideoFileInfo());
+            oItem.getVideoFileInfo().setVideoFilePath("a1.wmv");
+            oItem.setBeacons(new Beacons());
+            ImageInfo oImage = new ImageInfo();
+            oImage.setImageFilePath("image.gif");
+            oImage.setImageOnSec(1);
+            oImage.setImageDurationSec(2);
+            oImage.setPosition(new ImagePosition());
+            oItem.setImageFileInfo(oImage);
+            ThirdPartyTracker oTracker = new ThirdPartyTracker();
+            oTracker.setTimeOffsetMs(500);
+            oTracker.setTracker(m_oServer.Url + "/tracker");
+            oItem.setThirdPartyTrackers(new List<ThirdPartyTracker> { oTracker });
+            PlayFile oPlayFile = (PlayFile)oPlayList.getPlayerContainer();
+            Assert.True(oPlayFile.play(oItem));
+            return oPlayFile;
+        }
+
+        /// A player that only records the calls made on it and the timeline events it is given.
+        private class RecordingPlayer : PlayerComponent
+        {
+            public List<string> m_oCalls = new List<string>();
+            public TimelineEvent[] m_aEvents;
+
+            public Status setVideoFile(string videoFilePath, string videoMimeType, int videoWidth, string videoRegion, int videoHeight, string videoClickId, DrmInfo drmInfo) { return Status.PLAYER_STATUS_OK; }
+            public Status playVideoFile() { return Status.PLAYER_STATUS_OK; }
+            public Status setTimelineEvents(TimelineEvent[] events) { m_aEvents = events; return Status.PLAYER_STATUS_OK; }
+            public Status setDisallowedFeatures(PlaybackFeatures[] disallowedFeatures) { return Status.PLAYER_STATUS_OK; }
+            public Status brandingReady() { return Status.PLAYER_STATUS_OK; }
+            public Status showImage(string imgFilePath, ImagePosition imgRegion) { m_oCalls.Add("showImage " + imgFilePath); return Status.PLAYER_STATUS_OK; }
+            public Status clearImage(ImagePosition imgRegion) { return Status.PLAYER_STATUS_OK; }
+            public Status clearAllImages() { return Status.PLAYER_STATUS_OK; }
+            public VideoFileFormat[] getSupportedVideoFormats() { return new VideoFileFormat[] { VideoFileFormat.WMV }; }
+            public bool isInFullScreenMode() { return false; }
+            public Status showCompanionBanner(string bannerFilePath, string bannerMimeType, CompanionBannerInfo bannerInfo) { return Status.PLAYER_STATUS_OK; }
+            public Status clearAllCompanionBanners() { return Status.PLAYER_STATUS_OK; }
+            public Status showTextAds(TextInfo textData) { return Status.PLAYER_STATUS_OK; }
+            public Status clearTextAds() { return Status.PLAYER_STATUS_OK; }
+        }
+
         // The rewrite points a companion banner at its downloaded file and comments out a creative
         // that was not downloaded.
         [Fact]

@@ -256,7 +256,7 @@ namespace client.player
                 {
                     // Add on image to timeline events
                     timelineEvents.Add(new TimelineEvent(timelineEventId,
-                                                       imageOnInSeconds));
+                                                       imageOnInSeconds * 1000));
 
                     eventMap.Add(timelineEventId, new ImageEvent(EventType.IMAGE_ON,
                         imageInfo));
@@ -273,7 +273,7 @@ namespace client.player
                 if (imageOffInSeconds != -1)
                 {
                     timelineEvents.Add(
-                      new TimelineEvent(timelineEventId, imageOffInSeconds));
+                      new TimelineEvent(timelineEventId, imageOffInSeconds * 1000));
 
                     eventMap.Add(timelineEventId, new ImageEvent(
                         EventType.IMAGE_OFF, imageInfo));
@@ -378,9 +378,9 @@ namespace client.player
 
 			foreach (ImageInfo im in images)
 			{
-                if (im.getPosition().getClickable())
+                if (im.getPosition().getClickable() && im.getPosition().getImageId() != null)
                 {
-                    regionIdToClickInfoMap.Add(im.getPosition().getImageId(), im.getImageClickInfo());
+                    regionIdToClickInfoMap[im.getPosition().getImageId()] = im.getImageClickInfo();
                 }
 				
 				try
@@ -585,11 +585,8 @@ namespace client.player
             // gives 7500, not 7501.
             int offf = playbackLengthMS / 4;
 
-            // This replaces the list that play() filled, so the image and third-party tracker
-            // entries are not in the array sent to the player. Their ids stay in eventMap and
+            // The beacons join the image and third-party tracker entries that play() queued, and
             // timelineEventId keeps counting, so the beacon ids do not clash with them.
-            timelineEvents = new List<TimelineEvent>();
-
             timelineEvents.Add(new TimelineEvent(timelineEventId, offf));
 
 			eventMap.Add(timelineEventId, new Event(EventType.BEACON_25));
@@ -614,7 +611,6 @@ namespace client.player
 			
 			try
 			{
-			    // Only the events added since this method replaced the list reach the player here.
 			    stat = playerComponent.setTimelineEvents(timelineEvents.ToArray());
 
 				if (stat == Status.PLAYER_NOT_IMPLEMENTED)
@@ -653,10 +649,12 @@ namespace client.player
 				{
 					case EventType.IMAGE_ON: 
             			ImageInfo ii = ((ImageEvent) ev).getImageInfo();
-				        // Hashtable.Add throws on a duplicate key. If two images share an image
-				        // id, or the same id is already registered, this throws and the image is
-				        // not shown.
-				        regionIdToClickInfoMap.Add(ii.getPosition().getImageId(), ii.getImageClickInfo());
+				        // Only a clickable image with an id takes a click region; a later image of the
+				        // same id takes the region over.
+				        if (ii.getPosition().getClickable() && ii.getPosition().getImageId() != null)
+				        {
+				            regionIdToClickInfoMap[ii.getPosition().getImageId()] = ii.getImageClickInfo();
+				        }
 				        
 				        try
 						{
