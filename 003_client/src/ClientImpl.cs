@@ -385,15 +385,19 @@ namespace client
 								{
 									slotGroups.Add(grp);
 								}
+								if (grp > adgroupCount)
+								{
+									adgroupCount = grp;
+								}
 							}
 						}
 					}
 				}
 			}
 									
-			// The size comes from the number of distinct adgroup values. For groups {1,3}, the
-			// array has length 2, and group 3 is then dropped by the range check below.
-			ret_length[2] = new int[slotGroups.Count];
+			// The size comes from the highest adgroup number, so groups {1,3} get an array of
+			// length 3 and group 2 keeps a length of 0.
+			ret_length[2] = new int[adgroupCount];
 			for (int k = 0; k < slotNodeList.Count; k++)
 			{	
 				XmlNode node = slotNodeList[k];
@@ -562,6 +566,7 @@ namespace client
 				{
 					StreamReader sr1 = new StreamReader(unit_test_playlist_file);
 					playlist_string = sr1.ReadToEnd();
+					sr1.Close();
 				}
 				else
 				{

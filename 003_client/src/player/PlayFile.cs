@@ -749,8 +749,6 @@ namespace client.player
 		 */
 		public void playbackStopped(int stopTimeOffsetMS)
 		{
-			// If clearing images throws, this method returns early. Banners and text are then not
-			// cleared, and the container is not notified.
 			try
 			{
 				playerComponent.clearAllImages();
@@ -758,7 +756,6 @@ namespace client.player
 			catch (Exception e)
 			{
 				logger.Error("exception thrown by player component" + e);
-				return;
 			}
 
 		    try
@@ -794,7 +791,6 @@ namespace client.player
 			catch (Exception e)
 			{
 				logger.Error("exception thrown by player component" + e);
-				return;
 			}
 
 		    try
