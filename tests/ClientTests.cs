@@ -237,6 +237,30 @@ namespace Tests
             Assert.Equal(new List<string> { "new=2", "session=3" }, m_oClient.getCookies("http://ads.example.com/x"));
         }
 
+        // A cookie of a host goes to that host and its subdomains, not to a host whose name merely
+        // ends with it.
+        [Fact]
+        public void CookieOfAHostIsNotSentToAnotherHostEndingWithItsName()
+        {
+            Start(null, 100);
+            m_oClient.saveCookies(new List<string> { "a=1" }, "http://example.com/");
+
+            Assert.Equal(new List<string> { "a=1" }, m_oClient.getCookies("http://example.com/x"));
+            Assert.Empty(m_oClient.getCookies("http://badexample.com/x"));
+        }
+
+        // A value with '=' in it, an expires with no space after the ';', a stored cookie with no
+        // expiry and the expiry's text form.
+        [Fact]
+        public void CookieValuesAndExpiriesAreKeptAsWritten()
+        {
+            Start(null, 100);
+            Assert.True(Task.Run(() => m_oClient.saveCookies(new List<string> { "a=YQ==;expires=Fri, 01 Jan 2100 00:00:00 GMT" }, "http://ads.example.com/")).Wait(5000));
+            new DatabaseManager(m_sStorage, new InternalLogger(m_oContainer)).insertCookie("INSERT INTO cookies (tindex, name, value, domain, path, expires_ms) VALUES (NULL, 's', '1', 'ads.example.com', '/', NULL);");
+
+            Assert.Equal(new List<string> { "a=YQ==", "s=1" }, m_oClient.getCookies("http://ads.example.com/x"));
+            Assert.Equal("Fri, 01 Jan 2100 00:00:00 GMT", CookieUtils.formatExpires(new DateTime(2100, 1, 1, 0, 0, 0, DateTimeKind.Utc)));
+        }
         // C7: the settings and the targeting parameters go into the play list request.
         [Fact]
         public void SettingsAndTargetingGoIntoThePlayListRequest()

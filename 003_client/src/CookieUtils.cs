@@ -23,7 +23,7 @@ namespace client {
         * @return formattedDate - formatted date string
         */
         public static String formatExpires(DateTime d) {
-            return dateFormat.ToString(d.ToString());
+            return d.ToUniversalTime().ToString("r");
         }
 
         /**
@@ -92,7 +92,7 @@ namespace client {
 
                     string token = st;
                     if (firstValue) {
-                        String[] keyValPair = token.Trim().Split('=');
+                        String[] keyValPair = token.Trim().Split(new char[] { '=' }, 2);
                         cookieObject.setName(keyValPair[0]);
                         cookieObject.setValue(keyValPair[1]);
                         firstValue = false;
@@ -124,8 +124,8 @@ namespace client {
                             commaPresent = key + "=" + val + ",";
                             if (token.Length > commaPresent.Length) {
                                 token = token.Remove(0, commaPresent.Length + 1);
-                            } else if (token.Length == commaPresent.Length) {
-                                token = token.Remove(0, commaPresent.Length);
+                            } else {
+                                token = "";
                             }
                         }
 
@@ -290,7 +290,7 @@ namespace client {
             foreach (Cookie dbCookie in new List<Cookie>(cookies)) {
                 String cookieDom = dbCookie.getDomain();
                 int pos = destDomain.ToLower().IndexOf(cookieDom.ToLower());
-                if (!(pos != -1 && pos + cookieDom.Length == destDomain.Length)) {
+                if (!(pos != -1 && pos + cookieDom.Length == destDomain.Length && (pos == 0 || cookieDom.IndexOf(".") == 0 || destDomain[pos - 1] == '.'))) {
                     logger.Debug("Domain mismatch:" + destDomain + " " + cookieDom);
                     cookies.Remove(dbCookie);
                     continue;

@@ -342,8 +342,8 @@ namespace client
 					c.setValue(reader.GetString(2));
 					c.setDomain(reader.GetString(3));
 					c.setPath(reader.GetString(4));
-					object expTime = reader.GetInt64(5);
-					if(expTime != null) {
+					object expTime = reader.GetValue(5);
+					if(!(expTime is DBNull)) {
 						// The stored integer is milliseconds, turned into ticks for DateTime.
 						c.setExpires(new DateTime(reader.GetInt64(5) * TimeSpan.TicksPerMillisecond));
 					}
