@@ -261,6 +261,27 @@ namespace Tests
             Assert.Equal(new List<string> { "a=YQ==", "s=1" }, m_oClient.getCookies("http://ads.example.com/x"));
             Assert.Equal("Fri, 01 Jan 2100 00:00:00 GMT", CookieUtils.formatExpires(new DateTime(2100, 1, 1, 0, 0, 0, DateTimeKind.Utc)));
         }
+
+        // Each click keeps its own image, and a click id with no row launches nothing.
+        [Fact]
+        public void ClicksKeepTheirOwnImages()
+        {
+            Start(null, 100);
+            foreach (string sName in new string[] { "one", "two" })
+            {
+                string sImage = Path.Combine(m_sStorage, sName + ".png");
+                File.WriteAllText(sImage, sName);
+                InternalClickInfo oInfo = new InternalClickInfo();
+                oInfo.setClick_url("http://127.0.0.1:1/click?ad=" + sName);
+                oInfo.setImage_file_path(sImage);
+                m_oClient.clickInfo(oInfo);
+            }
+
+            Assert.Equal(new string[] { "one", "two" }, m_oClient.getClickHistory().Select(oInfo => File.ReadAllText(oInfo.getImage_file_path())).ToArray());
+            ClickInfo oMissing = new ClickInfo();
+            oMissing.setClick_id(99);
+            m_oClient.processClick(oMissing);
+        }
         // C7: the settings and the targeting parameters go into the play list request.
         [Fact]
         public void SettingsAndTargetingGoIntoThePlayListRequest()

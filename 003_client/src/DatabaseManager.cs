@@ -400,9 +400,8 @@ namespace client
 				// Only the first matching row is read, since tindex is unique in the click table.
 				SQLiteCommand cmd = new SQLiteCommand("SELECT click_url FROM click WHERE tindex = " + (info.getClick_id()) + ";", dbConnection);
 				reader = cmd.ExecuteReader();
-				reader.Read();
 
-				if (reader.GetValue(0) != null)
+				if (reader.Read() && reader.GetValue(0) != null)
 				{
 					url = reader.GetValue(0).ToString();
 				}
@@ -590,12 +589,12 @@ namespace client
 			FileInfo file = null;
 			if (info.getImage_file_path() != null)
 			{
-				// The copy keeps the extension of the source image and is named "img" plus that
-				// extension, for example "img.png".
+				// The copy keeps the extension of the source image and is named "img", a new guid and
+				// that extension, so each click keeps its own copy.
 				String ext = info.getImage_file_path().Substring(info.getImage_file_path().LastIndexOf("."));
 				try
 				{
-					file = new FileInfo(savedFilesPath + "/img" + ext);
+					file = new FileInfo(savedFilesPath + "/img" + Guid.NewGuid().ToString("N") + ext);
 				}
 				catch (IOException e)
 				{
