@@ -282,6 +282,19 @@ namespace Tests
             oMissing.setClick_id(99);
             m_oClient.processClick(oMissing);
         }
+
+        // A stored notification is read back with the time of its event.
+        [Fact]
+        public void NotificationRecordsKeepTheirEventTime()
+        {
+            Start(null, 100);
+            WaitFor(() => m_oContainer.Logged("reschedule thread"));
+            m_oClient.beacon(m_oServer.Url + "/beacon?id=1", BeaconType.BEACON_0);
+            DateTime oStored = DateTime.Now;
+            Thread.Sleep(1100);
+
+            Assert.True(m_oClient.getAllNotificationRecords()[0].getEventTime() <= oStored);
+        }
         // C7: the settings and the targeting parameters go into the play list request.
         [Fact]
         public void SettingsAndTargetingGoIntoThePlayListRequest()

@@ -1003,9 +1003,8 @@ namespace client
 
 					data.setNotificationType(NotificationType.CLICK_NOTIFICATION);
 					data.setTracker(info.getClick_url());
-					// Click notifications are stored with a default event time, while beacons use
-					// the current time.
-					data.setEventTime(default(DateTime));
+					// Click notifications are stored with the time of the click, as beacons are.
+					data.setEventTime(DateTime.Now);
 					dbManager.saveNotificationRecord(data);
 				}
 				else
@@ -1124,7 +1123,7 @@ namespace client
 
 			data.setNotificationType(NotificationType.BANNER_IMPRESSION);
 			data.setTracker(impressionTracker);
-			data.setEventTime(default(DateTime));
+			data.setEventTime(DateTime.Now);
 			dbManager.saveNotificationRecord(data);
 		}
 

@@ -168,9 +168,8 @@ namespace client
 							break;
 					}
 					data.setTracker(reader.GetString(2));
-					// The stored date_ms column is not read back; each record gets the current
-					// time when it is read instead.
-					data.setEventTime(DateTime.Now);
+					// date_ms holds the event time as the text that saveNotificationRecord wrote.
+					data.setEventTime(DateTime.Parse(reader.GetString(3)));
 					notificationData.Add(data);
 				}
 			}
