@@ -295,6 +295,20 @@ namespace Tests
 
             Assert.True(m_oClient.getAllNotificationRecords()[0].getEventTime() <= oStored);
         }
+
+        // An ad with two overlay images keeps both.
+        [Fact]
+        public void ParseXmlStringKeepsEveryImageOfAnAd()
+        {
+            XmlPlayListParser parser = new XmlPlayListParser(VideoFileFormat.WMV, new List<PlaybackFeatures>());
+            List<PlayListItem> items = parser.parseXmlString("<playlist><ads><ad><slot adgroup=\"1\" playorder=\"1\">PREROLL</slot><customizations><image_ads>"
+                + "<image_ad><ad_name>i1</ad_name><creative_downloaded>i1.png</creative_downloaded></image_ad>"
+                + "<image_ad><ad_name>i2</ad_name><creative_downloaded>i2.png</creative_downloaded></image_ad>"
+                + "</image_ads></customizations></ad></ads></playlist>");
+
+            Assert.Equal(new string[] { "i1.png", "i2.png" }, items[0].getImageCustomizations().Select(oImage => oImage.getImageFilePath()).ToArray());
+        }
+
         // C7: the settings and the targeting parameters go into the play list request.
         [Fact]
         public void SettingsAndTargetingGoIntoThePlayListRequest()

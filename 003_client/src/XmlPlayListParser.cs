@@ -139,7 +139,10 @@ namespace client{
             	imageClickTarget = null;
             	image = new ImageInfo();
             	imagePosition = new ImagePosition();	//specified inside accompanies image_ad			
-            	images = new List<ImageInfo>();
+            	// Every image_ad of the ad goes into the one list started with the ad.
+            	if(images == null) {
+            		images = new List<ImageInfo>();
+            	}
             	inImageCustomization = true;
             }
             else if (localName.Equals("text_ad"))
@@ -598,10 +601,11 @@ namespace client{
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(xml);
             // Only the first ads element is used. Its direct children are opened without
-            // attributes, so attributes on them are never read.
+            // attributes, so attributes on them are never read. With no ads element, as in an
+            // error reply, the empty adsNodes is walked and only the end marker is returned.
             XmlNodeList adsNodes = doc.GetElementsByTagName("ads");
             XmlNode adsNode = adsNodes.Item(0);
-            XmlNodeList nodes = adsNode.ChildNodes;
+            XmlNodeList nodes = adsNode != null ? adsNode.ChildNodes : adsNodes;
             for (int x = 0; x < nodes.Count; x++) {
             	startElement(nodes.Item(x).Name, null);
                 XmlNodeList childNodes = nodes.Item(x).ChildNodes;
