@@ -50,9 +50,8 @@ namespace client
                     return a;
                 }
             }
-            // Reached only when no constant name matches exactly; Enum.Parse is given a null
-            // string here, so an unknown key throws rather than returning a value.
-            return (PropertyKey)Enum.Parse(typeof(PropertyKey), null, true);
+            // Reached only when no constant name matches exactly.
+            throw new TalriTorException("Key name " + keyString + " not found.");
         }
 
         /// <summary>
@@ -71,9 +70,6 @@ namespace client
                 throw new TalriTorException("Key name " + keyString + "not found.");
             }
             String oldValue = (String)valueMap[key];
-            // The value is stored before the formats are checked, so a rejected format list still
-            // replaces the old stored value.
-            valueMap[key] = value;
             switch (key)
             {
                 case PropertyKey.COMPANION_BANNER_FORMATS: // COMPANION_BANNER_FORMATS
@@ -99,6 +95,9 @@ namespace client
                     container.setCompanionBannerTypes(list);
                     break;
             }
+            // The value is stored only after the formats are checked, so a rejected format list
+            // leaves the old stored value.
+            valueMap[key] = value;
             return oldValue;
         }
 
