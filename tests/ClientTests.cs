@@ -321,6 +321,78 @@ namespace Tests
             Assert.Equal(new List<string> { "new=2", "session=3" }, m_oClient.getCookies("http://ads.example.com/x"));
         }
 
+        // A cookie of a host goes to that host and its subdomains, not to a host whose name merely
+        // ends with it.
+        [Fact]
+        public void CookieOfAHostIsNotSentToAnotherHostEndingWithItsName()
+        {
+            Start(null, 100);
+            m_oClient.saveCookies(new List<string> { "a=1" }, "http://example.com/");
+
+            Assert.Equal(new List<string> { "a=1" }, m_oClient.getCookies("http://example.com/x"));
+            Assert.Empty(m_oClient.getCookies("http://badexample.com/x"));
+        }
+
+        // A value with '=' in it, an expires with no space after the ';', a stored cookie with no
+        // expiry and the expiry's text form.
+        [Fact]
+        public void CookieValuesAndExpiriesAreKeptAsWritten()
+        {
+            Start(null, 100);
+            Assert.True(Task.Run(() => m_oClient.saveCookies(new List<string> { "a=YQ==;expires=Fri, 01 Jan 2100 00:00:00 GMT" }, "http://ads.example.com/")).Wait(5000));
+            new DatabaseManager(m_sStorage, new InternalLogger(m_oContainer)).insertCookie("INSERT INTO cookies (tindex, name, value, domain, path, expires_ms) VALUES (NULL, 's', '1', 'ads.example.com', '/', NULL);");
+
+            Assert.Equal(new List<string> { "a=YQ==", "s=1" }, m_oClient.getCookies("http://ads.example.com/x"));
+            Assert.Equal("Fri, 01 Jan 2100 00:00:00 GMT", CookieUtils.formatExpires(new DateTime(2100, 1, 1, 0, 0, 0, DateTimeKind.Utc)));
+        }
+
+        // Each click keeps its own image, and a click id with no row launches nothing.
+        [Fact]
+        public void ClicksKeepTheirOwnImages()
+        {
+            Start(null, 100);
+            foreach (string sName in new string[] { "one", "two" })
+            {
+                string sImage = Path.Combine(m_sStorage, sName + ".png");
+                File.WriteAllText(sImage, sName);
+                InternalClickInfo oInfo = new InternalClickInfo();
+                oInfo.setClick_url("http://127.0.0.1:1/click?ad=" + sName);
+                oInfo.setImage_file_path(sImage);
+                m_oClient.clickInfo(oInfo);
+            }
+
+            Assert.Equal(new string[] { "one", "two" }, m_oClient.getClickHistory().Select(oInfo => File.ReadAllText(oInfo.getImage_file_path())).ToArray());
+            ClickInfo oMissing = new ClickInfo();
+            oMissing.setClick_id(99);
+            m_oClient.processClick(oMissing);
+        }
+
+        // A stored notification is read back with the time of its event.
+        [Fact]
+        public void NotificationRecordsKeepTheirEventTime()
+        {
+            Start(null, 100);
+            WaitFor(() => m_oContainer.Logged("reschedule thread"));
+            m_oClient.beacon(m_oServer.Url + "/beacon?id=1", BeaconType.BEACON_0);
+            DateTime oStored = DateTime.Now;
+            Thread.Sleep(1100);
+
+            Assert.True(m_oClient.getAllNotificationRecords()[0].getEventTime() <= oStored);
+        }
+
+        // An ad with two overlay images keeps both.
+        [Fact]
+        public void ParseXmlStringKeepsEveryImageOfAnAd()
+        {
+            XmlPlayListParser parser = new XmlPlayListParser(VideoFileFormat.WMV, new List<PlaybackFeatures>());
+            List<PlayListItem> items = parser.parseXmlString("<playlist><ads><ad><slot adgroup=\"1\" playorder=\"1\">PREROLL</slot><customizations><image_ads>"
+                + "<image_ad><ad_name>i1</ad_name><creative_downloaded>i1.png</creative_downloaded></image_ad>"
+                + "<image_ad><ad_name>i2</ad_name><creative_downloaded>i2.png</creative_downloaded></image_ad>"
+                + "</image_ads></customizations></ad></ads></playlist>");
+
+            Assert.Equal(new string[] { "i1.png", "i2.png" }, items[0].getImageCustomizations().Select(oImage => oImage.getImageFilePath()).ToArray());
+        }
+
         // C7: the settings and the targeting parameters go into the play list request.
         [Fact]
         public void SettingsAndTargetingGoIntoThePlayListRequest()

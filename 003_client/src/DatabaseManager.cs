@@ -168,9 +168,8 @@ namespace client
 							break;
 					}
 					data.setTracker(reader.GetString(2));
-					// The stored date_ms column is not read back; each record gets the current
-					// time when it is read instead.
-					data.setEventTime(DateTime.Now);
+					// date_ms holds the event time as the text that saveNotificationRecord wrote.
+					data.setEventTime(DateTime.Parse(reader.GetString(3)));
 					notificationData.Add(data);
 				}
 			}
@@ -342,8 +341,8 @@ namespace client
 					c.setValue(reader.GetString(2));
 					c.setDomain(reader.GetString(3));
 					c.setPath(reader.GetString(4));
-					object expTime = reader.GetInt64(5);
-					if(expTime != null) {
+					object expTime = reader.GetValue(5);
+					if(!(expTime is DBNull)) {
 						// The stored integer is milliseconds, turned into ticks for DateTime.
 						c.setExpires(new DateTime(reader.GetInt64(5) * TimeSpan.TicksPerMillisecond));
 					}
@@ -400,9 +399,8 @@ namespace client
 				// Only the first matching row is read, since tindex is unique in the click table.
 				SQLiteCommand cmd = new SQLiteCommand("SELECT click_url FROM click WHERE tindex = " + (info.getClick_id()) + ";", dbConnection);
 				reader = cmd.ExecuteReader();
-				reader.Read();
 
-				if (reader.GetValue(0) != null)
+				if (reader.Read() && reader.GetValue(0) != null)
 				{
 					url = reader.GetValue(0).ToString();
 				}
@@ -590,12 +588,12 @@ namespace client
 			FileInfo file = null;
 			if (info.getImage_file_path() != null)
 			{
-				// The copy keeps the extension of the source image and is named "img" plus that
-				// extension, for example "img.png".
+				// The copy keeps the extension of the source image and is named "img", a new guid and
+				// that extension, so each click keeps its own copy.
 				String ext = info.getImage_file_path().Substring(info.getImage_file_path().LastIndexOf("."));
 				try
 				{
-					file = new FileInfo(savedFilesPath + "/img" + ext);
+					file = new FileInfo(savedFilesPath + "/img" + Guid.NewGuid().ToString("N") + ext);
 				}
 				catch (IOException e)
 				{
