@@ -304,6 +304,36 @@ namespace Tests
             Assert.Equal(2, Directory.GetFiles(Path.Combine(m_sStorage, "ads"), "*", SearchOption.AllDirectories).Length);
         }
 
+        // The ads least recently used go first; with none left the usage check ends.
+        [Fact]
+        public void StorageLimitEvictsTheLeastRecentlyUsedAdsFirst()
+        {
+            string sAds = Path.Combine(m_sStorage, "ads");
+            Directory.CreateDirectory(sAds);
+            Directory.CreateDirectory(Path.Combine(m_sStorage, "saved"));
+            File.WriteAllBytes(Path.Combine(m_sStorage, "saved", "img0.gif"), new byte[1000]);
+            int[] aHours = { 3, 1, 5, 2, 4 };
+            for (int i = 0; i < aHours.Length; i++)
+            {
+                string sFile = Path.Combine(sAds, "f" + i + ".wmv");
+                File.WriteAllBytes(sFile, new byte[100]);
+                File.SetLastAccessTime(sFile, new DateTime(2020, 1, 1).AddHours(aHours[i]));
+            }
+            DirSpaceUsage oUsage = new DirSpaceUsage(m_sStorage, sAds, new InternalLogger(m_oContainer));
+            Assert.Equal(1500, oUsage.getSpaceUsage());
+            oUsage.findLruAdComponents();
+
+            Assert.Equal(1400, oUsage.deleteLruAdComponent());
+            Assert.Equal(1300, oUsage.deleteLruAdComponent());
+            Assert.Equal(new string[] { "f0.wmv", "f2.wmv", "f4.wmv" }, Directory.GetFiles(sAds).Select(Path.GetFileName).OrderBy(sName => sName).ToArray());
+
+            Start(null, 1);
+            File.WriteAllBytes(Path.Combine(m_sStorage, "saved", "img.gif"), new byte[2 * 1024 * 1024]);
+            Task<bool> oCheck = Task.Run(() => m_oClient.diskSpaceAvailable());
+            Assert.True(oCheck.Wait(5000));
+            Assert.False(oCheck.Result);
+        }
+
         private void Start(string sPlayList, int nMaxMegabytes, params string[] aContentIds)
         {
             foreach (string sContentId in aContentIds)

@@ -14,7 +14,7 @@ namespace client {
         private String rootDirPath;
         private long usageTotal;
         private InternalLogger logger;
-        private Hashtable lruFileMap;
+        private SortedList lruFileMap;
         private String ad_dir_str;
 
         public DirSpaceUsage(String root, String a_ad_dir_str, InternalLogger a_logger) {
@@ -54,16 +54,19 @@ namespace client {
         }
 
         public void findLruAdComponents() {
-            lruFileMap = new Hashtable();
+            lruFileMap = new SortedList();
             getFileAccessTimes(new System.IO.DirectoryInfo(ad_dir_str));
         }
 
         /**
-        * Deletes one ad component file currently held in the hash table.
-        * @return long - remaining usage total in bytes.
+        * Deletes the least recently used ad component file currently held in the sorted list.
+        * @return long - remaining usage total in bytes, or 0 when no file is left to delete.
         */
         public long deleteLruAdComponent() {
 
+            if (lruFileMap.Count == 0) {
+                return 0;
+            }
             IDictionaryEnumerator enumerator = lruFileMap.GetEnumerator();
             while (enumerator.MoveNext()) {
                 DictionaryEntry entry = (DictionaryEntry)enumerator.Current;
@@ -87,7 +90,8 @@ namespace client {
         }
 
         /**
-        * Records the files of a directory and its sub-directories in the hash table, keyed by access time.
+        * Records the files of a directory and its sub-directories in the sorted list, keyed by access time
+        * (then position, as two files may share one), so the least recently used comes first.
         * @param dir - directory to collect files from
         */
         private void getFileAccessTimes(System.IO.DirectoryInfo dir) {
@@ -97,7 +101,7 @@ namespace client {
             foreach (FileInfo subFile in files) {
                 count++;
                 DateTime accessTime = getAccessTime(subFile);
-                lruFileMap.Add(accessTime.AddDays(count), subFile);
+                lruFileMap.Add(Tuple.Create(accessTime, count), subFile);
             }
         }
 
