@@ -334,6 +334,64 @@ namespace Tests
             Assert.False(oCheck.Result);
         }
 
+        // A playlists_old folder and no live folder, as a stop between the swap's moves leaves them.
+        [Fact]
+        public void SyncSwapsThePlayListsInAfterAnUnfinishedSwap()
+        {
+            m_oServer.m_oGate.Reset();
+            Start("sync.xml", 100, "c1");
+            Directory.Move(Path.Combine(m_sStorage, "playlists"), Path.Combine(m_sStorage, "playlists_old"));
+            m_oServer.m_oGate.Set();
+
+            WaitSynced("c1");
+            WaitFor(() => !Directory.Exists(Path.Combine(m_sStorage, "playlists_old")));
+        }
+
+        // A resume while a sync downloads leaves that sync's play list and creative in place.
+        [Fact]
+        public void ResumeDuringASyncKeepsItsCreatives()
+        {
+            using (TestAdServer oSlow = new TestAdServer())
+            {
+                oSlow.m_oGate.Reset();
+                m_oServer.m_oGate.Reset();
+                Start("sync.xml", 100, "c1");
+                m_oServer.m_oPlayLists["c1"] = m_oServer.m_oPlayLists["c1"].Replace(m_oServer.Url + "/content", oSlow.Url + "/content");
+                m_oServer.m_oGate.Set();
+                WaitFor(() => m_oContainer.Logged("Getting creative from url:" + oSlow.Url + "/content/a1.wmv"));
+
+                Assert.True(Task.Run(() => m_oClient.resume_downloads()).Wait(5000));
+                oSlow.m_oGate.Set();
+
+                string sPlayList = WaitSynced("c1");
+                Thread.Sleep(500);
+                Assert.True(File.Exists(Path.Combine(m_sStorage, "ads", "content", "a1.wmv")));
+                Assert.Contains("</wmv_downloaded_path>", File.ReadAllText(sPlayList));
+            }
+        }
+
+        // The rewrite drops each ad whose video was not downloaded, and rewrites a creative that
+        // several ads share in each of them.
+        [Fact]
+        public void SyncDropsEachAdWhoseVideoWasNotDownloaded()
+        {
+            Start("undownloaded.xml", 100, "c1");
+            string sText = File.ReadAllText(WaitSynced("c1"));
+
+            Assert.Contains(">" + new FileInfo(Path.Combine(m_sStorage, "ads", "content", "a1.wmv")).FullName + "</wmv_downloaded_path>", sText);
+            Assert.DoesNotContain("m1.WMV", sText);
+            Assert.DoesNotContain("m2.WMV", sText);
+        }
+
+        [Fact]
+        public void SyncRewritesACreativeSharedByTwoAdsInBoth()
+        {
+            Start("repeated.xml", 100, "c1");
+            string sText = File.ReadAllText(WaitSynced("c1"));
+
+            Assert.Equal(3, sText.Split(new string[] { "</wmv_downloaded_path>" }, StringSplitOptions.None).Length);
+        }
+
         private void Start(string sPlayList, int nMaxMegabytes, params string[] aContentIds)
         {
             foreach (string sContentId in aContentIds)

@@ -324,10 +324,15 @@ namespace client
 		private void reschedule_thread()
 		{
 			logger.Debug("reschedule thread");
-			creatives_needed_map.Clear();
-			new_creatives_map.Clear();
-			resident_creatives_list.Clear();
-			new_resident_creatives_list.Clear();
+			// The maps belong to the cycle under way: a caller's thread clears them only when the
+			// service thread has ended or is aborted just below; a cycle that goes on keeps them.
+			if(service_thread == System.Threading.Thread.CurrentThread || !service_thread.IsAlive || (reschedule_sooner && external_downloads_completed))
+			{
+				creatives_needed_map.Clear();
+				new_creatives_map.Clear();
+				resident_creatives_list.Clear();
+				new_resident_creatives_list.Clear();
+			}
 			
 			int sleep_sec = 0;
 			// The immediate abort-and-restart is taken only once all external downloads have
@@ -768,6 +773,7 @@ namespace client
 						int[] nonDownloadFilePath = new int[keyArray.Length];
 						int downLoadedFilesCount = 0;
 						int nonDownloadFileCount = 0;
+						int currentAdCount = 0;
 
                                                 String download_url = "";
                                                 String download_swf_url = "";
@@ -788,6 +794,9 @@ namespace client
 							String currentData = sr1.ReadLine();
 							if(currentData.IndexOf("companionbanner") >= 0) {
 								fixFlashCompanionAd = true;
+							}
+							if(currentData.IndexOf("<ad>") > 0) {
+								currentAdCount = currentAdCount + 1;
 							}
 							for(int j = 0; j < keyArray.Length; j++) {
 								// check for the downloaded files and overwrite the path there
@@ -829,10 +838,14 @@ namespace client
 									}
 									// if filename and format in the playlist data matches, take note of this
 								}else if(currentData.IndexOf(keyArray[j].Substring(keyArray[j].LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1)) > 0 && currentData.IndexOf(vformat.ToString()) > 0 && !(CheckIfFileExists.Exists)) {
-									// A 1-based index is stored here. The second pass compares it
-									// with a running count of "<ad>" lines to decide which ad
-									// blocks to drop.
-									nonDownloadFilePath[nonDownloadFileCount] = j + 1;
+									// The 1-based ordinal of the current ad is stored here. The
+									// second pass compares it with its own running count of "<ad>"
+									// lines to decide which ad blocks to drop.
+									if(nonDownloadFileCount == nonDownloadFilePath.Length) {
+										Array.Resize(ref nonDownloadFilePath, nonDownloadFileCount + 1);
+									}
+									nonDownloadFilePath[nonDownloadFileCount] = currentAdCount;
+									nonDownloadFileCount++;
 									currentData = "<!--" + currentData + "-->";
 								}else if(currentData.IndexOf(keyArray[j].Substring(keyArray[j].LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1)) > 0 && !(CheckIfFileExists.Exists)) {
 									currentData = "<!--" + currentData + "-->";
@@ -853,9 +866,10 @@ namespace client
 								}
 								sw1.WriteLine(download_online_url);
 								// Reset after each "</urls>" so the next ad block starts with no
-								// rewritten media lines. downLoadedFilesCount is not reset, so
-								// later blocks write the same count again.
+								// rewritten media lines.
 								DownloadedFilesPath = new String[keyArray.Length];
+								downLoadedFilesCount = 0;
+								download_online_url = "";
 							}
 							if(currentData.IndexOf("</image_ad>") >= 0) {
 								sw1.WriteLine(download_static_url);
@@ -922,12 +936,23 @@ namespace client
 					try{
 						// Swap in the new playlists in three steps: move the live directory aside
 						// to "_old", move "_temp" into the live path, then delete "_old". Readers
-						// of getPlaylist therefore see either the old set or the new set. An
-						// IOException, such as a content directory held open, retries the whole
-						// swap every 5 seconds until it succeeds.
-						DestDir.MoveTo(playlist_dir_base_path+"_old");
-						SourceDir.MoveTo(playlist_dir_base_path);
-						DestDir.Delete(true);
+						// of getPlaylist therefore see either the old set or the new set. Each step
+						// checks the disk first, so an "_old" left by an earlier run, a missing
+						// live directory, or a step that an earlier attempt already took does not
+						// make every attempt fail. An IOException, such as a content directory
+						// held open, retries the swap every 5 seconds until it succeeds.
+						if(System.IO.Directory.Exists(SourceDir.FullName)) {
+							if(System.IO.Directory.Exists(playlist_dir_base_path+"_old")) {
+								System.IO.Directory.Delete(playlist_dir_base_path+"_old", true);
+							}
+							if(System.IO.Directory.Exists(DestDir.FullName)) {
+								System.IO.Directory.Move(DestDir.FullName, playlist_dir_base_path+"_old");
+							}
+							System.IO.Directory.Move(SourceDir.FullName, playlist_dir_base_path);
+						}
+						if(System.IO.Directory.Exists(playlist_dir_base_path+"_old")) {
+							System.IO.Directory.Delete(playlist_dir_base_path+"_old", true);
+						}
 						saveAgain = false;
 					}catch(System.IO.IOException e) {
 						logger.Debug("Exception in saving the updated playlists "+e);
