@@ -87,6 +87,7 @@ namespace client
 					}
 				}catch(System.Exception e) when (!(e is System.Threading.ThreadAbortException))
 				{
+					logger.Error("Exception during update from service. Rescheduling thread to start over soon.", e);
 					reschedule_sooner = true;
 					reschedule_thread();
 				}
@@ -185,9 +186,10 @@ namespace client
 			}
 			System.IO.FileInfo[] playlist_file_list = playlist_content_dir.GetFiles();			
 			if(playlist_file_list.Length > 0 && playlist_file_list[0] != null) {		
+				System.IO.StreamReader reader = null;
 				try
 				{
-					System.IO.StreamReader reader = new System.IO.StreamReader(playlist_file_list[0].FullName);
+					reader = new System.IO.StreamReader(playlist_file_list[0].FullName);
 					while(!reader.EndOfStream)
 					{
 						str = str + reader.ReadLine() + "\n";
@@ -196,6 +198,7 @@ namespace client
 				}catch(System.IO.IOException e)
 				{
 					logger.Error("Exception reading playlist file", e);
+					if(reader != null) reader.Close();
 				}
 			}else{
 				logger.Debug("Requested Adblock does not exists");
@@ -676,6 +679,7 @@ namespace client
 						container.saveCookies(setCookieList,page_url);
 					}catch(Exception e) {
 						logger.Error("Error in downloading file from url:"+page_url, e);
+						webClient.Dispose();
 						fileRead.retryableErrorOccured();
 						continue;
 					}
@@ -717,6 +721,7 @@ namespace client
 						text = reader.ReadToEnd();
 					}catch(System.IO.IOException e) {
 						logger.Error("Exception reading from url:"+page_url, e);
+						response.Close();
 						fileRead.retryableErrorOccured();
 						continue;
 					}
@@ -730,6 +735,7 @@ namespace client
 						writer.Close();
 					}catch(System.IO.IOException e) {
 						logger.Debug("Exception writing to local file:"+tempFile.FullName, e);
+						response.Close();
 						continue;
 					}
 				
