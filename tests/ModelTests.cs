@@ -123,6 +123,27 @@ namespace Tests
             Application.InvokeAndWait(() => Assert.Equal(new[] { "All", "Kept" }, oGuide.Categories.Cast<Category>().Select(o => o.Name)));
         }
 
+        // A guide download that fails (the server's answer is no XML) shows its error, and the
+        // cached guide, when there is one, is still loaded.
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void FailedDownloadShowsItsErrorAndTheCachedGuideIsLoaded(bool bCached)
+        {
+            if (bCached)
+            {
+                CachedGuide(2, "<outline title='Kept On Failure' category='Kept'/>");
+            }
+            m_oGuideServer.m_sOpml = "<opml";
+
+            Guide oGuide = new Guide("TVTonic", GUIDE_ID);
+            Application.InvokeAndWait(() => oGuide.Categories.Count.ToString());
+            Guide.GuideStates eStatus = bCached ? Guide.GuideStates.Loaded : Guide.GuideStates.Error;
+            Assert.True(SpinWait.SpinUntil(() => oGuide.Status == eStatus && oGuide.Error != "", 15000), oGuide.Status + " " + oGuide.Error);
+            Assert.Contains(m_oGuideServer.Requests(), o => o.Contains("getOPML"));
+            Application.InvokeAndWait(() => Assert.Equal(bCached ? new[] { "All", "Kept" } : new string[0], oGuide.Categories.Cast<Category>().Select(o => o.Name)));
+        }
+
         // The guide's attributes as a channel reads them, its format named as the add-in names it.
         [Fact]
         public void GuideAttributesAndFormatsAreReadIntoItsChannels()

@@ -503,6 +503,10 @@ namespace TVTonicMCE
 							TVTonicManager.Current.Log.Error("Guide.LoadChannels Error NewChannel == null\n");
 						}
 					}
+					else
+					{
+						oExternalChannel = oNewChannel.Object;
+					}
 					
 					
 					if (oNewChannel != null)
@@ -647,7 +651,7 @@ namespace TVTonicMCE
 
                     string sURI = string.Format("http://guide.example/Webservice/WXRSS/getOPML.asp?guide={0}", UUID);
                     TVTonicManager.Current.Log.Debug(string.Format("Downloading Guide '{0}' ({1}) URL {2}", Title, UUID, sURI));
-                    m_reloadRequired = Download(sURI);
+                    m_reloadRequired = Download(sURI) || File.Exists(PathName);
                 }
             }
             catch (Exception e)
@@ -773,9 +777,10 @@ namespace TVTonicMCE
 
                 doc = new XmlDocument();
                 doc.XmlResolver = null;
+                HttpWebResponse wrsp = null;
                 try
                 {
-                    HttpWebResponse wrsp = (HttpWebResponse) wr.GetResponse();
+                    wrsp = (HttpWebResponse) wr.GetResponse();
                     Stream receiveStream = wrsp.GetResponseStream();
                     StreamReader sr = new StreamReader(receiveStream);
                     string sRspContent = sr.ReadToEnd();
@@ -825,6 +830,13 @@ namespace TVTonicMCE
                 catch (Exception ge)
                 {
                     TVTonicManager.Current.Log.Error(string.Format("Error downloading guide {0} {1}", Title, ge.Message));
+                    Status = GuideStates.Error;
+                    Error = ge.Message;
+                }
+                finally
+                {
+                    if (wrsp != null) wrsp.Close();
+                    File.Delete(sPathName);
                 }
             }
             catch (Exception e)
