@@ -144,6 +144,19 @@ namespace Tests
             Application.InvokeAndWait(() => Assert.Equal(bCached ? new[] { "All", "Kept" } : new string[0], oGuide.Categories.Cast<Category>().Select(o => o.Name)));
         }
 
+        // A channel with no image of its own shows the generic icon of the add-in's file version.
+        [Fact]
+        public void DefaultChannelImageNamesTheFileVersion()
+        {
+            string sVersion = System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(RSSChannel).Assembly.Location).FileVersion;
+            Application.InvokeAndWait(delegate
+            {
+                RSSChannel oChannel = new RSSChannel();
+                oChannel.DefaultChannelImage = null;
+                Assert.StartsWith("resx://TVTonic, Version=" + sVersion + ", Culture=neutral,", oChannel.DefaultChannelImage);
+            });
+        }
+
         // The guide's attributes as a channel reads them, its format named as the add-in names it.
         [Fact]
         public void GuideAttributesAndFormatsAreReadIntoItsChannels()

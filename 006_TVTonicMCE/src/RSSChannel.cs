@@ -911,7 +911,7 @@ namespace TVTonicMCE
                     System.Reflection.Assembly oAssembly = System.Reflection.Assembly.GetExecutingAssembly();
                     System.Diagnostics.FileVersionInfo fvi = System.Diagnostics.FileVersionInfo.GetVersionInfo(oAssembly.Location);
 
-                    m_sDefaultChannelImage = string.Format("resx://TVTonic, Version={0}, Culture=neutral, PublicKeyToken=a8a43ccee7801707, processorArchitecture=MSIL/TVTonic.Resources/generic_channel_icon_24x24", fvi);
+                    m_sDefaultChannelImage = string.Format("resx://TVTonic, Version={0}, Culture=neutral, PublicKeyToken=a8a43ccee7801707, processorArchitecture=MSIL/TVTonic.Resources/generic_channel_icon_24x24", fvi.FileVersion);
                     return;
                 }
                 else
@@ -1201,11 +1201,11 @@ namespace TVTonicMCE
                     // remove HTML
                     sDescription = System.Text.RegularExpressions.Regex.Replace(sDescription, "<(.|\n)+?>", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
-                    sDescription = sDescription.Replace("&amp;", "&");
                     sDescription = sDescription.Replace("&apos;", "'");
                     sDescription = sDescription.Replace("&quot;", "\"");
                     sDescription = sDescription.Replace("&gt;", ">");
                     sDescription = sDescription.Replace("&lt;", "<");
+                    sDescription = sDescription.Replace("&amp;", "&");
 
                     return sDescription.Trim();
                 }

@@ -241,13 +241,13 @@ namespace TVTonicMCE
                 try
                 {
                     // Tags are stripped lazily across newlines, then common entities are decoded;
-                    // "&amp;" is decoded first, so "&amp;lt;" becomes "<", not "&lt;".
+                    // "&amp;" is decoded last, so "&amp;lt;" becomes "&lt;", not "<".
                     retVal = Regex.Replace(retVal , @"<(.|\n)+?>", "", RegexOptions.IgnoreCase);
-                    retVal = retVal.Replace("&amp;", "&");
                     retVal = retVal.Replace("&apos;", "'");
                     retVal = retVal.Replace("&quot;", "\"");
                     retVal = retVal.Replace("&gt;", ">");
                     retVal = retVal.Replace("&lt;", "<");
+                    retVal = retVal.Replace("&amp;", "&");
                     return retVal.Trim();
                 }
                 catch (Exception)
