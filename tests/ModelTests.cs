@@ -157,6 +157,28 @@ namespace Tests
             });
         }
 
+        // A wrapper whose object has gone stale, so that a call on it fails, calls the object of
+        // its id once more.
+        [Fact]
+        public void CallThatFailsOnAStaleObjectIsMadeOnTheObjectOfItsId()
+        {
+            CRSSItem oItem = Subscribe("Shows", "").Items.FindExistingItem("a", "", "");
+            ManagedObject<object> oWrapper = new ManagedObject<object>(oItem.RSSItemId) { Object = new StaleObject() };
+
+            oWrapper.InvokeMethod("SoftDelete");
+
+            Assert.True(oItem.StatusCheck(ObjectStatus.statusDeleted));
+            Assert.Same(oItem, oWrapper.Object);
+        }
+
+        public class StaleObject
+        {
+            public void SoftDelete()
+            {
+                throw new System.Runtime.InteropServices.COMException("The RPC server is unavailable.", unchecked((int)0x800706BA));
+            }
+        }
+
         // The guide's attributes as a channel reads them, its format named as the add-in names it.
         [Fact]
         public void GuideAttributesAndFormatsAreReadIntoItsChannels()

@@ -135,11 +135,10 @@ namespace TVTonicMCE
         }
         public void ObjectCount(ObjectStatus ArgenumTargetStatus, RefreshType ArgenumTargetRT, out int ArgpnCount)
         {
-            // The count is boxed into the array by value, so the component's output never reaches
-            // the out parameter and it always comes back 0.
             ArgpnCount = 0;
             Object[] aryParms = new Object[] { ArgenumTargetStatus, ArgenumTargetRT, ArgpnCount };
             InvokeMethod("ObjectCount", aryParms);
+            ArgpnCount = (int)aryParms[2];
             return;
         }
         /// <summary>

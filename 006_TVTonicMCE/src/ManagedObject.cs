@@ -265,7 +265,7 @@ namespace TVTonicMCE
         /// </summary>
         public Object GetProperty(string sName, params Object[] args)
         {
-            object obj = "";
+            object obj = null;
 
             try
             {
@@ -360,6 +360,7 @@ namespace TVTonicMCE
                             {
                                 obj.GetType().InvokeMember(sName, System.Reflection.BindingFlags.SetProperty, null, obj, args);
                             }
+                            return;
                         }
                         catch (System.Reflection.TargetInvocationException)
                         {
@@ -372,8 +373,7 @@ namespace TVTonicMCE
                                 Object = default(COMType);
                             }
                         }
-                        // This second write also runs after a successful first write, so each
-                        // successful call sets the property twice.
+                        // The second write runs only after the first one failed.
                         COMType cmt = Object;
                         if (cmt != null)
                         {
@@ -424,6 +424,10 @@ namespace TVTonicMCE
                         }
                         return obj;
                     }
+                    catch (System.Reflection.TargetInvocationException)
+                    {
+                        Object = default(COMType);
+                    }
                     catch (System.Runtime.InteropServices.COMException e)
                     {
                         if (e.ErrorCode == -2147221021 || e.ErrorCode == -2147023174)
@@ -432,7 +436,7 @@ namespace TVTonicMCE
                         }
                     }
                     
-                    // Reached only after a COMException; if resolution still yields null, the null
+                    // Reached only after a failed call; if resolution still yields null, the null
                     // dereference lands in the general catch below and the method returns null.
                     COMType tempObject = Object;
 

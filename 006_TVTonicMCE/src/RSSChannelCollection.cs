@@ -90,9 +90,7 @@ namespace TVTonicMCE
             object[] parms = { ArgbsCategoryName, ArgvCategoryValue };			
             object obj = InvokeMethod("ChannelsByCategoryWith",parms);
 		
-            // The COM result is cast directly to the managed collection type, and this cast throws
-            // if COM returns its own collection object.
-            RSSChannelCollection newCol = (RSSChannelCollection)obj;
+            RSSChannelCollection newCol = new RSSChannelCollection((CRSSChannelCollection)obj);
             return newCol;
         }
 

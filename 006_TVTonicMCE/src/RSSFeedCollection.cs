@@ -152,9 +152,7 @@ namespace TVTonicMCE
 
 			object resulttemp = InvokeMethod ("FeedsBy", _params);
 
-			// This direct cast throws if the COM call returns a raw COM collection rather than
-			// this wrapper type.
-			RSSFeedCollection anOutVal = (RSSFeedCollection)resulttemp;
+			RSSFeedCollection anOutVal = new RSSFeedCollection((JaltaVex.CRSSFeedCollection)resulttemp);
 
 			return  anOutVal;
 		}

@@ -129,8 +129,7 @@ namespace TVTonicMCE
     {
       object[] __params = { ArgbsEnclosurePropertyName, ArgvEnclosurePropertyVal };
       object prop = InvokeMethod("ItemsByEnclosuresWith", __params); // returns an object
-      // The cast throws unless the call already returns this wrapper type.
-      RSSItemCollection returnCol = (RSSItemCollection)prop;
+      RSSItemCollection returnCol = new RSSItemCollection((JaltaVex.CRSSItemCollection)prop);
       return returnCol;
     }
 

@@ -95,11 +95,9 @@ namespace TVTonicMCE
 			new object [] { ArglFilter,ArgnItemFilter,ArgbsSortProperty,ArglSortDirection};
 
 			JaltaVex.CRSSChannelCollection pVal;
-			// The query result is dropped and a new empty wrapper is returned, so the filter and
-			// sort arguments have no effect on what the caller receives.
 			pVal=(JaltaVex.CRSSChannelCollection)this.GetProperty("Channels", _params1);
 
-			RSSChannelCollection RSSChannels = new RSSChannelCollection();
+			RSSChannelCollection RSSChannels = new RSSChannelCollection(pVal);
 			return RSSChannels;
 		}
 		
@@ -109,10 +107,9 @@ namespace TVTonicMCE
 			new object [] { ArglFilter,ArgbsSortProperty,ArglSortDirection};
 
 			JaltaVex.CRSSChannelCollection pVal;
-			// As with Channels, the returned wrapper is empty whatever the COM call produced.
 			pVal=(JaltaVex.CRSSChannelCollection)this.GetProperty("ChannelItems", _params1);
 
-			RSSChannelCollection RSSChannels = new RSSChannelCollection();
+			RSSChannelCollection RSSChannels = new RSSChannelCollection(pVal);
 			return RSSChannels;
 		}
 		public RSSEnclosure Enclosure
