@@ -165,6 +165,7 @@ namespace TVTonicMCE
                             rkey.DeleteValue("TestPath");
                         }
                     }
+                    rkey.Close();
                 }
 
                 TVTonicManager.Current.Launch();

@@ -26,6 +26,7 @@ namespace TVTonicMCE
                     RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Brabevex\TVTonic\Cache");
 
                     sCacheDir = (string)key.GetValue("CACHEDIR");
+                    key.Close();
                     return sCacheDir;
 
                 }

@@ -34,6 +34,7 @@ namespace TVTonicMCE
                         // fallback only covers a missing key or an exception. A value stored as a
                         // non-string type makes the cast throw, and the catch then returns "N/A".
                         strResult = (string)key.GetValue("Version");
+                        key.Close();
                     }
                 }
                 catch (Exception e)
