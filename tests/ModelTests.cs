@@ -123,6 +123,62 @@ namespace Tests
             Application.InvokeAndWait(() => Assert.Equal(new[] { "All", "Kept" }, oGuide.Categories.Cast<Category>().Select(o => o.Name)));
         }
 
+        // A guide download that fails (the server's answer is no XML) shows its error, and the
+        // cached guide, when there is one, is still loaded.
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void FailedDownloadShowsItsErrorAndTheCachedGuideIsLoaded(bool bCached)
+        {
+            if (bCached)
+            {
+                CachedGuide(2, "<outline title='Kept On Failure' category='Kept'/>");
+            }
+            m_oGuideServer.m_sOpml = "<opml";
+
+            Guide oGuide = new Guide("TVTonic", GUIDE_ID);
+            Application.InvokeAndWait(() => oGuide.Categories.Count.ToString());
+            Guide.GuideStates eStatus = bCached ? Guide.GuideStates.Loaded : Guide.GuideStates.Error;
+            Assert.True(SpinWait.SpinUntil(() => oGuide.Status == eStatus && oGuide.Error != "", 15000), oGuide.Status + " " + oGuide.Error);
+            Assert.Contains(m_oGuideServer.Requests(), o => o.Contains("getOPML"));
+            Application.InvokeAndWait(() => Assert.Equal(bCached ? new[] { "All", "Kept" } : new string[0], oGuide.Categories.Cast<Category>().Select(o => o.Name)));
+        }
+
+        // A channel with no image of its own shows the generic icon of the add-in's file version.
+        [Fact]
+        public void DefaultChannelImageNamesTheFileVersion()
+        {
+            string sVersion = System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(RSSChannel).Assembly.Location).FileVersion;
+            Application.InvokeAndWait(delegate
+            {
+                RSSChannel oChannel = new RSSChannel();
+                oChannel.DefaultChannelImage = null;
+                Assert.StartsWith("resx://TVTonic, Version=" + sVersion + ", Culture=neutral,", oChannel.DefaultChannelImage);
+            });
+        }
+
+        // A wrapper whose object has gone stale, so that a call on it fails, calls the object of
+        // its id once more.
+        [Fact]
+        public void CallThatFailsOnAStaleObjectIsMadeOnTheObjectOfItsId()
+        {
+            CRSSItem oItem = Subscribe("Shows", "").Items.FindExistingItem("a", "", "");
+            ManagedObject<object> oWrapper = new ManagedObject<object>(oItem.RSSItemId) { Object = new StaleObject() };
+
+            oWrapper.InvokeMethod("SoftDelete");
+
+            Assert.True(oItem.StatusCheck(ObjectStatus.statusDeleted));
+            Assert.Same(oItem, oWrapper.Object);
+        }
+
+        public class StaleObject
+        {
+            public void SoftDelete()
+            {
+                throw new System.Runtime.InteropServices.COMException("The RPC server is unavailable.", unchecked((int)0x800706BA));
+            }
+        }
+
         // The guide's attributes as a channel reads them, its format named as the add-in names it.
         [Fact]
         public void GuideAttributesAndFormatsAreReadIntoItsChannels()
