@@ -56,16 +56,16 @@ namespace VideoJock
         static public CCustomProperty GetRSSMgrCustomProperty(string sName)
         {
             WXHost.CHostMgr HostMgr = null;
-            JaltaVex.CRSSMgr calendar = null;
-            JaltaVex.CCustomProperty rss = null;
+            JaltaVex.CRSSMgr RSSMgr = null;
+            JaltaVex.CCustomProperty property = null;
 
             try
             {
                 HostMgr = new WXHost.CHostMgr();
                 // Queries the "RSSMgr" plug-in of "WXRSS" directly, the same pair
                 // GetClientPlugIn("RSSMgr") uses.
-                calendar = (JaltaVex.CRSSMgr)HostMgr.QueryPlugIn("WXRSS", "RSSMgr");
-                rss = (JaltaVex.CCustomProperty)calendar.CustomProperties[sName];
+                RSSMgr = (JaltaVex.CRSSMgr)HostMgr.QueryPlugIn("WXRSS", "RSSMgr");
+                property = (JaltaVex.CCustomProperty)RSSMgr.CustomProperties[sName];
             }
             catch (Exception ex)
             {
@@ -73,7 +73,7 @@ namespace VideoJock
             }
             // Null when the plug-in or the property could not be reached. The failure is already
             // logged.
-            return rss;
+            return property;
         }
 
         static public JaltaVex.CRSSChannel FindChannelByServiceUUID(string serviceUUID)
