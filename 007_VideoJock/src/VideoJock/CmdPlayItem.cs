@@ -226,8 +226,8 @@ namespace VideoJock
 					return false;
 				}
 				
-				int		productId = 0;
-				string	productGUID = "";
+				int		trackingTypeId = 0;
+				string	trackedObjectUuid = "";
 				m_rssMgr = (CRSSMgr)Shrek.GetClientPlugIn( "RSSMgr" );
 				if ( m_rssMgr != null )
 				{
@@ -238,7 +238,7 @@ namespace VideoJock
 						// Check if the deployableObject element as been specied in the
 						// descriptor to indicate that we should use the old tracking method
 						string descriptor = item.Descriptor;
-						bool   informApple = true;
+						bool   trackItem = true;
 						if( descriptor != "" )
 						{
 							XmlDocument doc = new XmlDocument();
@@ -246,16 +246,16 @@ namespace VideoJock
 							// id, throws out of Open.
 							doc.LoadXml(descriptor);
 							XmlNode uuidNode = doc.SelectSingleNode( "ELEMENT/CACHE/UUID");
-							XmlNode productIdNode = doc.SelectSingleNode( "ELEMENT/CACHE/deployableObjectPlaybackTrackingTypeId");
-							if ( uuidNode != null && productIdNode != null )
+							XmlNode trackingTypeIdNode = doc.SelectSingleNode( "ELEMENT/CACHE/deployableObjectPlaybackTrackingTypeId");
+							if ( uuidNode != null && trackingTypeIdNode != null )
 							{
-								productId = int.Parse( productIdNode.InnerText );
-								productGUID = uuidNode.InnerText; 
+								trackingTypeId = int.Parse( trackingTypeIdNode.InnerText );
+								trackedObjectUuid = uuidNode.InnerText; 
 								// Any tracking type other than 1 in the descriptor turns off
 								// tracking for this item.
-								if ( productId != 1 )
+								if ( trackingTypeId != 1 )
 								{
-									informApple = false;
+									trackItem = false;
 								}
 							}
 						}
@@ -266,10 +266,10 @@ namespace VideoJock
 							// Without a channel the tracking record can't be built, but the item
 							// still plays.
 							VJ.Error( String.Format("Tracking Error - Item-{0} Could not determine the current channel", this.ItemId ));
-							informApple = false;
+							trackItem = false;
 						}
 
-						if ( informApple )
+						if ( trackItem )
 						{
 							int sourceId = 0;
 							if ( channel.Feed.IsPreview )
@@ -299,14 +299,14 @@ namespace VideoJock
 								// channel has a service UUID, 2 keeps the descriptor UUID.
 								idType = channel.ServiceUUID == "" ? 3 : 5 ;
 							}
-							if ( idType == 3 ) productGUID = PathName;
-							if ( idType == 5 ) productGUID = item.ItemGUID;
+							if ( idType == 3 ) trackedObjectUuid = PathName;
+							if ( idType == 5 ) trackedObjectUuid = item.ItemGUID;
 							string trackingLevel = channel.TrackingLevel.ToUpper();
 							if ( trackingLevel.IndexOf("ITEM") != -1 )
 							{
 								// An id type 5 item with a blank GUID gets no record; the handle
 								// stays 0.
-								if ( idType == 5 && productGUID.Trim() == "" )
+								if ( idType == 5 && trackedObjectUuid.Trim() == "" )
 								{
 									VJ.Debug( String.Format("Item not tracked: '{0}'", item.Title ) );
 								}
@@ -319,7 +319,7 @@ namespace VideoJock
 										m_itemPlaybackHandle = m_rssMgr.OpenPlaybackRecord(
 											idType,
 											sourceId,
-											productGUID,
+											trackedObjectUuid,
 											channel.ServiceUUID,
 											VJ.UserAgent,
 											VJ.TrackingInterval,
@@ -442,10 +442,10 @@ namespace VideoJock
 			{
 				serviceGuid = channel.ServiceUUID;
 			}
-			int tr = 0;
+			int clickPlaybackHandle = 0;
 			try
 			{
-				tr = m_rssMgr.OpenPlaybackRecord(
+				clickPlaybackHandle = m_rssMgr.OpenPlaybackRecord(
 					2,
 					4,
 					banner.ItemGUID, 
@@ -459,7 +459,7 @@ namespace VideoJock
 				VJ.Error( String.Format("Error Opening Playback Record: {0}", e.Message ) );
 			}
 			// A click-through is one event, so its record is closed at once.
-			if ( tr != 0 ) m_rssMgr.ClosePlaybackRecord( tr );
+			if ( clickPlaybackHandle != 0 ) m_rssMgr.ClosePlaybackRecord( clickPlaybackHandle );
 		}
 
 		//-----------------------------------------------------------------------
