@@ -85,15 +85,15 @@ namespace VideoJock
 		{ 
 			if ( this.TrackingUrl != "" )
 			{
-				string s = "";
+				string url = "";
 				HttpWebResponse res = null;
 				try
 				{
 					// The tick count fills "[timestamp]" so each hit gets a distinct URL.
 					string randomizedTimestamp = String.Format("{0}", System.DateTime.Now.Ticks);
-					s = m_trackingUrl.Replace( "[timestamp]", randomizedTimestamp );
-					VJ.Current.Info( String.Format( "Tracking Pixel: {0}", s ) );
-					HttpWebRequest req = (HttpWebRequest) WebRequest.Create( s );
+					url = m_trackingUrl.Replace( "[timestamp]", randomizedTimestamp );
+					VJ.Current.Info( String.Format( "Tracking Pixel: {0}", url ) );
+					HttpWebRequest req = (HttpWebRequest) WebRequest.Create( url );
 					req.Method            = System.Net.WebRequestMethods.Http.Get;
 					req.UserAgent         = VJ.Current.UserAgent;
 					// Ten-second timeout. The body is read and discarded; only the request counts.
@@ -113,7 +113,7 @@ namespace VideoJock
 				}
 				catch ( Exception e )
 				{
-					VJ.Current.Error( String.Format("Tracking Pixel Error {0} '{1}'", e.Message, s ) );
+					VJ.Current.Error( String.Format("Tracking Pixel Error {0} '{1}'", e.Message, url ) );
 				}
 				finally
 				{
