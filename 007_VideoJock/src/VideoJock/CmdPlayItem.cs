@@ -203,8 +203,7 @@ namespace VideoJock
 			{
 				// Zero is treated as "no current channel", and the lookup is skipped.
 				if ( this.VJ.CurrentChannelId == 0 ) return null;
-				CRSSChannel channel = (CRSSChannel)Shrek.GetClientObject( this.VJ.CurrentChannelId );
-				return channel;
+				return (CRSSChannel)Shrek.GetClientObject( this.VJ.CurrentChannelId );
 			}
 		}
 

@@ -90,8 +90,7 @@ namespace VideoJock
 				try
 				{
 					// The tick count fills "[timestamp]" so each hit gets a distinct URL.
-					string randomizedTimestamp = String.Format("{0}", System.DateTime.Now.Ticks);
-					url = m_trackingUrl.Replace( "[timestamp]", randomizedTimestamp );
+					url = m_trackingUrl.Replace( "[timestamp]", String.Format("{0}", System.DateTime.Now.Ticks) );
 					VJ.Current.Info( String.Format( "Tracking Pixel: {0}", url ) );
 					HttpWebRequest req = (HttpWebRequest) WebRequest.Create( url );
 					req.Method            = System.Net.WebRequestMethods.Http.Get;

@@ -17,8 +17,6 @@ namespace VideoJock
         {
             get
             {
-                string EmptyString = "";
-
                 try
                 {
                     // Opened read-only. If the key is absent, OpenSubKey returns null, and the
@@ -32,7 +30,7 @@ namespace VideoJock
                 }
                 catch (Exception ex)
                 {
-                    return EmptyString;
+                    return "";
                 }
             }
         }
