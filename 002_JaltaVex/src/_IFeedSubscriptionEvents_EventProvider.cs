@@ -21,7 +21,7 @@ namespace JaltaVex
 			IConnectionPoint ppCP = null;
 			Guid iid = new Guid(new byte[] { 0x81, 0x3d, 0x9f, 0x51, 0x8e, 0xb, 0x33, 0x43, 0xbc, 0xbe, 0xf2, 0x64, 0x49, 0x9c, 0x8d, 0x15 });
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out ppCP);
-			this.m_ConnectionPoint = (IConnectionPoint)ppCP;
+			this.m_ConnectionPoint = ppCP;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 

@@ -38,7 +38,7 @@ namespace JaltaVex
 			// exactly 16 bytes.
 			Guid iid = new Guid(new byte[] { 0xe9, 0x6f, 0x31, 0x6d, 0x39, 0xe4, 0x50, 0x4a, 0x9b, 0xa8, 0xe6, 0xae, 0x79, 0xe1, 0x75, 0xfb });
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out ppCP);
-			this.m_ConnectionPoint = (IConnectionPoint)ppCP;
+			this.m_ConnectionPoint = ppCP;
 			// Created here rather than in the constructor, so the list exists exactly while a
 			// connection point is held.
 			this.m_aEventSinkHelpers = new ArrayList();

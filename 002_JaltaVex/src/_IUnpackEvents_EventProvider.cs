@@ -21,7 +21,7 @@ namespace JaltaVex
 			IConnectionPoint ppCP = null;
 			Guid iid = new Guid(new byte[] { 7, 0x42, 0x74, 0x73, 0xe0, 0xd8, 0x63, 0x4d, 0xa1, 170, 0x33, 0xe8, 0xec, 0x38, 0xd7, 0x94 });
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out ppCP);
-			this.m_ConnectionPoint = (IConnectionPoint)ppCP;
+			this.m_ConnectionPoint = ppCP;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 
