@@ -54,16 +54,16 @@ namespace JaltaVex
         /// Each forwarding method reads its delegate field once for the null check and again for
         /// the call. If another thread clears the field between the two reads, the call can fail.
         /// </summary>
-        public void OnTransferStarted(object a, object b) {
+        public void OnTransferStarted(object pTransferOwner, object pTransferTask) {
             if ((this.m_OnTransferStartedDelegate != null)) {
-                this.m_OnTransferStartedDelegate(a, b);
+                this.m_OnTransferStartedDelegate(pTransferOwner, pTransferTask);
                 return;
             }
         }
         
-        public void OnEnclosureComplete(object a) {
+        public void OnEnclosureComplete(object pEnclosure) {
             if ((this.m_OnEnclosureCompleteDelegate != null)) {
-                this.m_OnEnclosureCompleteDelegate(a);
+                this.m_OnEnclosureCompleteDelegate(pEnclosure);
                 return;
             }
         }
@@ -96,16 +96,16 @@ namespace JaltaVex
             }
         }
         
-        public void OnItemAdded(object a, object b) {
+        public void OnItemAdded(object pChannel, object pItem) {
             if ((this.m_OnItemAddedDelegate != null)) {
-                this.m_OnItemAddedDelegate(a, b);
+                this.m_OnItemAddedDelegate(pChannel, pItem);
                 return;
             }
         }
         
-        public void OnItemRemoved(object a, object b) {
+        public void OnItemRemoved(object pChannel, object pItem) {
             if ((this.m_OnItemRemovedDelegate != null)) {
-                this.m_OnItemRemovedDelegate(a, b);
+                this.m_OnItemRemovedDelegate(pChannel, pItem);
                 return;
             }
         }
@@ -114,23 +114,23 @@ namespace JaltaVex
         /// Unlike most callbacks, this one passes a string and an int as typed values instead of
         /// objects.
         /// </summary>
-        public void OnStopAddIn(string a, int b) {
+        public void OnStopAddIn(string bsApplicationId, int nProcessId) {
             if ((this.m_OnStopAddInDelegate != null)) {
-                this.m_OnStopAddInDelegate(a, b);
+                this.m_OnStopAddInDelegate(bsApplicationId, nProcessId);
                 return;
             }
         }
         
-        public void OnPlayItem(object a) {
+        public void OnPlayItem(object pItem) {
             if ((this.m_OnPlayItemDelegate != null)) {
-                this.m_OnPlayItemDelegate(a);
+                this.m_OnPlayItemDelegate(pItem);
                 return;
             }
         }
         
-        public void OnPlayChannel(object a) {
+        public void OnPlayChannel(object pChannel) {
             if ((this.m_OnPlayChannelDelegate != null)) {
-                this.m_OnPlayChannelDelegate(a);
+                this.m_OnPlayChannelDelegate(pChannel);
                 return;
             }
         }
@@ -138,9 +138,9 @@ namespace JaltaVex
         /// <summary>
         /// The object comes through untyped, while the second argument arrives already as a string.
         /// </summary>
-        public void OnObjectUpdated(object a, string b) {
+        public void OnObjectUpdated(object pObject, string bsPropertyName) {
             if ((this.m_OnObjectUpdatedDelegate != null)) {
-                this.m_OnObjectUpdatedDelegate(a, b);
+                this.m_OnObjectUpdatedDelegate(pObject, bsPropertyName);
                 return;
             }
         }

@@ -63,15 +63,15 @@ namespace JaltaVex
 					{
 						this.Init();
 					}
-					_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = new _IRSSMgrEvents_SinkHelper();
+					_IRSSMgrEvents_SinkHelper helper = new _IRSSMgrEvents_SinkHelper();
 					int dwCookie = 0;
 					// Advise runs before the helper is stored, so if it throws, nothing is added
 					// to the list.
-					this.m_ConnectionPoint.Advise(_IRSSMgrEvents_SinkHelper, out dwCookie);
+					this.m_ConnectionPoint.Advise(helper, out dwCookie);
 					// The cookie is what Unadvise needs later to drop exactly this connection.
-					_IRSSMgrEvents_SinkHelper.m_dwCookie = dwCookie;
-					_IRSSMgrEvents_SinkHelper.m_OnTransferStartedDelegate = value;
-					this.m_aEventSinkHelpers.Add(_IRSSMgrEvents_SinkHelper);
+					helper.m_dwCookie = dwCookie;
+					helper.m_OnTransferStartedDelegate = value;
+					this.m_aEventSinkHelpers.Add(helper);
 				}
 				finally
 				{
@@ -92,16 +92,16 @@ namespace JaltaVex
 						// old size.
 						for (int i = 0; i < count; ++i)
 						{
-							_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+							_IRSSMgrEvents_SinkHelper helper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
 							// Matching uses delegate equality. A handler added twice is removed
 							// one helper per call, and a value with no match leaves everything
 							// unchanged.
-							if (_IRSSMgrEvents_SinkHelper.m_OnTransferStartedDelegate != null && _IRSSMgrEvents_SinkHelper.m_OnTransferStartedDelegate.Equals(value))
+							if (helper.m_OnTransferStartedDelegate != null && helper.m_OnTransferStartedDelegate.Equals(value))
 							{
 								// Taken out of the list before Unadvise, so the helper is gone
 								// even if Unadvise throws.
 								this.m_aEventSinkHelpers.RemoveAt(i);
-								this.m_ConnectionPoint.Unadvise(_IRSSMgrEvents_SinkHelper.m_dwCookie);
+								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								// An old count of 1 means the list is now empty. The count spans
 								// helpers of all events: with one OnPaused and one OnStopped
 								// handler, the first remove (count 2) keeps the connection and the
@@ -143,12 +143,12 @@ namespace JaltaVex
 					{
 						this.Init();
 					}
-					_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = new _IRSSMgrEvents_SinkHelper();
+					_IRSSMgrEvents_SinkHelper helper = new _IRSSMgrEvents_SinkHelper();
 					int dwCookie = 0;
-					this.m_ConnectionPoint.Advise(_IRSSMgrEvents_SinkHelper, out dwCookie);
-					_IRSSMgrEvents_SinkHelper.m_dwCookie = dwCookie;
-					_IRSSMgrEvents_SinkHelper.m_OnEnclosureCompleteDelegate = value;
-					this.m_aEventSinkHelpers.Add(_IRSSMgrEvents_SinkHelper);
+					this.m_ConnectionPoint.Advise(helper, out dwCookie);
+					helper.m_dwCookie = dwCookie;
+					helper.m_OnEnclosureCompleteDelegate = value;
+					this.m_aEventSinkHelpers.Add(helper);
 				}
 				finally
 				{
@@ -165,11 +165,11 @@ namespace JaltaVex
 						int count = this.m_aEventSinkHelpers.Count;
 						for (int i = 0; i < count; ++i)
 						{
-							_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-							if (_IRSSMgrEvents_SinkHelper.m_OnEnclosureCompleteDelegate != null && _IRSSMgrEvents_SinkHelper.m_OnEnclosureCompleteDelegate.Equals(value))
+							_IRSSMgrEvents_SinkHelper helper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+							if (helper.m_OnEnclosureCompleteDelegate != null && helper.m_OnEnclosureCompleteDelegate.Equals(value))
 							{
 								this.m_aEventSinkHelpers.RemoveAt(i);
-								this.m_ConnectionPoint.Unadvise(_IRSSMgrEvents_SinkHelper.m_dwCookie);
+								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count <= 1)
 								{
 									Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -203,12 +203,12 @@ namespace JaltaVex
 					{
 						this.Init();
 					}
-					_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = new _IRSSMgrEvents_SinkHelper();
+					_IRSSMgrEvents_SinkHelper helper = new _IRSSMgrEvents_SinkHelper();
 					int dwCookie = 0;
-					this.m_ConnectionPoint.Advise(_IRSSMgrEvents_SinkHelper, out dwCookie);
-					_IRSSMgrEvents_SinkHelper.m_dwCookie = dwCookie;
-					_IRSSMgrEvents_SinkHelper.m_OnPausedDelegate = value;
-					this.m_aEventSinkHelpers.Add(_IRSSMgrEvents_SinkHelper);
+					this.m_ConnectionPoint.Advise(helper, out dwCookie);
+					helper.m_dwCookie = dwCookie;
+					helper.m_OnPausedDelegate = value;
+					this.m_aEventSinkHelpers.Add(helper);
 				}
 				finally
 				{
@@ -225,11 +225,11 @@ namespace JaltaVex
 						int count = this.m_aEventSinkHelpers.Count;
 						for (int i = 0; i < count; ++i)
 						{
-							_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-							if (_IRSSMgrEvents_SinkHelper.m_OnPausedDelegate != null && _IRSSMgrEvents_SinkHelper.m_OnPausedDelegate.Equals(value))
+							_IRSSMgrEvents_SinkHelper helper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+							if (helper.m_OnPausedDelegate != null && helper.m_OnPausedDelegate.Equals(value))
 							{
 								this.m_aEventSinkHelpers.RemoveAt(i);
-								this.m_ConnectionPoint.Unadvise(_IRSSMgrEvents_SinkHelper.m_dwCookie);
+								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count <= 1)
 								{
 									Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -262,12 +262,12 @@ namespace JaltaVex
 					{
 						this.Init();
 					}
-					_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = new _IRSSMgrEvents_SinkHelper();
+					_IRSSMgrEvents_SinkHelper helper = new _IRSSMgrEvents_SinkHelper();
 					int dwCookie = 0;
-					this.m_ConnectionPoint.Advise(_IRSSMgrEvents_SinkHelper, out dwCookie);
-					_IRSSMgrEvents_SinkHelper.m_dwCookie = dwCookie;
-					_IRSSMgrEvents_SinkHelper.m_OnResumedDelegate = value;
-					this.m_aEventSinkHelpers.Add(_IRSSMgrEvents_SinkHelper);
+					this.m_ConnectionPoint.Advise(helper, out dwCookie);
+					helper.m_dwCookie = dwCookie;
+					helper.m_OnResumedDelegate = value;
+					this.m_aEventSinkHelpers.Add(helper);
 				}
 				finally
 				{
@@ -284,11 +284,11 @@ namespace JaltaVex
 						int count = this.m_aEventSinkHelpers.Count;
 						for (int i = 0; i < count; ++i)
 						{
-							_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-							if (_IRSSMgrEvents_SinkHelper.m_OnResumedDelegate != null && _IRSSMgrEvents_SinkHelper.m_OnResumedDelegate.Equals(value))
+							_IRSSMgrEvents_SinkHelper helper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+							if (helper.m_OnResumedDelegate != null && helper.m_OnResumedDelegate.Equals(value))
 							{
 								this.m_aEventSinkHelpers.RemoveAt(i);
-								this.m_ConnectionPoint.Unadvise(_IRSSMgrEvents_SinkHelper.m_dwCookie);
+								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count <= 1)
 								{
 									Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -321,12 +321,12 @@ namespace JaltaVex
 					{
 						this.Init();
 					}
-					_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = new _IRSSMgrEvents_SinkHelper();
+					_IRSSMgrEvents_SinkHelper helper = new _IRSSMgrEvents_SinkHelper();
 					int dwCookie = 0;
-					this.m_ConnectionPoint.Advise(_IRSSMgrEvents_SinkHelper, out dwCookie);
-					_IRSSMgrEvents_SinkHelper.m_dwCookie = dwCookie;
-					_IRSSMgrEvents_SinkHelper.m_OnStoppedDelegate = value;
-					this.m_aEventSinkHelpers.Add(_IRSSMgrEvents_SinkHelper);
+					this.m_ConnectionPoint.Advise(helper, out dwCookie);
+					helper.m_dwCookie = dwCookie;
+					helper.m_OnStoppedDelegate = value;
+					this.m_aEventSinkHelpers.Add(helper);
 				}
 				finally
 				{
@@ -343,11 +343,11 @@ namespace JaltaVex
 						int count = this.m_aEventSinkHelpers.Count;
 						for (int i = 0; i < count; ++i)
 						{
-							_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-							if (_IRSSMgrEvents_SinkHelper.m_OnStoppedDelegate != null && _IRSSMgrEvents_SinkHelper.m_OnStoppedDelegate.Equals(value))
+							_IRSSMgrEvents_SinkHelper helper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+							if (helper.m_OnStoppedDelegate != null && helper.m_OnStoppedDelegate.Equals(value))
 							{
 								this.m_aEventSinkHelpers.RemoveAt(i);
-								this.m_ConnectionPoint.Unadvise(_IRSSMgrEvents_SinkHelper.m_dwCookie);
+								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count <= 1)
 								{
 									Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -380,12 +380,12 @@ namespace JaltaVex
 					{
 						this.Init();
 					}
-					_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = new _IRSSMgrEvents_SinkHelper();
+					_IRSSMgrEvents_SinkHelper helper = new _IRSSMgrEvents_SinkHelper();
 					int dwCookie = 0;
-					this.m_ConnectionPoint.Advise(_IRSSMgrEvents_SinkHelper, out dwCookie);
-					_IRSSMgrEvents_SinkHelper.m_dwCookie = dwCookie;
-					_IRSSMgrEvents_SinkHelper.m_OnSuspendedDelegate = value;
-					this.m_aEventSinkHelpers.Add(_IRSSMgrEvents_SinkHelper);
+					this.m_ConnectionPoint.Advise(helper, out dwCookie);
+					helper.m_dwCookie = dwCookie;
+					helper.m_OnSuspendedDelegate = value;
+					this.m_aEventSinkHelpers.Add(helper);
 				}
 				finally
 				{
@@ -402,11 +402,11 @@ namespace JaltaVex
 						int count = this.m_aEventSinkHelpers.Count;
 						for (int i = 0; i < count; ++i)
 						{
-							_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-							if (_IRSSMgrEvents_SinkHelper.m_OnSuspendedDelegate != null && _IRSSMgrEvents_SinkHelper.m_OnSuspendedDelegate.Equals(value))
+							_IRSSMgrEvents_SinkHelper helper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+							if (helper.m_OnSuspendedDelegate != null && helper.m_OnSuspendedDelegate.Equals(value))
 							{
 								this.m_aEventSinkHelpers.RemoveAt(i);
-								this.m_ConnectionPoint.Unadvise(_IRSSMgrEvents_SinkHelper.m_dwCookie);
+								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count <= 1)
 								{
 									Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -439,12 +439,12 @@ namespace JaltaVex
 					{
 						this.Init();
 					}
-					_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = new _IRSSMgrEvents_SinkHelper();
+					_IRSSMgrEvents_SinkHelper helper = new _IRSSMgrEvents_SinkHelper();
 					int dwCookie = 0;
-					this.m_ConnectionPoint.Advise(_IRSSMgrEvents_SinkHelper, out dwCookie);
-					_IRSSMgrEvents_SinkHelper.m_dwCookie = dwCookie;
-					_IRSSMgrEvents_SinkHelper.m_OnItemAddedDelegate = value;
-					this.m_aEventSinkHelpers.Add(_IRSSMgrEvents_SinkHelper);
+					this.m_ConnectionPoint.Advise(helper, out dwCookie);
+					helper.m_dwCookie = dwCookie;
+					helper.m_OnItemAddedDelegate = value;
+					this.m_aEventSinkHelpers.Add(helper);
 				}
 				finally
 				{
@@ -461,11 +461,11 @@ namespace JaltaVex
 						int count = this.m_aEventSinkHelpers.Count;
 						for (int i = 0; i < count; ++i)
 						{
-							_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-							if (_IRSSMgrEvents_SinkHelper.m_OnItemAddedDelegate != null && _IRSSMgrEvents_SinkHelper.m_OnItemAddedDelegate.Equals(value))
+							_IRSSMgrEvents_SinkHelper helper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+							if (helper.m_OnItemAddedDelegate != null && helper.m_OnItemAddedDelegate.Equals(value))
 							{
 								this.m_aEventSinkHelpers.RemoveAt(i);
-								this.m_ConnectionPoint.Unadvise(_IRSSMgrEvents_SinkHelper.m_dwCookie);
+								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count <= 1)
 								{
 									Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -498,12 +498,12 @@ namespace JaltaVex
 					{
 						this.Init();
 					}
-					_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = new _IRSSMgrEvents_SinkHelper();
+					_IRSSMgrEvents_SinkHelper helper = new _IRSSMgrEvents_SinkHelper();
 					int dwCookie = 0;
-					this.m_ConnectionPoint.Advise(_IRSSMgrEvents_SinkHelper, out dwCookie);
-					_IRSSMgrEvents_SinkHelper.m_dwCookie = dwCookie;
-					_IRSSMgrEvents_SinkHelper.m_OnItemRemovedDelegate = value;
-					this.m_aEventSinkHelpers.Add(_IRSSMgrEvents_SinkHelper);
+					this.m_ConnectionPoint.Advise(helper, out dwCookie);
+					helper.m_dwCookie = dwCookie;
+					helper.m_OnItemRemovedDelegate = value;
+					this.m_aEventSinkHelpers.Add(helper);
 				}
 				finally
 				{
@@ -520,11 +520,11 @@ namespace JaltaVex
 						int count = this.m_aEventSinkHelpers.Count;
 						for (int i = 0; i < count; ++i)
 						{
-							_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-							if (_IRSSMgrEvents_SinkHelper.m_OnItemRemovedDelegate != null && _IRSSMgrEvents_SinkHelper.m_OnItemRemovedDelegate.Equals(value))
+							_IRSSMgrEvents_SinkHelper helper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+							if (helper.m_OnItemRemovedDelegate != null && helper.m_OnItemRemovedDelegate.Equals(value))
 							{
 								this.m_aEventSinkHelpers.RemoveAt(i);
-								this.m_ConnectionPoint.Unadvise(_IRSSMgrEvents_SinkHelper.m_dwCookie);
+								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count <= 1)
 								{
 									Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -557,12 +557,12 @@ namespace JaltaVex
 					{
 						this.Init();
 					}
-					_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = new _IRSSMgrEvents_SinkHelper();
+					_IRSSMgrEvents_SinkHelper helper = new _IRSSMgrEvents_SinkHelper();
 					int dwCookie = 0;
-					this.m_ConnectionPoint.Advise(_IRSSMgrEvents_SinkHelper, out dwCookie);
-					_IRSSMgrEvents_SinkHelper.m_dwCookie = dwCookie;
-					_IRSSMgrEvents_SinkHelper.m_OnStopAddInDelegate = value;
-					this.m_aEventSinkHelpers.Add(_IRSSMgrEvents_SinkHelper);
+					this.m_ConnectionPoint.Advise(helper, out dwCookie);
+					helper.m_dwCookie = dwCookie;
+					helper.m_OnStopAddInDelegate = value;
+					this.m_aEventSinkHelpers.Add(helper);
 				}
 				finally
 				{
@@ -579,11 +579,11 @@ namespace JaltaVex
 						int count = this.m_aEventSinkHelpers.Count;
 						for (int i = 0; i < count; ++i)
 						{
-							_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-							if (_IRSSMgrEvents_SinkHelper.m_OnStopAddInDelegate != null && _IRSSMgrEvents_SinkHelper.m_OnStopAddInDelegate.Equals(value))
+							_IRSSMgrEvents_SinkHelper helper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+							if (helper.m_OnStopAddInDelegate != null && helper.m_OnStopAddInDelegate.Equals(value))
 							{
 								this.m_aEventSinkHelpers.RemoveAt(i);
-								this.m_ConnectionPoint.Unadvise(_IRSSMgrEvents_SinkHelper.m_dwCookie);
+								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count <= 1)
 								{
 									Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -616,12 +616,12 @@ namespace JaltaVex
 					{
 						this.Init();
 					}
-					_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = new _IRSSMgrEvents_SinkHelper();
+					_IRSSMgrEvents_SinkHelper helper = new _IRSSMgrEvents_SinkHelper();
 					int dwCookie = 0;
-					this.m_ConnectionPoint.Advise(_IRSSMgrEvents_SinkHelper, out dwCookie);
-					_IRSSMgrEvents_SinkHelper.m_dwCookie = dwCookie;
-					_IRSSMgrEvents_SinkHelper.m_OnPlayItemDelegate = value;
-					this.m_aEventSinkHelpers.Add(_IRSSMgrEvents_SinkHelper);
+					this.m_ConnectionPoint.Advise(helper, out dwCookie);
+					helper.m_dwCookie = dwCookie;
+					helper.m_OnPlayItemDelegate = value;
+					this.m_aEventSinkHelpers.Add(helper);
 				}
 				finally
 				{
@@ -638,11 +638,11 @@ namespace JaltaVex
 						int count = this.m_aEventSinkHelpers.Count;
 						for (int i = 0; i < count; ++i)
 						{
-							_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-							if (_IRSSMgrEvents_SinkHelper.m_OnPlayItemDelegate != null && _IRSSMgrEvents_SinkHelper.m_OnPlayItemDelegate.Equals(value))
+							_IRSSMgrEvents_SinkHelper helper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+							if (helper.m_OnPlayItemDelegate != null && helper.m_OnPlayItemDelegate.Equals(value))
 							{
 								this.m_aEventSinkHelpers.RemoveAt(i);
-								this.m_ConnectionPoint.Unadvise(_IRSSMgrEvents_SinkHelper.m_dwCookie);
+								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count <= 1)
 								{
 									Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -675,12 +675,12 @@ namespace JaltaVex
 					{
 						this.Init();
 					}
-					_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = new _IRSSMgrEvents_SinkHelper();
+					_IRSSMgrEvents_SinkHelper helper = new _IRSSMgrEvents_SinkHelper();
 					int dwCookie = 0;
-					this.m_ConnectionPoint.Advise(_IRSSMgrEvents_SinkHelper, out dwCookie);
-					_IRSSMgrEvents_SinkHelper.m_dwCookie = dwCookie;
-					_IRSSMgrEvents_SinkHelper.m_OnPlayChannelDelegate = value;
-					this.m_aEventSinkHelpers.Add(_IRSSMgrEvents_SinkHelper);
+					this.m_ConnectionPoint.Advise(helper, out dwCookie);
+					helper.m_dwCookie = dwCookie;
+					helper.m_OnPlayChannelDelegate = value;
+					this.m_aEventSinkHelpers.Add(helper);
 				}
 				finally
 				{
@@ -697,11 +697,11 @@ namespace JaltaVex
 						int count = this.m_aEventSinkHelpers.Count;
 						for (int i = 0; i < count; ++i)
 						{
-							_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-							if (_IRSSMgrEvents_SinkHelper.m_OnPlayChannelDelegate != null && _IRSSMgrEvents_SinkHelper.m_OnPlayChannelDelegate.Equals(value))
+							_IRSSMgrEvents_SinkHelper helper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+							if (helper.m_OnPlayChannelDelegate != null && helper.m_OnPlayChannelDelegate.Equals(value))
 							{
 								this.m_aEventSinkHelpers.RemoveAt(i);
-								this.m_ConnectionPoint.Unadvise(_IRSSMgrEvents_SinkHelper.m_dwCookie);
+								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count <= 1)
 								{
 									Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -734,12 +734,12 @@ namespace JaltaVex
 					{
 						this.Init();
 					}
-					_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = new _IRSSMgrEvents_SinkHelper();
+					_IRSSMgrEvents_SinkHelper helper = new _IRSSMgrEvents_SinkHelper();
 					int dwCookie = 0;
-					this.m_ConnectionPoint.Advise(_IRSSMgrEvents_SinkHelper, out dwCookie);
-					_IRSSMgrEvents_SinkHelper.m_dwCookie = dwCookie;
-					_IRSSMgrEvents_SinkHelper.m_OnObjectUpdatedDelegate = value;
-					this.m_aEventSinkHelpers.Add(_IRSSMgrEvents_SinkHelper);
+					this.m_ConnectionPoint.Advise(helper, out dwCookie);
+					helper.m_dwCookie = dwCookie;
+					helper.m_OnObjectUpdatedDelegate = value;
+					this.m_aEventSinkHelpers.Add(helper);
 				}
 				finally
 				{
@@ -756,11 +756,11 @@ namespace JaltaVex
 						int count = this.m_aEventSinkHelpers.Count;
 						for (int i = 0; i < count; ++i)
 						{
-							_IRSSMgrEvents_SinkHelper _IRSSMgrEvents_SinkHelper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-							if (_IRSSMgrEvents_SinkHelper.m_OnObjectUpdatedDelegate != null && _IRSSMgrEvents_SinkHelper.m_OnObjectUpdatedDelegate.Equals(value))
+							_IRSSMgrEvents_SinkHelper helper = (_IRSSMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+							if (helper.m_OnObjectUpdatedDelegate != null && helper.m_OnObjectUpdatedDelegate.Equals(value))
 							{
 								this.m_aEventSinkHelpers.RemoveAt(i);
-								this.m_ConnectionPoint.Unadvise(_IRSSMgrEvents_SinkHelper.m_dwCookie);
+								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count <= 1)
 								{
 									Marshal.ReleaseComObject(this.m_ConnectionPoint);
