@@ -27,7 +27,7 @@ namespace JaltaVex {
             get;
         }
         
-        // Property accessors for JaltaVex.CCacheObject.Group
+        // Property accessors for WXCacheMgr.CCacheObject.Group
         /// <summary>
         /// SUPPORTS: ICacheGroup Group { get; set; }
         /// </summary>
@@ -60,7 +60,7 @@ namespace JaltaVex {
             set;
         }
         
-        // Property accessors for JaltaVex.CCacheObject.RefreshType
+        // Property accessors for WXCacheMgr.CCacheObject.RefreshType
         /// <summary>
         /// SUPPORTS: RefreshType RefreshType { get; set; }
         /// </summary>
@@ -89,7 +89,7 @@ namespace JaltaVex {
             set;
         }
         
-        // Property accessors for JaltaVex.CCacheObject.CacheObjectId
+        // Property accessors for WXCacheMgr.CCacheObject.CacheObjectId
         /// <summary>
         /// SUPPORTS: int CacheObjectId { get; set; }
         /// </summary>
@@ -115,7 +115,7 @@ namespace JaltaVex {
             set;
         }
         
-        // Property accessors for JaltaVex.CCacheObject.URL
+        // Property accessors for WXCacheMgr.CCacheObject.URL
         /// <summary>
         /// SUPPORTS: string URL { get; set; }
         /// </summary>
@@ -146,7 +146,7 @@ namespace JaltaVex {
             set;
         }
         
-        // Method accessors for JaltaVex.CCacheObject
+        // Method accessors for WXCacheMgr.CCacheObject
         /// <summary>
         /// SUPPORTS: void Refresh ( bool vbOnDemand )
         /// </summary>
@@ -166,7 +166,7 @@ namespace JaltaVex {
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void Refresh([In] bool vbOnDemand);
         
-        // Property accessors for JaltaVex.CCacheObject.PollingRate
+        // Property accessors for WXCacheMgr.CCacheObject.PollingRate
         /// <summary>
         /// SUPPORTS: string PollingRate { get; set; }
         /// </summary>
@@ -194,7 +194,7 @@ namespace JaltaVex {
             set;
         }
         
-        // Property accessors for JaltaVex.CCacheObject.DownloadTaskName
+        // Property accessors for WXCacheMgr.CCacheObject.DownloadTaskName
         /// <summary>
         /// SUPPORTS: string DownloadTaskName { get; set; }
         /// </summary>
@@ -223,7 +223,7 @@ namespace JaltaVex {
             set;
         }
         
-        // Property accessors for JaltaVex.CCacheObject.LastRefresh
+        // Property accessors for WXCacheMgr.CCacheObject.LastRefresh
         /// <summary>
         /// SUPPORTS: DateTime LastRefresh { get; set; }
         /// </summary>
@@ -263,7 +263,7 @@ namespace JaltaVex {
             get;
         }
         
-        // Property accessors for JaltaVex.CCacheObject.LocalPathName
+        // Property accessors for WXCacheMgr.CCacheObject.LocalPathName
         /// <summary>
         /// SUPPORTS: string LocalPathName { get; set; }
         /// </summary>
@@ -304,7 +304,7 @@ namespace JaltaVex {
             get;
         }
         
-        // Property accessors for JaltaVex.CCacheObject.Type
+        // Property accessors for WXCacheMgr.CCacheObject.Type
         /// <summary>
         /// SUPPORTS: string Type { get; set; }
         /// </summary>
@@ -333,7 +333,7 @@ namespace JaltaVex {
             set;
         }
         
-        // Property accessors for JaltaVex.CCacheObject.Status
+        // Property accessors for WXCacheMgr.CCacheObject.Status
         /// <summary>
         /// SUPPORTS: ObjectStatus Status { get; set; }
         /// </summary>
@@ -362,7 +362,7 @@ namespace JaltaVex {
             set;
         }
         
-        // Property accessors for JaltaVex.CCacheObject.PubDate
+        // Property accessors for WXCacheMgr.CCacheObject.PubDate
         /// <summary>
         /// SUPPORTS: DateTime PubDate { get; set; }
         /// </summary>
@@ -379,7 +379,7 @@ namespace JaltaVex {
             set;
         }
         
-        // Property accessors for JaltaVex.CCacheObject.Info
+        // Property accessors for WXCacheMgr.CCacheObject.Info
         /// <summary>
         /// SUPPORTS: string Info { get; set; }
         /// </summary>
@@ -408,7 +408,7 @@ namespace JaltaVex {
             set;
         }
         
-        // Method accessors for JaltaVex.CCacheObject
+        // Method accessors for WXCacheMgr.CCacheObject
         /// <summary>
         /// SUPPORTS: void SoftDelete (  )
         /// </summary>
@@ -447,7 +447,7 @@ namespace JaltaVex {
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void DownloadStatus([In, Out] ref bool pIsDownloading, [In, Out] ref int enumState);
         
-        // Property accessors for JaltaVex.CCacheObject.RefreshRetryCount
+        // Property accessors for WXCacheMgr.CCacheObject.RefreshRetryCount
         /// <summary>
         /// SUPPORTS: int RefreshRetryCount { get; set; }
         /// </summary>
@@ -475,7 +475,7 @@ namespace JaltaVex {
             set;
         }
         
-        // Property accessors for JaltaVex.CCacheObject.NextRefresh
+        // Property accessors for WXCacheMgr.CCacheObject.NextRefresh
         /// <summary>
         /// SUPPORTS: DateTime NextRefresh { get; set; }
         /// </summary>
@@ -511,7 +511,7 @@ namespace JaltaVex {
             get;
         }
         
-        // Method accessors for JaltaVex.CCacheObject
+        // Method accessors for WXCacheMgr.CCacheObject
         /// <summary>
         /// SUPPORTS: void Save ( bool bForceUpdate )
         /// </summary>
@@ -531,7 +531,7 @@ namespace JaltaVex {
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void Save([In] bool bForceUpdate);
         
-        // Method accessors for JaltaVex.CCacheObject
+        // Method accessors for WXCacheMgr.CCacheObject
         /// <summary>
         /// SUPPORTS: void VerifyDownload (  )
         /// </summary>
@@ -551,7 +551,7 @@ namespace JaltaVex {
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void VerifyDownload();
         
-        // Property accessors for JaltaVex.CCacheObject.DownloadTask
+        // Property accessors for WXCacheMgr.CCacheObject.DownloadTask
         /// <summary>
         /// SUPPORTS: ITask DownloadTask { get; }
         /// </summary>
@@ -577,7 +577,7 @@ namespace JaltaVex {
             get;
         }
         
-        // Property accessors for JaltaVex.CCacheObject.Protocol
+        // Property accessors for WXCacheMgr.CCacheObject.Protocol
         /// <summary>
         /// SUPPORTS: string Protocol { get; set; }
         /// </summary>
@@ -600,7 +600,7 @@ namespace JaltaVex {
             set;
         }
 
-        // Method accessors for JaltaVex.CCacheObject
+        // Method accessors for WXCacheMgr.CCacheObject
         /// <summary>
         /// SUPPORTS: void CancelDownload (  )
         /// </summary>
@@ -614,7 +614,7 @@ namespace JaltaVex {
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void CancelDownload();
         
-        // Property accessors for JaltaVex.CCacheObject.BytesTransferred
+        // Property accessors for WXCacheMgr.CCacheObject.BytesTransferred
         /// <summary>
         /// SUPPORTS: double BytesTransferred { get; set; }
         /// </summary>
@@ -637,7 +637,7 @@ namespace JaltaVex {
             set;
         }
         
-        // Method accessors for JaltaVex.CCacheObject
+        // Method accessors for WXCacheMgr.CCacheObject
         /// <summary>
         /// SUPPORTS: void Download ( bool vbOnDemand )
         /// </summary>
@@ -651,7 +651,7 @@ namespace JaltaVex {
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void Download([In] bool vbOnDemand);
         
-        // Property accessors for JaltaVex.CCacheObject.LastModified
+        // Property accessors for WXCacheMgr.CCacheObject.LastModified
         /// <summary>
         /// SUPPORTS: DateTime LastModified { get; set; }
         /// </summary>
@@ -673,7 +673,7 @@ namespace JaltaVex {
             set;
         }
         
-        // Property accessors for JaltaVex.CCacheObject.LastKnownSize
+        // Property accessors for WXCacheMgr.CCacheObject.LastKnownSize
         /// <summary>
         /// SUPPORTS: double LastKnownSize { get; set; }
         /// </summary>

@@ -37,7 +37,7 @@ namespace JaltaVex {
             get;
         }
         
-        // Method accessors for JaltaVex.CCacheObjectCollection._NewEnum
+        // Method accessors for WXCacheMgr.CCacheObjectCollection._NewEnum
         /// <summary>
         /// SUPPORTS: IEnumVARIANT _NewEnum [out, retval]
         /// </summary>
@@ -46,7 +46,7 @@ namespace JaltaVex {
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new IEnumerator GetEnumerator();
         
-        // Method accessors for JaltaVex.CCacheObjectCollection
+        // Method accessors for WXCacheMgr.CCacheObjectCollection
         /// <summary>
         /// SUPPORTS: void Add ( ICacheObject* pObject )
         /// </summary>
@@ -66,7 +66,7 @@ namespace JaltaVex {
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void Add([In, MarshalAs(UnmanagedType.Interface)] ICacheObject pObject);
         
-        // Method accessors for JaltaVex.CCacheObjectCollection
+        // Method accessors for WXCacheMgr.CCacheObjectCollection
         /// <summary>
         /// SUPPORTS: void Remove ( ICacheObject* pObject )
         /// </summary>
@@ -86,7 +86,7 @@ namespace JaltaVex {
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void Remove([In, MarshalAs(UnmanagedType.Interface)] ICacheObject pObject);
         
-        // Method accessors for JaltaVex.CCacheObjectCollection
+        // Method accessors for WXCacheMgr.CCacheObjectCollection
         /// <summary>
         /// SUPPORTS: void Sort ( BSTR bsPropertyName )
         /// </summary>
@@ -106,7 +106,7 @@ namespace JaltaVex {
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void Sort([In, MarshalAs(UnmanagedType.BStr)] string bsPropertyName);
         
-        // Method accessors for JaltaVex.CCacheObjectCollection
+        // Method accessors for WXCacheMgr.CCacheObjectCollection
         /// <summary>
         /// SUPPORTS: ICacheObject* GetNewest ( ObjectStatus enumStatus , VARIANT_BOOL bIsNotInBlackOut )
         /// </summary>
@@ -127,7 +127,7 @@ namespace JaltaVex {
         [return: MarshalAs(UnmanagedType.Interface)]
         ICacheObject GetNewest([In] ObjectStatus enumStatus, [In] bool bIsNotInBlackOut);
         
-        // Method accessors for JaltaVex.CCacheObjectCollection
+        // Method accessors for WXCacheMgr.CCacheObjectCollection
         /// <summary>
         /// SUPPORTS: ICacheObject* GetOldest ( ObjectStatus enumStatus )
         /// </summary>
@@ -159,7 +159,7 @@ namespace JaltaVex {
             get;
         }
         
-        // Method accessors for JaltaVex.CCacheObjectCollection
+        // Method accessors for WXCacheMgr.CCacheObjectCollection
         /// <summary>
         /// SUPPORTS: ICacheObject* ObjectByIndex ( int Index )
         /// </summary>
@@ -180,7 +180,7 @@ namespace JaltaVex {
         [return: MarshalAs(UnmanagedType.Interface)]
         ICacheObject ObjectByIndex([In] int Index);
         
-        // Method accessors for JaltaVex.CCacheObjectCollection
+        // Method accessors for WXCacheMgr.CCacheObjectCollection
         /// <summary>
         /// SUPPORTS: ICacheObject* GetNewestEx ( ObjectStatus enumStatus , VARIANT_BOOL bIsNotInBlackOut , BSTR bsSortBy )
         /// </summary>
@@ -189,7 +189,7 @@ namespace JaltaVex {
         [return: MarshalAs(UnmanagedType.Interface)]
         ICacheObject GetNewestEx([In] ObjectStatus enumStatus, [In] bool bIsNotInBlackOut, [In, MarshalAs(UnmanagedType.BStr)] string bsSortBy);
         
-        // Method accessors for JaltaVex.CCacheObjectCollection
+        // Method accessors for WXCacheMgr.CCacheObjectCollection
         /// <summary>
         /// SUPPORTS: void ObjectCount ( ObjectStatus enumTargetStatus , RefreshType enumTargetRT , int* pnCount )
         /// </summary>
@@ -197,7 +197,7 @@ namespace JaltaVex {
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void ObjectCount([In] ObjectStatus enumTargetStatus, [In] RefreshType enumTargetRT, out int pnCount);
         
-        // Method accessors for JaltaVex.CCacheObjectCollection
+        // Method accessors for WXCacheMgr.CCacheObjectCollection
         /// <summary>
         /// SUPPORTS: void MakeCopy ( ICacheObjectCollection* pCopy )
         /// </summary>
@@ -205,7 +205,7 @@ namespace JaltaVex {
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         void MakeCopy([In, MarshalAs(UnmanagedType.Interface)] ICacheObjectCollection pCopy);
         
-        // Method accessors for JaltaVex.CCacheObjectCollection
+        // Method accessors for WXCacheMgr.CCacheObjectCollection
         /// <summary>
         /// SUPPORTS: void DownloadOne (  )
         /// </summary>
