@@ -57,7 +57,7 @@ namespace JaltaVex
         [MethodImpl(MethodImplOptions.InternalCall), DispId(4)]
         public virtual extern void RemoveByName([In, MarshalAs(UnmanagedType.BStr)] string bsName);
         /// <summary>
-        /// Unlike the other collections, Add here takes the typed interface rather than IDispatch,
+        /// Like the feed collection's, Add here takes the typed interface rather than IDispatch,
         /// so callers must pass a CCustomProperty.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), DispId(5)]
@@ -281,8 +281,8 @@ namespace JaltaVex
     }
 
     /// <summary>
-    /// Enclosure collection wrapper; its DispIds start at 2, unlike the other collections that
-    /// start at 4.
+    /// Enclosure collection wrapper; its DispIds start at 2, as in the feed, banner and item
+    /// collections, unlike the category, channel and custom property collections that start at 4.
     /// </summary>
     [ComImport, ClassInterface(ClassInterfaceType.None), Guid("62109F93-7A62-402C-ADB4-2AB870727953"), TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FAggregatable)]
     public class CRSSEnclosureCollectionClass : IRSSEnclosureCollection, CRSSEnclosureCollection, IEnumerable

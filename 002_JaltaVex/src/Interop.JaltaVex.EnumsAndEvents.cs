@@ -144,7 +144,7 @@ namespace JaltaVex
  public interface _IRSSMgrEvents
  {
   /// <summary>
-  /// The attributes here are listed in a different order from the other methods; attribute order
+  /// The attributes here are listed in a different order from most other methods; attribute order
   /// has no effect, so only the DispId value matters.
   /// </summary>
   [MethodImpl(MethodImplOptions.InternalCall)]
@@ -237,8 +237,8 @@ namespace JaltaVex
  public delegate void _IRSSMgrEvents_OnSuspendedEventHandler();
 
  /// <summary>
- /// DispIds 0 through 11 each have a delegate except none is declared here for a gap-free pairing
- /// check, so adding an event needs both an interface method and a delegate.
+ /// DispIds 0 through 11 each have one delegate; nothing checks that the two stay paired, so adding
+ /// an event needs both an interface method and a delegate.
  /// </summary>
  [ComVisible(false)]
  public delegate void _IRSSMgrEvents_OnTransferStartedEventHandler([In, MarshalAs(UnmanagedType.IDispatch)] object pTransferOwner, [In, MarshalAs(UnmanagedType.IDispatch)] object pTransferTask);

@@ -790,7 +790,7 @@ namespace JaltaVex
 
 		public void Dispose()
 		{
-			// The provider has no finalizer of its own, so there is no cleanup to run here.
+			// Helpers still advised stay connected; only the remove accessors unadvise them.
 			GC.SuppressFinalize(this);
 		}
 	}

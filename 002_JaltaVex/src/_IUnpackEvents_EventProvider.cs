@@ -13,8 +13,8 @@ namespace JaltaVex
 		private IConnectionPoint m_ConnectionPoint;
 
 		/// <summary>
-		/// Lazy lookup: the connection point and an empty helper list are created together, by
-		/// interface ID, on first use.
+		/// Looks up the connection point by interface ID and starts an empty helper list; the source
+		/// interface has no events to add, so nothing calls it.
 		/// </summary>
 		private void Init()
 		{
