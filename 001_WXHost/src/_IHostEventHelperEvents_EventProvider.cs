@@ -36,7 +36,7 @@ namespace WXHost
                         14, 198, 91, 7, 106, 1, 97, 65, 181, 75, 164, 166, 
                         139, 142, 12, 183});
             m_ConnectionPointContainer.FindConnectionPoint(ref riid, out pCPT);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pCPT));
+            m_ConnectionPoint = pCPT;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
@@ -123,8 +123,8 @@ namespace WXHost
         } }
         
         /// <summary>
-        /// Same pattern as add_OnHostExited: one advised sink per call, holding only the started
-        /// delegate.
+        /// Same pattern as adding to OnHostExited: one advised sink per call, holding only the
+        /// started delegate.
         /// </summary>
         public event WXHost._IHostEventHelperEvents_OnHostStartedEventHandler OnHostStarted { add {
             System.Threading.Monitor.Enter(this);
@@ -146,7 +146,7 @@ namespace WXHost
         }
         
         /// <summary>
-        /// Same pattern as remove_OnHostExited, but it matches on the started delegate.
+        /// Same pattern as removing from OnHostExited, but it matches on the started delegate.
         /// </summary>
         remove {
             System.Threading.Monitor.Enter(this);

@@ -29,7 +29,7 @@ namespace WXHost
                         52, 228, 225, 134, 5, 234, 29, 73, 132, 125, 25, 166, 
                         161, 64, 121, 148});
             m_ConnectionPointContainer.FindConnectionPoint(ref riid, out pCPT);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pCPT));
+            m_ConnectionPoint = pCPT;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
