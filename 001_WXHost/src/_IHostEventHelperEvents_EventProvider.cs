@@ -88,17 +88,17 @@ namespace WXHost
                       int index = 0; 
                       index < m_aEventSinkHelpers.Count; 
                       index = index + 1) {
-                        WXHost._IHostEventHelperEvents_SinkHelper processor = ((WXHost._IHostEventHelperEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                        WXHost._IHostEventHelperEvents_SinkHelper sinkHelper = ((WXHost._IHostEventHelperEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                         // The null check skips sinks that were advised for other events of this
                         // interface. Delegate Equals matches on the same target and method, not on
                         // identity.
-                        if (((processor.m_OnHostExitedDelegate != null) 
-                                    && processor.m_OnHostExitedDelegate.Equals(value))) 
+                        if (((sinkHelper.m_OnHostExitedDelegate != null) 
+                                    && sinkHelper.m_OnHostExitedDelegate.Equals(value))) 
                         {
                             // The sink leaves the list before Unadvise. If Unadvise throws, the
                             // sink is not in the list any more.
                             m_aEventSinkHelpers.RemoveAt(index);
-                            m_ConnectionPoint.Unadvise(processor.m_dwCookie);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             // The connection point is kept only while at least one sink is
                             // advised.
                             if ((m_aEventSinkHelpers.Count == 0)) 
@@ -157,12 +157,12 @@ namespace WXHost
                       int index = 0; 
                       index < m_aEventSinkHelpers.Count; 
                       index = index + 1) {
-                        WXHost._IHostEventHelperEvents_SinkHelper processor = ((WXHost._IHostEventHelperEvents_SinkHelper)(m_aEventSinkHelpers[index]));
-                        if (((processor.m_OnHostStartedDelegate != null) 
-                                    && processor.m_OnHostStartedDelegate.Equals(value))) 
+                        WXHost._IHostEventHelperEvents_SinkHelper sinkHelper = ((WXHost._IHostEventHelperEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                        if (((sinkHelper.m_OnHostStartedDelegate != null) 
+                                    && sinkHelper.m_OnHostStartedDelegate.Equals(value))) 
                         {
                             m_aEventSinkHelpers.RemoveAt(index);
-                            m_ConnectionPoint.Unadvise(processor.m_dwCookie);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((m_aEventSinkHelpers.Count == 0)) 
                             {
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);

@@ -69,14 +69,14 @@ namespace WXHost
                       int index = 0; 
                       index < m_aEventSinkHelpers.Count; 
                       index = index + 1) {
-                        WXHost._IHostEvents_SinkHelper processor = ((WXHost._IHostEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                        WXHost._IHostEvents_SinkHelper sinkHelper = ((WXHost._IHostEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                         // Sinks advised for the other five events have null in this field and are
                         // passed over.
-                        if (((processor.m_TaskStartedDelegate != null) 
-                                    && processor.m_TaskStartedDelegate.Equals(value))) 
+                        if (((sinkHelper.m_TaskStartedDelegate != null) 
+                                    && sinkHelper.m_TaskStartedDelegate.Equals(value))) 
                         {
                             m_aEventSinkHelpers.RemoveAt(index);
-                            m_ConnectionPoint.Unadvise(processor.m_dwCookie);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((m_aEventSinkHelpers.Count == 0)) 
                             {
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -124,12 +124,12 @@ namespace WXHost
                       int index = 0; 
                       index < m_aEventSinkHelpers.Count; 
                       index = index + 1) {
-                        WXHost._IHostEvents_SinkHelper processor = ((WXHost._IHostEvents_SinkHelper)(m_aEventSinkHelpers[index]));
-                        if (((processor.m_TaskPausedDelegate != null) 
-                                    && processor.m_TaskPausedDelegate.Equals(value))) 
+                        WXHost._IHostEvents_SinkHelper sinkHelper = ((WXHost._IHostEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                        if (((sinkHelper.m_TaskPausedDelegate != null) 
+                                    && sinkHelper.m_TaskPausedDelegate.Equals(value))) 
                         {
                             m_aEventSinkHelpers.RemoveAt(index);
-                            m_ConnectionPoint.Unadvise(processor.m_dwCookie);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((m_aEventSinkHelpers.Count == 0)) 
                             {
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -177,12 +177,12 @@ namespace WXHost
                       int index = 0; 
                       index < m_aEventSinkHelpers.Count; 
                       index = index + 1) {
-                        WXHost._IHostEvents_SinkHelper processor = ((WXHost._IHostEvents_SinkHelper)(m_aEventSinkHelpers[index]));
-                        if (((processor.m_TaskResumedDelegate != null) 
-                                    && processor.m_TaskResumedDelegate.Equals(value))) 
+                        WXHost._IHostEvents_SinkHelper sinkHelper = ((WXHost._IHostEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                        if (((sinkHelper.m_TaskResumedDelegate != null) 
+                                    && sinkHelper.m_TaskResumedDelegate.Equals(value))) 
                         {
                             m_aEventSinkHelpers.RemoveAt(index);
-                            m_ConnectionPoint.Unadvise(processor.m_dwCookie);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((m_aEventSinkHelpers.Count == 0)) 
                             {
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -230,12 +230,12 @@ namespace WXHost
                       int index = 0; 
                       index < m_aEventSinkHelpers.Count; 
                       index = index + 1) {
-                        WXHost._IHostEvents_SinkHelper processor = ((WXHost._IHostEvents_SinkHelper)(m_aEventSinkHelpers[index]));
-                        if (((processor.m_TaskExitedDelegate != null) 
-                                    && processor.m_TaskExitedDelegate.Equals(value))) 
+                        WXHost._IHostEvents_SinkHelper sinkHelper = ((WXHost._IHostEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                        if (((sinkHelper.m_TaskExitedDelegate != null) 
+                                    && sinkHelper.m_TaskExitedDelegate.Equals(value))) 
                         {
                             m_aEventSinkHelpers.RemoveAt(index);
-                            m_ConnectionPoint.Unadvise(processor.m_dwCookie);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((m_aEventSinkHelpers.Count == 0)) 
                             {
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -285,12 +285,12 @@ namespace WXHost
                       int index = 0; 
                       index < m_aEventSinkHelpers.Count; 
                       index = index + 1) {
-                        WXHost._IHostEvents_SinkHelper processor = ((WXHost._IHostEvents_SinkHelper)(m_aEventSinkHelpers[index]));
-                        if (((processor.m_HostExitedDelegate != null) 
-                                    && processor.m_HostExitedDelegate.Equals(value))) 
+                        WXHost._IHostEvents_SinkHelper sinkHelper = ((WXHost._IHostEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                        if (((sinkHelper.m_HostExitedDelegate != null) 
+                                    && sinkHelper.m_HostExitedDelegate.Equals(value))) 
                         {
                             m_aEventSinkHelpers.RemoveAt(index);
-                            m_ConnectionPoint.Unadvise(processor.m_dwCookie);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((m_aEventSinkHelpers.Count == 0)) 
                             {
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -338,12 +338,12 @@ namespace WXHost
                       int index = 0; 
                       index < m_aEventSinkHelpers.Count; 
                       index = index + 1) {
-                        WXHost._IHostEvents_SinkHelper processor = ((WXHost._IHostEvents_SinkHelper)(m_aEventSinkHelpers[index]));
-                        if (((processor.m_TaskStateChangeDelegate != null) 
-                                    && processor.m_TaskStateChangeDelegate.Equals(value))) 
+                        WXHost._IHostEvents_SinkHelper sinkHelper = ((WXHost._IHostEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                        if (((sinkHelper.m_TaskStateChangeDelegate != null) 
+                                    && sinkHelper.m_TaskStateChangeDelegate.Equals(value))) 
                         {
                             m_aEventSinkHelpers.RemoveAt(index);
-                            m_ConnectionPoint.Unadvise(processor.m_dwCookie);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             // Once the last sink of any of the six events is removed, the shared
                             // connection point is released.
                             if ((m_aEventSinkHelpers.Count == 0)) 

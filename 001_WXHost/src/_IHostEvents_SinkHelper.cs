@@ -30,38 +30,38 @@ namespace WXHost
         /// <summary>
         /// The argument arrives as a plain object; its actual type depends on what the host passes.
         /// </summary>
-        public void TaskStarted(object a)
+        public void TaskStarted(object pTask)
         {
             if (m_TaskStartedDelegate != null)
             {
-                m_TaskStartedDelegate(a);
+                m_TaskStartedDelegate(pTask);
                 return;
             }
         }
 
-        public void TaskPaused(object a)
+        public void TaskPaused(object pTask)
         {
             if (m_TaskPausedDelegate != null)
             {
-                m_TaskPausedDelegate(a);
+                m_TaskPausedDelegate(pTask);
                 return;
             }
         }
 
-        public void TaskResumed(object a)
+        public void TaskResumed(object pTask)
         {
             if (m_TaskResumedDelegate != null)
             {
-                m_TaskResumedDelegate(a);
+                m_TaskResumedDelegate(pTask);
                 return;
             }
         }
 
-        public void TaskExited(object a)
+        public void TaskExited(object pTask)
         {
             if (m_TaskExitedDelegate != null)
             {
-                m_TaskExitedDelegate(a);
+                m_TaskExitedDelegate(pTask);
                 return;
             }
         }
@@ -69,11 +69,11 @@ namespace WXHost
         /// <summary>
         /// Unlike the helper sink's OnHostExited, this exit event carries an argument.
         /// </summary>
-        public void HostExited(object a)
+        public void HostExited(object pHost)
         {
             if (m_HostExitedDelegate != null)
             {
-                m_HostExitedDelegate(a);
+                m_HostExitedDelegate(pHost);
                 return;
             }
         }
@@ -82,11 +82,11 @@ namespace WXHost
         /// Raised for state changes in general, alongside the specific started, paused, resumed and
         /// exited events.
         /// </summary>
-        public void TaskStateChange(object a)
+        public void TaskStateChange(object pTask)
         {
             if (m_TaskStateChangeDelegate != null)
             {
-                m_TaskStateChangeDelegate(a);
+                m_TaskStateChangeDelegate(pTask);
                 return;
             }
         }
