@@ -32,7 +32,7 @@ namespace WXCacheMgr {
             // The ComTypes signature turns a failing HRESULT into an exception, so a container
             // without this interface throws here and no state changes.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out pCPT);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pCPT));
+            this.m_ConnectionPoint = pCPT;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
