@@ -27,11 +27,11 @@ namespace WXCacheMgr {
         /// </summary>
         private void Init() {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint pCPT = default(System.Runtime.InteropServices.ComTypes.IConnectionPoint);
-            System.Guid tmp = System.Guid.Empty;
-            tmp = new System.Guid(new byte[] {78,239,7,16,1,26,35,76,156,55,193,234,162,35,71,58});
+            System.Guid riid = System.Guid.Empty;
+            riid = new System.Guid(new byte[] {78,239,7,16,1,26,35,76,156,55,193,234,162,35,71,58});
             // The ComTypes signature turns a failing HRESULT into an exception, so a container
             // without this interface throws here and no state changes.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out pCPT);
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out pCPT);
             this.m_ConnectionPoint = pCPT;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }

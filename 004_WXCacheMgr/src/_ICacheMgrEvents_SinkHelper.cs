@@ -25,24 +25,24 @@ namespace WXCacheMgr {
         /// needed again to disconnect.
         /// </summary>
         public int m_dwCookie;
-        public void OnCacheObjectUpdateStarted(object a) {
+        public void OnCacheObjectUpdateStarted(object pCacheObject) {
             if (m_OnCacheObjectUpdateStartedDelegate != null) {
-                m_OnCacheObjectUpdateStartedDelegate(a);
+                m_OnCacheObjectUpdateStartedDelegate(pCacheObject);
             }
         }
-        public void OnCacheObjectUpdated(object a) {
+        public void OnCacheObjectUpdated(object pCacheObject) {
             if (m_OnCacheObjectUpdatedDelegate != null) {
-                m_OnCacheObjectUpdatedDelegate(a);
+                m_OnCacheObjectUpdatedDelegate(pCacheObject);
             }
         }
-        public void OnCacheObjectUpdateCancelled(object a) {
+        public void OnCacheObjectUpdateCancelled(object pCacheObject) {
             if (m_OnCacheObjectUpdateCancelledDelegate != null) {
-                m_OnCacheObjectUpdateCancelledDelegate(a);
+                m_OnCacheObjectUpdateCancelledDelegate(pCacheObject);
             }
         }
-        public void OnCacheObjectPropUpdated(object a, string b) {
+        public void OnCacheObjectPropUpdated(object pCacheObject, string bsProperty) {
             if (m_OnCacheObjectPropUpdatedDelegate != null) {
-                m_OnCacheObjectPropUpdatedDelegate(a, b);
+                m_OnCacheObjectPropUpdatedDelegate(pCacheObject, bsProperty);
             }
         }
         public void OnCacheMgrExited() {
@@ -52,22 +52,22 @@ namespace WXCacheMgr {
                 m_OnCacheMgrExitedDelegate();
             }
         }
-        public void OnCacheGroupAdded(object a) {
+        public void OnCacheGroupAdded(object pGroup) {
             if (m_OnCacheGroupAddedDelegate != null) {
-                m_OnCacheGroupAddedDelegate(a);
+                m_OnCacheGroupAddedDelegate(pGroup);
             }
         }
-        public void OnCacheGroupRemoved(object a) {
+        public void OnCacheGroupRemoved(object pGroup) {
             if (m_OnCacheGroupRemovedDelegate != null) {
-                m_OnCacheGroupRemovedDelegate(a);
+                m_OnCacheGroupRemovedDelegate(pGroup);
             }
         }
         /// <summary>
         /// Passes all four arguments through unchanged. The sink adds nothing to them.
         /// </summary>
-        public void OnPropertyChanged(object a, string b, object c, object d) {
+        public void OnPropertyChanged(object sender, string propertyName, object from, object to) {
             if (m_OnPropertyChangedDelegate != null) {
-                m_OnPropertyChangedDelegate(a, b, c, d);
+                m_OnPropertyChangedDelegate(sender, propertyName, from, to);
             }
         }
         /// <summary>
