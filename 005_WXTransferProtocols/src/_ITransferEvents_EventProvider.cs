@@ -37,7 +37,7 @@ namespace WXTransferProtocols
              });
             // A failing HRESULT surfaces as an exception here, before either field is assigned.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out x);
-            this.m_ConnectionPoint = (IConnectionPoint) x;
+            this.m_ConnectionPoint = x;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
