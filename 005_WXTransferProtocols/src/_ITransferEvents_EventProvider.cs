@@ -29,15 +29,15 @@ namespace WXTransferProtocols
         /// </summary>
         private void Init()
         {
-            IConnectionPoint x = null;
+            IConnectionPoint pCPT = null;
             // This IID names the outgoing event interface the component must expose. It has to
             // match the interface the sink helper implements.
             Guid iid = new Guid(new byte[] { 
                 0xb6, 0x95, 0xad, 0x2b, 0x77, 0xbf, 0x4a, 0x4a, 190, 5, 0xdb, 0x10, 0xba, 0x80, 0x1d, 0x1e
              });
             // A failing HRESULT surfaces as an exception here, before either field is assigned.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out x);
-            this.m_ConnectionPoint = x;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out pCPT);
+            this.m_ConnectionPoint = pCPT;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 

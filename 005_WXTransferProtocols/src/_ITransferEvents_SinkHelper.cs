@@ -30,13 +30,13 @@ namespace WXTransferProtocols
         /// </summary>
         public int m_dwCookie;
 
-        public void OnStart(object a, double b)
+        public void OnStart(object pTask, double contentLength)
         {
             // With no subscriber the call returns quietly, so the source never sees an error for
             // an unhandled event.
             if (this.m_OnStartDelegate != null)
             {
-                this.m_OnStartDelegate(a, b);
+                this.m_OnStartDelegate(pTask, contentLength);
             }
         }
 
@@ -44,51 +44,51 @@ namespace WXTransferProtocols
         /// Arguments pass through unchanged, in the interface order: task, bytes transferred, total
         /// bytes, speed.
         /// </summary>
-        public void OnProgress(object a, double b, double c, int d)
+        public void OnProgress(object pTask, double bytesTransferred, double totalBytes, int downloadSpeed)
         {
             if (this.m_OnProgressDelegate != null)
             {
-                this.m_OnProgressDelegate(a, b, c, d);
+                this.m_OnProgressDelegate(pTask, bytesTransferred, totalBytes, downloadSpeed);
             }
         }
 
-        public void OnComplete(object a)
+        public void OnComplete(object pTask)
         {
             if (this.m_OnCompleteDelegate != null)
             {
-                this.m_OnCompleteDelegate(a);
+                this.m_OnCompleteDelegate(pTask);
             }
         }
 
-        public void OnPause(object a)
+        public void OnPause(object pTask)
         {
             if (this.m_OnPauseDelegate != null)
             {
-                this.m_OnPauseDelegate(a);
+                this.m_OnPauseDelegate(pTask);
             }
         }
 
-        public void OnResume(object a)
+        public void OnResume(object pTask)
         {
             if (this.m_OnResumeDelegate != null)
             {
-                this.m_OnResumeDelegate(a);
+                this.m_OnResumeDelegate(pTask);
             }
         }
 
-        public void OnCancel(object a, int b)
+        public void OnCancel(object pTask, int nTransferHRESULT)
         {
             if (this.m_OnCancelDelegate != null)
             {
-                this.m_OnCancelDelegate(a, b);
+                this.m_OnCancelDelegate(pTask, nTransferHRESULT);
             }
         }
 
-        public void OnMessage(object a, string b)
+        public void OnMessage(object pTask, string bsMsg)
         {
             if (this.m_OnMessageDelegate != null)
             {
-                this.m_OnMessageDelegate(a, b);
+                this.m_OnMessageDelegate(pTask, bsMsg);
             }
         }
 
