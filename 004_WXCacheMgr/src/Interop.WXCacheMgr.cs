@@ -1,422 +1,163 @@
-namespace WXCacheMgr {
-    
-    
-    internal sealed partial class _ICacheMgrEvents_EventProvider : _ICacheMgrEvents_Event, System.IDisposable {
-        
+namespace WXCacheMgr
+{
+    using System;
+    using System.Collections;
+    using System.Reflection;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// The double-NUL ending of the ComSourceInterfaces string is the list terminator that
+    /// attribute expects, so removing it or adding names without keeping it breaks the event source
+    /// binding.
+    /// </summary>
+    [ComImport, Guid("50938871-A854-44CE-8434-264EF25C57AF"), TypeLibType((short) 2), ClassInterface((short) 0), ComSourceInterfaces("WXCacheMgr._ICacheMgrEvents\0\0")]
+    public class CCacheMgrClass : ICacheMgr, CCacheMgr, _ICacheMgrEvents_Event { [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] [return: MarshalAs(UnmanagedType.Interface)] public virtual extern CCacheGroup AddGroup([In, MarshalAs(UnmanagedType.BStr)] string bsGroupName, [In, MarshalAs(UnmanagedType.BStr)] string bsPathName, [In] GroupPriority Priority, [In] bool bIsTemp); [MethodImpl(MethodImplOptions.InternalCall), DispId(4)] public virtual extern void RemoveGroup([In, MarshalAs(UnmanagedType.Interface)] CCacheGroup pGroup); [DispId(6), MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void RegisterObject([In, MarshalAs(UnmanagedType.BStr)] string bsGroupName, [In, MarshalAs(UnmanagedType.Interface)] CCacheObject pObject); [DispId(7), MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void UnregisterObject([In, MarshalAs(UnmanagedType.BStr)] string bsGroupName, [In, MarshalAs(UnmanagedType.Interface)] CCacheObject pObject); [MethodImpl(MethodImplOptions.InternalCall), DispId(9)] public virtual extern int ScriptingAdvise([In, MarshalAs(UnmanagedType.IDispatch)] object pJavascriptCallbackObject, [In, MarshalAs(UnmanagedType.BStr)] string bsEventType); [DispId(10), MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void ScriptingUnadvise([In] int lCookie); [DispId(11), MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void RefreshObject([In, MarshalAs(UnmanagedType.Interface)] CCacheObject pCacheObject, [In] bool vbOnDemand); [MethodImpl(MethodImplOptions.InternalCall), DispId(0x11)] public virtual extern void DecideToKeep([In, MarshalAs(UnmanagedType.Interface)] CCacheObject pCacheObject, [In] double contentLength, [In] bool bFireEvents); [DispId(0x12), MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void OnComplete([In, MarshalAs(UnmanagedType.Interface)] CCacheObject pCacheObject); [DispId(0x13), MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void OnCancel([In, MarshalAs(UnmanagedType.Interface)] CCacheObject pCacheObject, [In] int nTransferHRESULT); [DispId(0x15), MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void Save([In] bool bForceUpdate); [MethodImpl(MethodImplOptions.InternalCall), DispId(0x18)] public virtual extern void CacheObjectPropUpdated([In, MarshalAs(UnmanagedType.Interface)] CCacheObject pCacheObject, [In, MarshalAs(UnmanagedType.BStr)] string bsProperty); [DispId(0x1d), MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void CancelAllDownloads(); [DispId(5)] public virtual extern int CacheMgrId { [MethodImpl(MethodImplOptions.InternalCall), DispId(5)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(5)] [param: In] set; } [DispId(8)] public virtual extern CCacheGroupCollection Groups { [MethodImpl(MethodImplOptions.InternalCall), DispId(8)] [return: MarshalAs(UnmanagedType.Interface)] get; } [DispId(12)] public virtual extern double DefaultMaxDiskSpace { [MethodImpl(MethodImplOptions.InternalCall), DispId(12)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(12)] [param: In] set; } [DispId(13)] public virtual extern double DefaultMinDiskSpace { [MethodImpl(MethodImplOptions.InternalCall), DispId(13)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(13)] [param: In] set; } [DispId(14)] public virtual extern int MaxRoundRobins { [MethodImpl(MethodImplOptions.InternalCall), DispId(14)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(14)] [param: In] set; } [DispId(15)] public virtual extern int MaxPeriodics { [MethodImpl(MethodImplOptions.InternalCall), DispId(15)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(15)] [param: In] set; } [DispId(0x14)] public virtual extern double MinDiskClearance { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x14)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x14)] [param: In] set; } [DispId(0x16)] public virtual extern bool DisableDownloads { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x16)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x16)] [param: In] set; } [DispId(0x17)] public virtual extern IAppEvent AppEvent { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x17)] [return: MarshalAs(UnmanagedType.Interface)] get; } [DispId(0x19)] public virtual extern int DownloadLimit { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x19)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x19)] [param: In] set; } [DispId(0x1a)] public virtual extern bool EnableDownloadSchedule { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1a)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1a)] [param: In] set; } [DispId(0x1b)] public virtual extern DateTime DownloadStartTime { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1b)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1b)] [param: In] set; } [DispId(0x1c)] public virtual extern DateTime DownloadStopTime { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1c)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1c)] [param: In] set; } public virtual extern event _ICacheMgrEvents_OnCacheObjectUpdateStartedEventHandler OnCacheObjectUpdateStarted; public virtual extern event _ICacheMgrEvents_OnCacheObjectUpdatedEventHandler OnCacheObjectUpdated; public virtual extern event _ICacheMgrEvents_OnCacheObjectUpdateCancelledEventHandler OnCacheObjectUpdateCancelled; public virtual extern event _ICacheMgrEvents_OnCacheObjectPropUpdatedEventHandler OnCacheObjectPropUpdated; public virtual extern event _ICacheMgrEvents_OnCacheMgrExitedEventHandler OnCacheMgrExited; public virtual extern event _ICacheMgrEvents_OnCacheGroupAddedEventHandler OnCacheGroupAdded; public virtual extern event _ICacheMgrEvents_OnCacheGroupRemovedEventHandler OnCacheGroupRemoved; public virtual extern event _ICacheMgrEvents_OnPropertyChangedEventHandler OnPropertyChanged; }
+    /// <summary>
+    /// DefaultMember names OnCacheObjectUpdateStarted because it holds DispId 0, the default member
+    /// for late-bound callers.
+    /// </summary>
+    [ComImport, ClassInterface((short) 0), DefaultMember("OnCacheObjectUpdateStarted"), TypeLibType((short) 2), Guid("37166136-AF58-4060-85B4-C2161E485B46")]
+    public class CCacheMgrEventsSinkClass : _ICacheMgrEvents, CCacheMgrEventsSink { [MethodImpl(MethodImplOptions.InternalCall), DispId(0)] public virtual extern void OnCacheObjectUpdateStarted([In, MarshalAs(UnmanagedType.IDispatch)] object pCacheObject); [MethodImpl(MethodImplOptions.InternalCall), DispId(1)] public virtual extern void OnCacheObjectUpdated([In, MarshalAs(UnmanagedType.IDispatch)] object pCacheObject); [DispId(2), MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void OnCacheObjectUpdateCancelled([In, MarshalAs(UnmanagedType.IDispatch)] object pCacheObject); [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] public virtual extern void OnCacheObjectPropUpdated([In, MarshalAs(UnmanagedType.IDispatch)] object pCacheObject, [In, MarshalAs(UnmanagedType.BStr)] string bsProperty); [DispId(4), MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void OnCacheMgrExited(); [MethodImpl(MethodImplOptions.InternalCall), DispId(5)] public virtual extern void OnCacheGroupAdded([In, MarshalAs(UnmanagedType.IDispatch)] object pGroup); [MethodImpl(MethodImplOptions.InternalCall), DispId(6)] public virtual extern void OnCacheGroupRemoved([In, MarshalAs(UnmanagedType.IDispatch)] object pGroup); [MethodImpl(MethodImplOptions.InternalCall), DispId(7)] public virtual extern void OnPropertyChanged([In, MarshalAs(UnmanagedType.IDispatch)] object sender, [In, MarshalAs(UnmanagedType.BStr)] string propertyName, [In, MarshalAs(UnmanagedType.Struct)] object from, [In, MarshalAs(UnmanagedType.Struct)] object to); }
+    /// <summary>
+    /// OnStart, OnProgress, OnComplete, OnPause, OnResume, OnCancel and OnMessage carry no DispId,
+    /// so they are bound by vtable order; reordering these declarations changes which native slot
+    /// each one calls.
+    /// </summary>
+    [ComImport, ClassInterface((short) 0), Guid("0EFD0E3E-A1DA-4FE3-ACCF-B9F6F65D095F"), TypeLibType((short) 2)]
+    public class CCacheObjectClass : ICacheObject, CCacheObject, _ICacheMgrTransferEvents { [MethodImpl(MethodImplOptions.InternalCall), DispId(6)] public virtual extern void Refresh([In] bool vbOnDemand); [MethodImpl(MethodImplOptions.InternalCall), DispId(0x11)] public virtual extern void SoftDelete(); [DispId(0x13), MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void DownloadStatus([In, Out] ref bool pIsDownloading, [In, Out] ref int enumState); [MethodImpl(MethodImplOptions.InternalCall), DispId(0x17)] public virtual extern void Save([In] bool bForceUpdate); [DispId(0x18), MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void VerifyDownload(); [DispId(0x1b), MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void CancelDownload(); [DispId(0x1d), MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void Download([In] bool vbOnDemand); [MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void OnStart([In, MarshalAs(UnmanagedType.IDispatch)] object pTask, [In] double contentLength); [MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void OnProgress([In, MarshalAs(UnmanagedType.IDispatch)] object pTask, [In] double bytesTransferred, [In] double totalBytes, [In] int downloadSpeed); [MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void OnComplete([In, MarshalAs(UnmanagedType.IDispatch)] object pTask); [MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void OnPause([In, MarshalAs(UnmanagedType.IDispatch)] object pTask); [MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void OnResume([In, MarshalAs(UnmanagedType.IDispatch)] object pTask); [MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void OnCancel([In, MarshalAs(UnmanagedType.IDispatch)] object pTask, [In] int nTransferHRESULT); [MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void OnMessage([In, MarshalAs(UnmanagedType.IDispatch)] object pTask, [In, MarshalAs(UnmanagedType.BStr)] string bsMsg); [DispId(1)] public virtual extern CCacheMgr CacheMgr { [MethodImpl(MethodImplOptions.InternalCall), DispId(1)] [return: MarshalAs(UnmanagedType.Interface)] get; } [DispId(2)] public virtual extern CCacheGroup Group { [MethodImpl(MethodImplOptions.InternalCall), DispId(2)] [return: MarshalAs(UnmanagedType.Interface)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(2)] [param: In, MarshalAs(UnmanagedType.Interface)] set; } [DispId(3)] public virtual extern RefreshType RefreshType { [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] [param: In] set; } [DispId(4)] public virtual extern int CacheObjectId { [MethodImpl(MethodImplOptions.InternalCall), DispId(4)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(4)] [param: In] set; } [DispId(5)] public virtual extern string URL { [MethodImpl(MethodImplOptions.InternalCall), DispId(5)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(5)] [param: In, MarshalAs(UnmanagedType.BStr)] set; } [DispId(7)] public virtual extern string PollingRate { [MethodImpl(MethodImplOptions.InternalCall), DispId(7)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(7)] [param: In, MarshalAs(UnmanagedType.BStr)] set; } [DispId(8)] public virtual extern string DownloadTaskName { [MethodImpl(MethodImplOptions.InternalCall), DispId(8)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(8)] [param: In, MarshalAs(UnmanagedType.BStr)] set; } [DispId(9)] public virtual extern DateTime LastRefresh { [MethodImpl(MethodImplOptions.InternalCall), DispId(9)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(9)] [param: In] set; } [DispId(10)] public virtual extern string ExpandedLocalPathName { [MethodImpl(MethodImplOptions.InternalCall), DispId(10)] [return: MarshalAs(UnmanagedType.BStr)] get; } [DispId(11)] public virtual extern string LocalPathName { [MethodImpl(MethodImplOptions.InternalCall), DispId(11)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(11)] [param: In, MarshalAs(UnmanagedType.BStr)] set; } [DispId(12)] public virtual extern double DiskSpaceUsed { [MethodImpl(MethodImplOptions.InternalCall), DispId(12)] get; } [DispId(13)] public virtual extern string Type { [MethodImpl(MethodImplOptions.InternalCall), DispId(13)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(13)] [param: In, MarshalAs(UnmanagedType.BStr)] set; } [DispId(14)] public virtual extern ObjectStatus Status { [MethodImpl(MethodImplOptions.InternalCall), DispId(14)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(14)] [param: In] set; } [DispId(15)] public virtual extern DateTime PubDate { [MethodImpl(MethodImplOptions.InternalCall), DispId(15)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(15)] [param: In] set; } [DispId(16)] public virtual extern string Info { [MethodImpl(MethodImplOptions.InternalCall), DispId(16)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(16)] [param: In, MarshalAs(UnmanagedType.BStr)] set; } [DispId(20)] public virtual extern int RefreshRetryCount { [MethodImpl(MethodImplOptions.InternalCall), DispId(20)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(20)] [param: In] set; } [DispId(21)] public virtual extern DateTime NextRefresh { [MethodImpl(MethodImplOptions.InternalCall), DispId(21)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(21)] [param: In] set; } [DispId(22)] public virtual extern string TypeEx { [MethodImpl(MethodImplOptions.InternalCall), DispId(22)] [return: MarshalAs(UnmanagedType.BStr)] get; } [DispId(25)] public virtual extern JaltaVex.ITask DownloadTask { [MethodImpl(MethodImplOptions.InternalCall), DispId(25)] [return: MarshalAs(UnmanagedType.Interface)] get; } [DispId(26)] public virtual extern string Protocol { [MethodImpl(MethodImplOptions.InternalCall), DispId(26)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(26)] [param: In, MarshalAs(UnmanagedType.BStr)] set; } [DispId(28)] public virtual extern double BytesTransferred { [MethodImpl(MethodImplOptions.InternalCall), DispId(28)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(28)] [param: In] set; } [DispId(30)] public virtual extern DateTime LastModified { [MethodImpl(MethodImplOptions.InternalCall), DispId(30)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(30)] [param: In] set; } [DispId(31)] public virtual extern double LastKnownSize { [MethodImpl(MethodImplOptions.InternalCall), DispId(31)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(31)] [param: In] set; } }
+    /// <summary>
+    /// DispId -4 marks GetEnumerator as the standard enumeration member, which is what lets foreach
+    /// and scripting clients walk the collection.
+    /// </summary>
+    [ComImport, ClassInterface((short) 0), TypeLibType((short) 2), Guid("29FB6EC2-4647-491E-9F71-A63F63579BF9")]
+    public class CCacheObjectCollectionClass : ICacheObjectCollection, CCacheObjectCollection, IEnumerable { [MethodImpl(MethodImplOptions.InternalCall), DispId(-4)] [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")] public virtual extern IEnumerator GetEnumerator(); [MethodImpl(MethodImplOptions.InternalCall), DispId(2)] public virtual extern void Add([In, MarshalAs(UnmanagedType.Interface)] CCacheObject pObject); [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] public virtual extern void Remove([In, MarshalAs(UnmanagedType.Interface)] CCacheObject pObject); [MethodImpl(MethodImplOptions.InternalCall), DispId(4)] public virtual extern void Sort([In, MarshalAs(UnmanagedType.BStr)] string bsPropertyName); [DispId(5), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] public virtual extern CCacheObject GetNewest([In] ObjectStatus enumStatus, [In] bool bIsNotInBlackOut); [MethodImpl(MethodImplOptions.InternalCall), DispId(6)] [return: MarshalAs(UnmanagedType.Interface)] public virtual extern CCacheObject GetOldest([In] ObjectStatus enumStatus); [DispId(8), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] public virtual extern CCacheObject ObjectByIndex([In] int Index); [DispId(9), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] public virtual extern CCacheObject GetNewestEx([In] ObjectStatus enumStatus, [In] bool bIsNotInBlackOut, [In, MarshalAs(UnmanagedType.BStr)] string bsSortBy); [MethodImpl(MethodImplOptions.InternalCall), DispId(10)] public virtual extern void ObjectCount([In] ObjectStatus enumTargetStatus, [In] RefreshType enumTargetRT, out int pnCount); [MethodImpl(MethodImplOptions.InternalCall), DispId(11)] public virtual extern void MakeCopy([In, MarshalAs(UnmanagedType.Interface)] CCacheObjectCollection pCopy); [DispId(12), MethodImpl(MethodImplOptions.InternalCall)] public virtual extern void DownloadOne(); [DispId(1)] public virtual extern int Count { [MethodImpl(MethodImplOptions.InternalCall), DispId(1)] get; } [DispId(0)] public virtual extern object this[[In, MarshalAs(UnmanagedType.Struct)] object Index] { [MethodImpl(MethodImplOptions.InternalCall), DispId(0)] [return: MarshalAs(UnmanagedType.Struct)] get; } [DispId(7)] public virtual extern double DiskSpaceUsed { [MethodImpl(MethodImplOptions.InternalCall), DispId(7)] get; } }
+    /// <summary>
+    /// Methods are dispatched by vtable slot in declaration order, so the order here must match the
+    /// native interface exactly; the DispIds only matter for late-bound callers.
+    /// </summary>
+    [ComImport, Guid("BF34ED35-FAE5-4D2E-A3AB-4F3624E4E6D2"), TypeLibType((short) 0x1040)]
+    public interface IAppEvent { [MethodImpl(MethodImplOptions.InternalCall), DispId(1)] void ReportEventW([In] uint wEventType, [In] uint wEventID, [In] params object[] @params); [MethodImpl(MethodImplOptions.InternalCall), DispId(2)] void Open([In, MarshalAs(UnmanagedType.BStr)] string bsEventSource, [In, MarshalAs(UnmanagedType.BStr)] string bsCLSID); [DispId(3), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] string FormatMessageW([In] bool vbReportEvent, [In] uint wEventType, [In] uint wEventID, [In] params object[] @params); [DispId(4), MethodImpl(MethodImplOptions.InternalCall)] void Close(); }
+    /// <summary>
+    /// MakeRoom takes the content length as a double, like the other size arguments here, so
+    /// lengths above the 32-bit range pass through unchanged.
+    /// </summary>
+    [ComImport, TypeLibType((short) 0x1040), Guid("1D85B687-E9E6-4AFE-AC9E-9FA979193E5E")]
+    public interface ICacheGroup { [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] void RegisterObject([In, MarshalAs(UnmanagedType.Interface)] CCacheObject pObject); [MethodImpl(MethodImplOptions.InternalCall), DispId(4)] void UnregisterObject([In, MarshalAs(UnmanagedType.Interface)] CCacheObject pObject); [DispId(8), MethodImpl(MethodImplOptions.InternalCall)] void Save([In] bool bForceUpdate); [MethodImpl(MethodImplOptions.InternalCall), DispId(10)] [return: MarshalAs(UnmanagedType.Interface)] CCacheObject CreateObject(); [DispId(0x15), MethodImpl(MethodImplOptions.InternalCall)] void ManageDiskSpace(); [DispId(0x17), MethodImpl(MethodImplOptions.InternalCall)] void ObjectCount([In] ObjectStatus enumStatus, [In] RefreshType enumRT, out int pnCount); [DispId(0x18), MethodImpl(MethodImplOptions.InternalCall)] void MakeRoom([In, MarshalAs(UnmanagedType.Interface)] CCacheObject pCacheObject, [In] double dfContentLength); [DispId(1)] int CacheGroupId { [MethodImpl(MethodImplOptions.InternalCall), DispId(1)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(1)] [param: In] set; } [DispId(2)] GroupPriority Priority { [MethodImpl(MethodImplOptions.InternalCall), DispId(2)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(2)] [param: In] set; } [DispId(5)] string Name { [MethodImpl(MethodImplOptions.InternalCall), DispId(5)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(5)] [param: In, MarshalAs(UnmanagedType.BStr)] set; } [DispId(6)] string PathName { [MethodImpl(MethodImplOptions.InternalCall), DispId(6)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(6)] [param: In, MarshalAs(UnmanagedType.BStr)] set; } [DispId(0xe)] string ExpandedLocalPathName { [MethodImpl(MethodImplOptions.InternalCall), DispId(0xe)] [return: MarshalAs(UnmanagedType.BStr)] get; } [DispId(0xb)] CCacheObjectCollection Objects { [MethodImpl(MethodImplOptions.InternalCall), DispId(0xb)] [return: MarshalAs(UnmanagedType.Interface)] get; } [DispId(0xf)] double DiskSpaceUsed { [MethodImpl(MethodImplOptions.InternalCall), DispId(0xf)] get; } [DispId(0x12)] double MaxDiskSpace { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x12)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x12)] [param: In] set; } [DispId(0x13)] double MinDiskSpace { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x13)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x13)] [param: In] set; } [DispId(0x19)] int RoundRobin { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x19)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x19)] [param: In] set; } [DispId(0x1a)] bool DownloadsDisabled { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1a)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1a)] [param: In] set; } [DispId(0x1b)] double BytesTransferred { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1b)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1b)] [param: In] set; } [DispId(0x1c)] bool DownloadsDisableable { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1c)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1c)] [param: In] set; } }
+    /// <summary>
+    /// GetEnumerator is declared with new so that the custom marshaler turns the native enumerator
+    /// into a managed IEnumerator; foreach over this collection depends on that marshaler being
+    /// loadable.
+    /// </summary>
+    [ComImport, Guid("DCBFECAF-145D-4FC3-98CF-D002867F0D09"), TypeLibType((short) 0x1040)]
+    public interface ICacheGroupCollection : IEnumerable { [DispId(-4), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")] new IEnumerator GetEnumerator(); [MethodImpl(MethodImplOptions.InternalCall), DispId(2)] void Add([In, MarshalAs(UnmanagedType.Interface)] CCacheGroup pObject); [DispId(3), MethodImpl(MethodImplOptions.InternalCall)] void Remove([In, MarshalAs(UnmanagedType.Interface)] CCacheGroup pObject); [DispId(4), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] CCacheGroup GroupByIndex([In] int Index); [DispId(6), MethodImpl(MethodImplOptions.InternalCall)] int get_ObjectCount([In] ObjectStatus enumStatus, [In] RefreshType enumRT); [DispId(7), MethodImpl(MethodImplOptions.InternalCall)] void MakeCopy([In, MarshalAs(UnmanagedType.Interface)] CCacheGroupCollection pCopy); [DispId(8), MethodImpl(MethodImplOptions.InternalCall)] void RefreshMoreRoundRobins([In] int nMaxRoundRobins); [DispId(1)] int Count { [MethodImpl(MethodImplOptions.InternalCall), DispId(1)] get; } [DispId(0)] object this[[In, MarshalAs(UnmanagedType.Struct)] object Index] { [MethodImpl(MethodImplOptions.InternalCall), DispId(0)] [return: MarshalAs(UnmanagedType.Struct)] get; } }
+    /// <summary>
+    /// Values are passed to native code as plain integers, so existing numbers must not change; new
+    /// priorities need new numbers.
+    /// </summary>
+    [Guid("04D1AB0A-1788-4EEC-A9FA-2FF3839D780B")]
+    public enum GroupPriority
+    {
         /// <summary>
-        /// The provider talks to the component only through this container and its one connection
-        /// point, and each handler added here becomes its own connection.
+        /// Zero is the default for an unset field, so an uninitialised priority reads as unknown
+        /// rather than as a real level.
         /// </summary>
-        private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
-        
+        groupPriorityUnknown = 0,
         /// <summary>
-        /// Holds one sink helper per live subscription, across all event kinds. It is null until
-        /// the first add and again after the last removal.
+        /// Lower numbers mean more urgent priorities, with real time as the most urgent.
         /// </summary>
-        private System.Collections.ArrayList m_aEventSinkHelpers;
-        
+        groupPriorityRealTime = 1,
+        groupPriorityHigh = 2,
+        groupPriorityMedium = 3,
         /// <summary>
-        /// Non-null exactly while at least one subscription exists. Add checks it to decide whether
-        /// to call Init.
+        /// Low is the highest value; any ordering by this number must treat larger values as less
+        /// urgent.
         /// </summary>
-        private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
-        
+        groupPriorityLow = 4
+    }
+    /// <summary>
+    /// The cache manager's own copies of the manager, cache object and object collection interfaces:
+    /// the IIDs and DispIds of the JaltaVex copies, typed with this library's coclasses.
+    /// </summary>
+    [ComImport, Guid("1012A139-D1FF-4984-84DC-2113D2E2A3ED"), TypeLibType((short) 0x1040)]
+    public interface ICacheMgr { [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] [return: MarshalAs(UnmanagedType.Interface)] CCacheGroup AddGroup([In, MarshalAs(UnmanagedType.BStr)] string bsGroupName, [In, MarshalAs(UnmanagedType.BStr)] string bsPathName, [In] GroupPriority Priority, [In] bool bIsTemp); [MethodImpl(MethodImplOptions.InternalCall), DispId(4)] void RemoveGroup([In, MarshalAs(UnmanagedType.Interface)] CCacheGroup pGroup); [DispId(5)] int CacheMgrId { [MethodImpl(MethodImplOptions.InternalCall), DispId(5)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(5)] [param: In] set; } [MethodImpl(MethodImplOptions.InternalCall), DispId(6)] void RegisterObject([In, MarshalAs(UnmanagedType.BStr)] string bsGroupName, [In, MarshalAs(UnmanagedType.Interface)] CCacheObject pObject); [MethodImpl(MethodImplOptions.InternalCall), DispId(7)] void UnregisterObject([In, MarshalAs(UnmanagedType.BStr)] string bsGroupName, [In, MarshalAs(UnmanagedType.Interface)] CCacheObject pObject); [DispId(8)] CCacheGroupCollection Groups { [MethodImpl(MethodImplOptions.InternalCall), DispId(8)] [return: MarshalAs(UnmanagedType.Interface)] get; } [MethodImpl(MethodImplOptions.InternalCall), DispId(9)] int ScriptingAdvise([In, MarshalAs(UnmanagedType.IDispatch)] object pJavascriptCallbackObject, [In, MarshalAs(UnmanagedType.BStr)] string bsEventType); [MethodImpl(MethodImplOptions.InternalCall), DispId(10)] void ScriptingUnadvise([In] int lCookie); [MethodImpl(MethodImplOptions.InternalCall), DispId(11)] void RefreshObject([In, MarshalAs(UnmanagedType.Interface)] CCacheObject pCacheObject, [In] bool vbOnDemand); [DispId(12)] double DefaultMaxDiskSpace { [MethodImpl(MethodImplOptions.InternalCall), DispId(12)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(12)] [param: In] set; } [DispId(13)] double DefaultMinDiskSpace { [MethodImpl(MethodImplOptions.InternalCall), DispId(13)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(13)] [param: In] set; } [DispId(14)] int MaxRoundRobins { [MethodImpl(MethodImplOptions.InternalCall), DispId(14)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(14)] [param: In] set; } [DispId(15)] int MaxPeriodics { [MethodImpl(MethodImplOptions.InternalCall), DispId(15)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(15)] [param: In] set; } [MethodImpl(MethodImplOptions.InternalCall), DispId(0x11)] void DecideToKeep([In, MarshalAs(UnmanagedType.Interface)] CCacheObject pCacheObject, [In] double contentLength, [In] bool bFireEvents); [MethodImpl(MethodImplOptions.InternalCall), DispId(0x12)] void OnComplete([In, MarshalAs(UnmanagedType.Interface)] CCacheObject pCacheObject); [MethodImpl(MethodImplOptions.InternalCall), DispId(0x13)] void OnCancel([In, MarshalAs(UnmanagedType.Interface)] CCacheObject pCacheObject, [In] int nTransferHRESULT); [DispId(0x14)] double MinDiskClearance { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x14)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x14)] [param: In] set; } [MethodImpl(MethodImplOptions.InternalCall), DispId(0x15)] void Save([In] bool bForceUpdate); [DispId(0x16)] bool DisableDownloads { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x16)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x16)] [param: In] set; } [DispId(0x17)] IAppEvent AppEvent { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x17)] [return: MarshalAs(UnmanagedType.Interface)] get; } [MethodImpl(MethodImplOptions.InternalCall), DispId(0x18)] void CacheObjectPropUpdated([In, MarshalAs(UnmanagedType.Interface)] CCacheObject pCacheObject, [In, MarshalAs(UnmanagedType.BStr)] string bsProperty); [DispId(0x19)] int DownloadLimit { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x19)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x19)] [param: In] set; } [DispId(0x1a)] bool EnableDownloadSchedule { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1a)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1a)] [param: In] set; } [DispId(0x1b)] DateTime DownloadStartTime { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1b)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1b)] [param: In] set; } [DispId(0x1c)] DateTime DownloadStopTime { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1c)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1c)] [param: In] set; } [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1d)] void CancelAllDownloads(); }
+    [ComImport, Guid("E71BF61D-F50F-4F6C-A2CE-44B8B340ED0B"), TypeLibType((short) 0x1040)]
+    public interface ICacheObject { [DispId(1)] CCacheMgr CacheMgr { [MethodImpl(MethodImplOptions.InternalCall), DispId(1)] [return: MarshalAs(UnmanagedType.Interface)] get; } [DispId(2)] CCacheGroup Group { [MethodImpl(MethodImplOptions.InternalCall), DispId(2)] [return: MarshalAs(UnmanagedType.Interface)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(2)] [param: In, MarshalAs(UnmanagedType.Interface)] set; } [DispId(3)] RefreshType RefreshType { [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] [param: In] set; } [DispId(4)] int CacheObjectId { [MethodImpl(MethodImplOptions.InternalCall), DispId(4)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(4)] [param: In] set; } [DispId(5)] string URL { [MethodImpl(MethodImplOptions.InternalCall), DispId(5)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(5)] [param: In, MarshalAs(UnmanagedType.BStr)] set; } [MethodImpl(MethodImplOptions.InternalCall), DispId(6)] void Refresh([In] bool vbOnDemand); [DispId(7)] string PollingRate { [MethodImpl(MethodImplOptions.InternalCall), DispId(7)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(7)] [param: In, MarshalAs(UnmanagedType.BStr)] set; } [DispId(8)] string DownloadTaskName { [MethodImpl(MethodImplOptions.InternalCall), DispId(8)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(8)] [param: In, MarshalAs(UnmanagedType.BStr)] set; } [DispId(9)] DateTime LastRefresh { [MethodImpl(MethodImplOptions.InternalCall), DispId(9)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(9)] [param: In] set; } [DispId(10)] string ExpandedLocalPathName { [MethodImpl(MethodImplOptions.InternalCall), DispId(10)] [return: MarshalAs(UnmanagedType.BStr)] get; } [DispId(11)] string LocalPathName { [MethodImpl(MethodImplOptions.InternalCall), DispId(11)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(11)] [param: In, MarshalAs(UnmanagedType.BStr)] set; } [DispId(12)] double DiskSpaceUsed { [MethodImpl(MethodImplOptions.InternalCall), DispId(12)] get; } [DispId(13)] string Type { [MethodImpl(MethodImplOptions.InternalCall), DispId(13)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(13)] [param: In, MarshalAs(UnmanagedType.BStr)] set; } [DispId(14)] ObjectStatus Status { [MethodImpl(MethodImplOptions.InternalCall), DispId(14)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(14)] [param: In] set; } [DispId(15)] DateTime PubDate { [MethodImpl(MethodImplOptions.InternalCall), DispId(15)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(15)] [param: In] set; } [DispId(16)] string Info { [MethodImpl(MethodImplOptions.InternalCall), DispId(16)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(16)] [param: In, MarshalAs(UnmanagedType.BStr)] set; } [MethodImpl(MethodImplOptions.InternalCall), DispId(0x11)] void SoftDelete(); [MethodImpl(MethodImplOptions.InternalCall), DispId(0x13)] void DownloadStatus([In, Out] ref bool pIsDownloading, [In, Out] ref int enumState); [DispId(20)] int RefreshRetryCount { [MethodImpl(MethodImplOptions.InternalCall), DispId(20)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(20)] [param: In] set; } [DispId(21)] DateTime NextRefresh { [MethodImpl(MethodImplOptions.InternalCall), DispId(21)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(21)] [param: In] set; } [DispId(22)] string TypeEx { [MethodImpl(MethodImplOptions.InternalCall), DispId(22)] [return: MarshalAs(UnmanagedType.BStr)] get; } [MethodImpl(MethodImplOptions.InternalCall), DispId(0x17)] void Save([In] bool bForceUpdate); [MethodImpl(MethodImplOptions.InternalCall), DispId(0x18)] void VerifyDownload(); [DispId(25)] JaltaVex.ITask DownloadTask { [MethodImpl(MethodImplOptions.InternalCall), DispId(25)] [return: MarshalAs(UnmanagedType.Interface)] get; } [DispId(26)] string Protocol { [MethodImpl(MethodImplOptions.InternalCall), DispId(26)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(26)] [param: In, MarshalAs(UnmanagedType.BStr)] set; } [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1b)] void CancelDownload(); [DispId(28)] double BytesTransferred { [MethodImpl(MethodImplOptions.InternalCall), DispId(28)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(28)] [param: In] set; } [MethodImpl(MethodImplOptions.InternalCall), DispId(0x1d)] void Download([In] bool vbOnDemand); [DispId(30)] DateTime LastModified { [MethodImpl(MethodImplOptions.InternalCall), DispId(30)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(30)] [param: In] set; } [DispId(31)] double LastKnownSize { [MethodImpl(MethodImplOptions.InternalCall), DispId(31)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(31)] [param: In] set; } }
+    [ComImport, Guid("D97ADE5E-769B-4C10-A53F-84DDCCD97AA1"), TypeLibType((short) 0x1040)]
+    public interface ICacheObjectCollection : IEnumerable { [DispId(1)] int Count { [MethodImpl(MethodImplOptions.InternalCall), DispId(1)] get; } [DispId(0)] object this[[In, MarshalAs(UnmanagedType.Struct)] object Index] { [MethodImpl(MethodImplOptions.InternalCall), DispId(0)] [return: MarshalAs(UnmanagedType.Struct)] get; } [MethodImpl(MethodImplOptions.InternalCall), DispId(-4)] [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")] new IEnumerator GetEnumerator(); [MethodImpl(MethodImplOptions.InternalCall), DispId(2)] void Add([In, MarshalAs(UnmanagedType.Interface)] CCacheObject pObject); [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] void Remove([In, MarshalAs(UnmanagedType.Interface)] CCacheObject pObject); [MethodImpl(MethodImplOptions.InternalCall), DispId(4)] void Sort([In, MarshalAs(UnmanagedType.BStr)] string bsPropertyName); [MethodImpl(MethodImplOptions.InternalCall), DispId(5)] [return: MarshalAs(UnmanagedType.Interface)] CCacheObject GetNewest([In] ObjectStatus enumStatus, [In] bool bIsNotInBlackOut); [MethodImpl(MethodImplOptions.InternalCall), DispId(6)] [return: MarshalAs(UnmanagedType.Interface)] CCacheObject GetOldest([In] ObjectStatus enumStatus); [DispId(7)] double DiskSpaceUsed { [MethodImpl(MethodImplOptions.InternalCall), DispId(7)] get; } [MethodImpl(MethodImplOptions.InternalCall), DispId(8)] [return: MarshalAs(UnmanagedType.Interface)] CCacheObject ObjectByIndex([In] int Index); [MethodImpl(MethodImplOptions.InternalCall), DispId(9)] [return: MarshalAs(UnmanagedType.Interface)] CCacheObject GetNewestEx([In] ObjectStatus enumStatus, [In] bool bIsNotInBlackOut, [In, MarshalAs(UnmanagedType.BStr)] string bsSortBy); [MethodImpl(MethodImplOptions.InternalCall), DispId(10)] void ObjectCount([In] ObjectStatus enumTargetStatus, [In] RefreshType enumTargetRT, out int pnCount); [MethodImpl(MethodImplOptions.InternalCall), DispId(11)] void MakeCopy([In, MarshalAs(UnmanagedType.Interface)] CCacheObjectCollection pCopy); [MethodImpl(MethodImplOptions.InternalCall), DispId(12)] void DownloadOne(); }
+    [ComImport, Guid("1012A139-D1FF-4984-84DC-2113D2E2A3ED"), CoClass(typeof(CCacheMgrClass))]
+    public interface CCacheMgr : ICacheMgr, _ICacheMgrEvents_Event { }
+    [ComImport, Guid("1D85B687-E9E6-4AFE-AC9E-9FA979193E5E"), CoClass(typeof(CCacheGroupClass))]
+    public interface CCacheGroup : ICacheGroup { }
+    [ComImport, Guid("DCBFECAF-145D-4FC3-98CF-D002867F0D09"), CoClass(typeof(CCacheGroupCollectionClass))]
+    public interface CCacheGroupCollection : ICacheGroupCollection { }
+    [ComImport, Guid("E71BF61D-F50F-4F6C-A2CE-44B8B340ED0B"), CoClass(typeof(CCacheObjectClass))]
+    public interface CCacheObject : ICacheObject { }
+    [ComImport, Guid("D97ADE5E-769B-4C10-A53F-84DDCCD97AA1"), CoClass(typeof(CCacheObjectCollectionClass))]
+    public interface CCacheObjectCollection : ICacheObjectCollection { }
+    [ComImport, Guid("1007EF4E-1A01-4C23-9C37-C1EAA223473A"), CoClass(typeof(CCacheMgrEventsSinkClass))]
+    public interface CCacheMgrEventsSink : _ICacheMgrEvents { }
+    /// <summary>
+    /// The module's default interface is not in this library, so its coclass interface carries no
+    /// Guid and no members.
+    /// </summary>
+    public interface CCacheMgrModule { }
+    /// <summary>
+    /// Same IID, members and DispIds as JaltaVex._IRSSMgrCacheMgrEvents: the IID is the one the
+    /// event provider asks the connection point container for.
+    /// </summary>
+    [ComImport, DefaultMember("OnCacheObjectUpdateStarted"), TypeLibType((short) 0x1000), Guid("1007EF4E-1A01-4C23-9C37-C1EAA223473A"), InterfaceType((short) 2)]
+    public interface _ICacheMgrEvents { [MethodImpl(MethodImplOptions.InternalCall), DispId(0)] void OnCacheObjectUpdateStarted([In, MarshalAs(UnmanagedType.IDispatch)] object pCacheObject); [MethodImpl(MethodImplOptions.InternalCall), DispId(1)] void OnCacheObjectUpdated([In, MarshalAs(UnmanagedType.IDispatch)] object pCacheObject); [MethodImpl(MethodImplOptions.InternalCall), DispId(2)] void OnCacheObjectUpdateCancelled([In, MarshalAs(UnmanagedType.IDispatch)] object pCacheObject); [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] void OnCacheObjectPropUpdated([In, MarshalAs(UnmanagedType.IDispatch)] object pCacheObject, [In, MarshalAs(UnmanagedType.BStr)] string bsProperty); [MethodImpl(MethodImplOptions.InternalCall), DispId(4)] void OnCacheMgrExited(); [MethodImpl(MethodImplOptions.InternalCall), DispId(5)] void OnCacheGroupAdded([In, MarshalAs(UnmanagedType.IDispatch)] object pGroup); [MethodImpl(MethodImplOptions.InternalCall), DispId(6)] void OnCacheGroupRemoved([In, MarshalAs(UnmanagedType.IDispatch)] object pGroup); [MethodImpl(MethodImplOptions.InternalCall), DispId(7)] void OnPropertyChanged([In, MarshalAs(UnmanagedType.IDispatch)] object sender, [In, MarshalAs(UnmanagedType.BStr)] string propertyName, [In, MarshalAs(UnmanagedType.Struct)] object from, [In, MarshalAs(UnmanagedType.Struct)] object to); }
+    [ComEventInterface(typeof(_ICacheMgrEvents), typeof(_ICacheMgrEvents_EventProvider)), ComVisible(false), TypeLibType((short) 0x10)]
+    public interface _ICacheMgrEvents_Event { event _ICacheMgrEvents_OnCacheObjectUpdateStartedEventHandler OnCacheObjectUpdateStarted; event _ICacheMgrEvents_OnCacheObjectUpdatedEventHandler OnCacheObjectUpdated; event _ICacheMgrEvents_OnCacheObjectUpdateCancelledEventHandler OnCacheObjectUpdateCancelled; event _ICacheMgrEvents_OnCacheObjectPropUpdatedEventHandler OnCacheObjectPropUpdated; event _ICacheMgrEvents_OnCacheMgrExitedEventHandler OnCacheMgrExited; event _ICacheMgrEvents_OnCacheGroupAddedEventHandler OnCacheGroupAdded; event _ICacheMgrEvents_OnCacheGroupRemovedEventHandler OnCacheGroupRemoved; event _ICacheMgrEvents_OnPropertyChangedEventHandler OnPropertyChanged; }
+    [ComVisible(false)]
+    public delegate void _ICacheMgrEvents_OnCacheObjectUpdateStartedEventHandler([In, MarshalAs(UnmanagedType.IDispatch)] object pCacheObject);
+    [ComVisible(false)]
+    public delegate void _ICacheMgrEvents_OnCacheObjectUpdatedEventHandler([In, MarshalAs(UnmanagedType.IDispatch)] object pCacheObject);
+    [ComVisible(false)]
+    public delegate void _ICacheMgrEvents_OnCacheObjectUpdateCancelledEventHandler([In, MarshalAs(UnmanagedType.IDispatch)] object pCacheObject);
+    [ComVisible(false)]
+    public delegate void _ICacheMgrEvents_OnCacheObjectPropUpdatedEventHandler([In, MarshalAs(UnmanagedType.IDispatch)] object pCacheObject, [In, MarshalAs(UnmanagedType.BStr)] string bsProperty);
+    [ComVisible(false)]
+    public delegate void _ICacheMgrEvents_OnCacheMgrExitedEventHandler();
+    [ComVisible(false)]
+    public delegate void _ICacheMgrEvents_OnCacheGroupAddedEventHandler([In, MarshalAs(UnmanagedType.IDispatch)] object pGroup);
+    [ComVisible(false)]
+    public delegate void _ICacheMgrEvents_OnCacheGroupRemovedEventHandler([In, MarshalAs(UnmanagedType.IDispatch)] object pGroup);
+    [ComVisible(false)]
+    public delegate void _ICacheMgrEvents_OnPropertyChangedEventHandler([In, MarshalAs(UnmanagedType.IDispatch)] object sender, [In, MarshalAs(UnmanagedType.BStr)] string propertyName, [In, MarshalAs(UnmanagedType.Struct)] object from, [In, MarshalAs(UnmanagedType.Struct)] object to);
+    /// <summary>
+    /// The transfer callbacks a cache object receives, the same members as
+    /// WXTransferProtocols._ITransferEvents. The library holds neither their IID nor their DispIds.
+    /// </summary>
+    public interface _ICacheMgrTransferEvents { void OnStart([In, MarshalAs(UnmanagedType.IDispatch)] object pTask, [In] double contentLength); void OnProgress([In, MarshalAs(UnmanagedType.IDispatch)] object pTask, [In] double bytesTransferred, [In] double totalBytes, [In] int downloadSpeed); void OnComplete([In, MarshalAs(UnmanagedType.IDispatch)] object pTask); void OnPause([In, MarshalAs(UnmanagedType.IDispatch)] object pTask); void OnResume([In, MarshalAs(UnmanagedType.IDispatch)] object pTask); void OnCancel([In, MarshalAs(UnmanagedType.IDispatch)] object pTask, [In] int nTransferHRESULT); void OnMessage([In, MarshalAs(UnmanagedType.IDispatch)] object pTask, [In, MarshalAs(UnmanagedType.BStr)] string bsMsg); }
+    [Guid("3EB3F380-AF8E-4E80-8A27-B682CDEE93ED")]
+    public enum ObjectStatus
+    {
+        statusUnknown,
+        statusNotAvailable,
+        statusAvailable,
+        statusDownloading,
+        statusDeleted,
+        statusFileNotFound,
+        statusPostProcessing,
         /// <summary>
-        /// Looks up the connection point on first use and starts an empty helper list. The GUID
-        /// names the outgoing event interface.
+        /// Where the cache object's content plays from. They are numbered after the download
+        /// statuses, so none of them reads as one.
         /// </summary>
-        private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint pCPT = default(System.Runtime.InteropServices.ComTypes.IConnectionPoint);
-            System.Guid tmp = System.Guid.Empty;
-            tmp = new System.Guid(new byte[] {78,239,7,16,1,26,35,76,156,55,193,234,162,35,71,58});
-            // The ComTypes signature turns a failing HRESULT into an exception, so a container
-            // without this interface throws here and no state changes.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out pCPT);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pCPT));
-            this.m_aEventSinkHelpers = new System.Collections.ArrayList();
-        }
-        
-        /// <summary>
-        /// OnCacheObjectUpdateStarted
-        ///</summary>
-        public event _ICacheMgrEvents_OnCacheObjectUpdateStartedEventHandler OnCacheObjectUpdateStarted {
-            // Every add makes a separate Advise connection, even for a delegate already added.
-            // Adding the same handler twice needs two removes.
-            add {
-                // One lock covers all eight events, because they share the helper list and the
-                // connection point.
-                lock (this) {
-                    int cookie = 0;
-                    if ((this.m_ConnectionPoint == null)) {
-                        this.Init();
-                    }
-                    WXCacheMgr._ICacheMgrEvents_SinkHelper sinkHelper = new WXCacheMgr._ICacheMgrEvents_SinkHelper();
-                    // Advise runs before the helper is stored. If it throws, the list stays as it
-                    // was, so no cookie is ever left without a connection.
-                    this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                    // The cookie is the only way to end this connection later in remove.
-                    sinkHelper.m_dwCookie = cookie;
-                    sinkHelper.m_OnCacheObjectUpdateStartedDelegate = value;
-                    this.m_aEventSinkHelpers.Add(sinkHelper);
-                }
-            }
-            // Removes only the first helper whose delegate for this event equals value. An unknown
-            // delegate, or a remove before any add, does nothing.
-            remove {
-                lock (this) {
-                    if ((this.m_aEventSinkHelpers != null)) {
-                        int index = 0;
-                        for (
-                        ; (index < this.m_aEventSinkHelpers.Count); index = (index + 1)) {
-                            WXCacheMgr._ICacheMgrEvents_SinkHelper sinkHelper = ((WXCacheMgr._ICacheMgrEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            // Helpers made for other events leave this slot null, so they are
-                            // skipped here.
-                            if (((sinkHelper.m_OnCacheObjectUpdateStartedDelegate != null) 
-                                        && sinkHelper.m_OnCacheObjectUpdateStartedDelegate.Equals(value))) {
-                                this.m_aEventSinkHelpers.RemoveAt(index);
-                                // The entry leaves the list before Unadvise. If Unadvise throws,
-                                // the list no longer points at that cookie.
-                                this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
-                                // After the last subscription is gone, the connection point is
-                                // released and both fields are cleared, so the next add runs Init
-                                // again.
-                                if ((this.m_aEventSinkHelpers.Count == 0)) {
-                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                    this.m_ConnectionPoint = null;
-                                    this.m_aEventSinkHelpers = null;
-                                }
-                                // Stops after one match. This keeps duplicates as separate
-                                // subscriptions and avoids stepping over an index that RemoveAt
-                                // has shifted.
-                                break;
-                            }
-                        }
-                    }
-                }
-            }
-        }
-        
-        /// <summary>
-        /// OnCacheObjectUpdated
-        ///</summary>
-        public event _ICacheMgrEvents_OnCacheObjectUpdatedEventHandler OnCacheObjectUpdated {
-            // Same add pattern as OnCacheObjectUpdateStarted: one new connection per handler.
-            add {
-                lock (this) {
-                    int cookie = 0;
-                    if ((this.m_ConnectionPoint == null)) {
-                        this.Init();
-                    }
-                    WXCacheMgr._ICacheMgrEvents_SinkHelper sinkHelper = new WXCacheMgr._ICacheMgrEvents_SinkHelper();
-                    this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                    sinkHelper.m_dwCookie = cookie;
-                    sinkHelper.m_OnCacheObjectUpdatedDelegate = value;
-                    this.m_aEventSinkHelpers.Add(sinkHelper);
-                }
-            }
-            // Same remove pattern as OnCacheObjectUpdateStarted, matched on the
-            // OnCacheObjectUpdated slot only.
-            remove {
-                lock (this) {
-                    if ((this.m_aEventSinkHelpers != null)) {
-                        int index = 0;
-                        for (
-                        ; (index < this.m_aEventSinkHelpers.Count); index = (index + 1)) {
-                            WXCacheMgr._ICacheMgrEvents_SinkHelper sinkHelper = ((WXCacheMgr._ICacheMgrEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((sinkHelper.m_OnCacheObjectUpdatedDelegate != null) 
-                                        && sinkHelper.m_OnCacheObjectUpdatedDelegate.Equals(value))) {
-                                this.m_aEventSinkHelpers.RemoveAt(index);
-                                this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
-                                if ((this.m_aEventSinkHelpers.Count == 0)) {
-                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                    this.m_ConnectionPoint = null;
-                                    this.m_aEventSinkHelpers = null;
-                                }
-                                break;
-                            }
-                        }
-                    }
-                }
-            }
-        }
-        
-        /// <summary>
-        /// OnCacheObjectUpdateCancelled
-        ///</summary>
-        public event _ICacheMgrEvents_OnCacheObjectUpdateCancelledEventHandler OnCacheObjectUpdateCancelled {
-            // Same add pattern as OnCacheObjectUpdateStarted: one new connection per handler.
-            add {
-                lock (this) {
-                    int cookie = 0;
-                    if ((this.m_ConnectionPoint == null)) {
-                        this.Init();
-                    }
-                    WXCacheMgr._ICacheMgrEvents_SinkHelper sinkHelper = new WXCacheMgr._ICacheMgrEvents_SinkHelper();
-                    this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                    sinkHelper.m_dwCookie = cookie;
-                    sinkHelper.m_OnCacheObjectUpdateCancelledDelegate = value;
-                    this.m_aEventSinkHelpers.Add(sinkHelper);
-                }
-            }
-            // Same remove pattern as OnCacheObjectUpdateStarted, matched on the
-            // OnCacheObjectUpdateCancelled slot only.
-            remove {
-                lock (this) {
-                    if ((this.m_aEventSinkHelpers != null)) {
-                        int index = 0;
-                        for (
-                        ; (index < this.m_aEventSinkHelpers.Count); index = (index + 1)) {
-                            WXCacheMgr._ICacheMgrEvents_SinkHelper sinkHelper = ((WXCacheMgr._ICacheMgrEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((sinkHelper.m_OnCacheObjectUpdateCancelledDelegate != null) 
-                                        && sinkHelper.m_OnCacheObjectUpdateCancelledDelegate.Equals(value))) {
-                                this.m_aEventSinkHelpers.RemoveAt(index);
-                                this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
-                                if ((this.m_aEventSinkHelpers.Count == 0)) {
-                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                    this.m_ConnectionPoint = null;
-                                    this.m_aEventSinkHelpers = null;
-                                }
-                                break;
-                            }
-                        }
-                    }
-                }
-            }
-        }
-        
-        /// <summary>
-        /// OnCacheObjectPropUpdated
-        ///</summary>
-        public event _ICacheMgrEvents_OnCacheObjectPropUpdatedEventHandler OnCacheObjectPropUpdated {
-            // Same add pattern as OnCacheObjectUpdateStarted: one new connection per handler.
-            add {
-                lock (this) {
-                    int cookie = 0;
-                    if ((this.m_ConnectionPoint == null)) {
-                        this.Init();
-                    }
-                    WXCacheMgr._ICacheMgrEvents_SinkHelper sinkHelper = new WXCacheMgr._ICacheMgrEvents_SinkHelper();
-                    this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                    sinkHelper.m_dwCookie = cookie;
-                    sinkHelper.m_OnCacheObjectPropUpdatedDelegate = value;
-                    this.m_aEventSinkHelpers.Add(sinkHelper);
-                }
-            }
-            // Same remove pattern as OnCacheObjectUpdateStarted, matched on the
-            // OnCacheObjectPropUpdated slot only.
-            remove {
-                lock (this) {
-                    if ((this.m_aEventSinkHelpers != null)) {
-                        int index = 0;
-                        for (
-                        ; (index < this.m_aEventSinkHelpers.Count); index = (index + 1)) {
-                            WXCacheMgr._ICacheMgrEvents_SinkHelper sinkHelper = ((WXCacheMgr._ICacheMgrEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((sinkHelper.m_OnCacheObjectPropUpdatedDelegate != null) 
-                                        && sinkHelper.m_OnCacheObjectPropUpdatedDelegate.Equals(value))) {
-                                this.m_aEventSinkHelpers.RemoveAt(index);
-                                this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
-                                if ((this.m_aEventSinkHelpers.Count == 0)) {
-                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                    this.m_ConnectionPoint = null;
-                                    this.m_aEventSinkHelpers = null;
-                                }
-                                break;
-                            }
-                        }
-                    }
-                }
-            }
-        }
-        
-        /// <summary>
-        /// OnCacheMgrExited
-        ///</summary>
-        public event _ICacheMgrEvents_OnCacheMgrExitedEventHandler OnCacheMgrExited {
-            // Same add pattern as OnCacheObjectUpdateStarted: one new connection per handler.
-            add {
-                lock (this) {
-                    int cookie = 0;
-                    if ((this.m_ConnectionPoint == null)) {
-                        this.Init();
-                    }
-                    WXCacheMgr._ICacheMgrEvents_SinkHelper sinkHelper = new WXCacheMgr._ICacheMgrEvents_SinkHelper();
-                    this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                    sinkHelper.m_dwCookie = cookie;
-                    sinkHelper.m_OnCacheMgrExitedDelegate = value;
-                    this.m_aEventSinkHelpers.Add(sinkHelper);
-                }
-            }
-            // Same remove pattern as OnCacheObjectUpdateStarted, matched on the OnCacheMgrExited
-            // slot only.
-            remove {
-                lock (this) {
-                    if ((this.m_aEventSinkHelpers != null)) {
-                        int index = 0;
-                        for (
-                        ; (index < this.m_aEventSinkHelpers.Count); index = (index + 1)) {
-                            WXCacheMgr._ICacheMgrEvents_SinkHelper sinkHelper = ((WXCacheMgr._ICacheMgrEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((sinkHelper.m_OnCacheMgrExitedDelegate != null) 
-                                        && sinkHelper.m_OnCacheMgrExitedDelegate.Equals(value))) {
-                                this.m_aEventSinkHelpers.RemoveAt(index);
-                                this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
-                                if ((this.m_aEventSinkHelpers.Count == 0)) {
-                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                    this.m_ConnectionPoint = null;
-                                    this.m_aEventSinkHelpers = null;
-                                }
-                                break;
-                            }
-                        }
-                    }
-                }
-            }
-        }
-        
-        /// <summary>
-        /// OnCacheGroupAdded
-        ///</summary>
-        public event _ICacheMgrEvents_OnCacheGroupAddedEventHandler OnCacheGroupAdded {
-            // Same add pattern as OnCacheObjectUpdateStarted: one new connection per handler.
-            add {
-                lock (this) {
-                    int cookie = 0;
-                    if ((this.m_ConnectionPoint == null)) {
-                        this.Init();
-                    }
-                    WXCacheMgr._ICacheMgrEvents_SinkHelper sinkHelper = new WXCacheMgr._ICacheMgrEvents_SinkHelper();
-                    this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                    sinkHelper.m_dwCookie = cookie;
-                    sinkHelper.m_OnCacheGroupAddedDelegate = value;
-                    this.m_aEventSinkHelpers.Add(sinkHelper);
-                }
-            }
-            // Same remove pattern as OnCacheObjectUpdateStarted, matched on the OnCacheGroupAdded
-            // slot only.
-            remove {
-                lock (this) {
-                    if ((this.m_aEventSinkHelpers != null)) {
-                        int index = 0;
-                        for (
-                        ; (index < this.m_aEventSinkHelpers.Count); index = (index + 1)) {
-                            WXCacheMgr._ICacheMgrEvents_SinkHelper sinkHelper = ((WXCacheMgr._ICacheMgrEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((sinkHelper.m_OnCacheGroupAddedDelegate != null) 
-                                        && sinkHelper.m_OnCacheGroupAddedDelegate.Equals(value))) {
-                                this.m_aEventSinkHelpers.RemoveAt(index);
-                                this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
-                                if ((this.m_aEventSinkHelpers.Count == 0)) {
-                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                    this.m_ConnectionPoint = null;
-                                    this.m_aEventSinkHelpers = null;
-                                }
-                                break;
-                            }
-                        }
-                    }
-                }
-            }
-        }
-        
-        /// <summary>
-        /// OnCacheGroupRemoved
-        ///</summary>
-        public event _ICacheMgrEvents_OnCacheGroupRemovedEventHandler OnCacheGroupRemoved {
-            // Same add pattern as OnCacheObjectUpdateStarted: one new connection per handler.
-            add {
-                lock (this) {
-                    int cookie = 0;
-                    if ((this.m_ConnectionPoint == null)) {
-                        this.Init();
-                    }
-                    WXCacheMgr._ICacheMgrEvents_SinkHelper sinkHelper = new WXCacheMgr._ICacheMgrEvents_SinkHelper();
-                    this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                    sinkHelper.m_dwCookie = cookie;
-                    sinkHelper.m_OnCacheGroupRemovedDelegate = value;
-                    this.m_aEventSinkHelpers.Add(sinkHelper);
-                }
-            }
-            // Same remove pattern as OnCacheObjectUpdateStarted, matched on the
-            // OnCacheGroupRemoved slot only.
-            remove {
-                lock (this) {
-                    if ((this.m_aEventSinkHelpers != null)) {
-                        int index = 0;
-                        for (
-                        ; (index < this.m_aEventSinkHelpers.Count); index = (index + 1)) {
-                            WXCacheMgr._ICacheMgrEvents_SinkHelper sinkHelper = ((WXCacheMgr._ICacheMgrEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((sinkHelper.m_OnCacheGroupRemovedDelegate != null) 
-                                        && sinkHelper.m_OnCacheGroupRemovedDelegate.Equals(value))) {
-                                this.m_aEventSinkHelpers.RemoveAt(index);
-                                this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
-                                if ((this.m_aEventSinkHelpers.Count == 0)) {
-                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                    this.m_ConnectionPoint = null;
-                                    this.m_aEventSinkHelpers = null;
-                                }
-                                break;
-                            }
-                        }
-                    }
-                }
-            }
-        }
-        
-        /// <summary>
-        /// OnPropertyChanged
-        ///</summary>
-        public event _ICacheMgrEvents_OnPropertyChangedEventHandler OnPropertyChanged {
-            // Same add pattern as OnCacheObjectUpdateStarted: one new connection per handler.
-            add {
-                lock (this) {
-                    int cookie = 0;
-                    if ((this.m_ConnectionPoint == null)) {
-                        this.Init();
-                    }
-                    WXCacheMgr._ICacheMgrEvents_SinkHelper sinkHelper = new WXCacheMgr._ICacheMgrEvents_SinkHelper();
-                    this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                    sinkHelper.m_dwCookie = cookie;
-                    sinkHelper.m_OnPropertyChangedDelegate = value;
-                    this.m_aEventSinkHelpers.Add(sinkHelper);
-                }
-            }
-            // Same remove pattern as OnCacheObjectUpdateStarted, matched on the OnPropertyChanged
-            // slot only.
-            remove {
-                lock (this) {
-                    if ((this.m_aEventSinkHelpers != null)) {
-                        int index = 0;
-                        for (
-                        ; (index < this.m_aEventSinkHelpers.Count); index = (index + 1)) {
-                            WXCacheMgr._ICacheMgrEvents_SinkHelper sinkHelper = ((WXCacheMgr._ICacheMgrEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((sinkHelper.m_OnPropertyChangedDelegate != null) 
-                                        && sinkHelper.m_OnPropertyChangedDelegate.Equals(value))) {
-                                this.m_aEventSinkHelpers.RemoveAt(index);
-                                this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
-                                if ((this.m_aEventSinkHelpers.Count == 0)) {
-                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                                    this.m_ConnectionPoint = null;
-                                    this.m_aEventSinkHelpers = null;
-                                }
-                                break;
-                            }
-                        }
-                    }
-                }
-            }
-        }
-        
-        /// <summary>
-        ///Constructor for the interface implementations' event provider class.</summary>
-        public _ICacheMgrEvents_EventProvider(object container) {
-            // The cast throws InvalidCastException if the object does not implement
-            // IConnectionPointContainer. No connection is made until the first add.
-            this.m_ConnectionPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(container));
-        }
-        
-        /// <summary>
-        ///Release resources.</summary>
-        public void Dispose() {
-            // The provider has no finalizer of its own, so there is no cleanup to run here.
-            System.GC.SuppressFinalize(this);
-        }
+        deployable,
+        local,
+        NAL,
+        remote,
+        localPreferred
+    }
+    [Guid("1706E7C2-B3FE-4639-8AFE-D300C8A1850B")]
+    public enum RefreshType
+    {
+        refreshUnknown,
+        refreshPeriodic = 2,
+        refreshRoundRobin,
+        refreshStreaming,
+        Asynchronous
     }
 }
