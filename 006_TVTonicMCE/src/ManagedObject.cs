@@ -275,14 +275,14 @@ namespace TVTonicMCE
                     // never getting it into m_obj in the first place.
                     try
                     {
-                        COMType obj2 = Object;
+                        COMType comObject = Object;
 
-                        if (obj2 != null)
+                        if (comObject != null)
                         {
                             // TargetInvocationException wraps an error raised inside the COM call;
                             // these handlers treat it as a broken reference and drop it so the
                             // next access fetches a new one.
-                            obj = obj2.GetType().InvokeMember(sName, System.Reflection.BindingFlags.GetProperty, null, obj2, args);
+                            obj = comObject.GetType().InvokeMember(sName, System.Reflection.BindingFlags.GetProperty, null, comObject, args);
                         }
                         else
                         {
@@ -300,7 +300,7 @@ namespace TVTonicMCE
                         // Only these two HRESULTs discard the cached object; any other
                         // COMException keeps it and falls through to the retry with the same
                         // reference.
-                        if (e.ErrorCode == -2147221021 || e.ErrorCode == -2147023174)
+                        if ((uint)e.ErrorCode == COMErrors.MK_E_UNAVAILABLE || (uint)e.ErrorCode == COMErrors.MK_E_RPC_UNAVAILABLE)
                         {
                             Object = default(COMType);
                         }
@@ -310,9 +310,9 @@ namespace TVTonicMCE
                     // cleared, which is what turns the retry into a call on a fresh object.
                     if (Object != null)
                     {
-                        COMType obj2 = Object;
+                        COMType retryObject = Object;
 
-                        obj = obj2.GetType().InvokeMember(sName, System.Reflection.BindingFlags.GetProperty, null, Object, args);
+                        obj = retryObject.GetType().InvokeMember(sName, System.Reflection.BindingFlags.GetProperty, null, Object, args);
                     }
                 }
             }
@@ -324,7 +324,7 @@ namespace TVTonicMCE
             catch (System.Runtime.InteropServices.COMException e)
             {
                 obj = null;
-                if (e.ErrorCode == -2147221021 || e.ErrorCode == -2147023174)
+                if ((uint)e.ErrorCode == COMErrors.MK_E_UNAVAILABLE || (uint)e.ErrorCode == COMErrors.MK_E_RPC_UNAVAILABLE)
                 {
                     Object = default(COMType);
                 }
@@ -355,10 +355,10 @@ namespace TVTonicMCE
                         // never getting it into m_obj in the first place.
                         try
                         {
-                            COMType obj = Object;
-                            if (obj != null)
+                            COMType comObject = Object;
+                            if (comObject != null)
                             {
-                                obj.GetType().InvokeMember(sName, System.Reflection.BindingFlags.SetProperty, null, obj, args);
+                                comObject.GetType().InvokeMember(sName, System.Reflection.BindingFlags.SetProperty, null, comObject, args);
                             }
                             return;
                         }
@@ -368,16 +368,16 @@ namespace TVTonicMCE
                         }
                         catch (System.Runtime.InteropServices.COMException e)
                         {
-                            if (e.ErrorCode == -2147221021 || e.ErrorCode == -2147023174)
+                            if ((uint)e.ErrorCode == COMErrors.MK_E_UNAVAILABLE || (uint)e.ErrorCode == COMErrors.MK_E_RPC_UNAVAILABLE)
                             {
                                 Object = default(COMType);
                             }
                         }
                         // The second write runs only after the first one failed.
-                        COMType cmt = Object;
-                        if (cmt != null)
+                        COMType retryObject = Object;
+                        if (retryObject != null)
                         {
-                            cmt.GetType().InvokeMember(sName, System.Reflection.BindingFlags.SetProperty, null, Object, args);
+                            retryObject.GetType().InvokeMember(sName, System.Reflection.BindingFlags.SetProperty, null, Object, args);
                         }
                     }
                 }
@@ -388,7 +388,7 @@ namespace TVTonicMCE
             }
             catch (System.Runtime.InteropServices.COMException e)
             {
-                if (e.ErrorCode == -2147221021 || e.ErrorCode == -2147023174)
+                if ((uint)e.ErrorCode == COMErrors.MK_E_UNAVAILABLE || (uint)e.ErrorCode == COMErrors.MK_E_RPC_UNAVAILABLE)
                 {
                     Object = default(COMType);
                 }
@@ -414,13 +414,13 @@ namespace TVTonicMCE
                     // never getting it into m_obj in the first place.
                     try
                     {
-                        COMType theObject = Object;
-                        if (theObject != null)
+                        COMType comObject = Object;
+                        if (comObject != null)
                         {
-                            obj = theObject.GetType().InvokeMember(
+                            obj = comObject.GetType().InvokeMember(
                                 sName,
                                 System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance,
-                                null, theObject, args);
+                                null, comObject, args);
                         }
                         return obj;
                     }
@@ -430,7 +430,7 @@ namespace TVTonicMCE
                     }
                     catch (System.Runtime.InteropServices.COMException e)
                     {
-                        if (e.ErrorCode == -2147221021 || e.ErrorCode == -2147023174)
+                        if ((uint)e.ErrorCode == COMErrors.MK_E_UNAVAILABLE || (uint)e.ErrorCode == COMErrors.MK_E_RPC_UNAVAILABLE)
                         {
                             Object = default(COMType);
                         }
@@ -438,9 +438,9 @@ namespace TVTonicMCE
                     
                     // Reached only after a failed call; if resolution still yields null, the null
                     // dereference lands in the general catch below and the method returns null.
-                    COMType tempObject = Object;
+                    COMType retryObject = Object;
 
-                    obj = tempObject.GetType().InvokeMember(
+                    obj = retryObject.GetType().InvokeMember(
                         sName,
                         System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance,
                         null, Object, args);
@@ -449,7 +449,7 @@ namespace TVTonicMCE
             catch (System.Runtime.InteropServices.COMException e)
             {
                 obj = null;
-                if (e.ErrorCode == -2147221021 || e.ErrorCode == -2147023174)
+                if ((uint)e.ErrorCode == COMErrors.MK_E_UNAVAILABLE || (uint)e.ErrorCode == COMErrors.MK_E_RPC_UNAVAILABLE)
                 {
                     Object = default(COMType);
                 }
