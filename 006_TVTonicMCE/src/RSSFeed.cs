@@ -60,8 +60,7 @@ namespace TVTonicMCE
 		{
 			get
 			{
-				string str = State.ToString();
-				return str;
+				return State.ToString();
 			}
 		}
         /// <summary>
@@ -75,9 +74,7 @@ namespace TVTonicMCE
                 try 
                 {
                     if (Object == null) return FeedState.FromNone;
-                    FeedState eState =
-                        (FeedState)GetProperty("State", null);
-                    return eState;
+                    return (FeedState)GetProperty("State", null);
                 } 
                 catch(System.Exception) { }
                 return (JaltaVex.FeedState)200; 

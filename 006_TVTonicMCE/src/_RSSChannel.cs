@@ -447,10 +447,10 @@ namespace TVTonicMCE
 
                 // A fresh RSSChannelImage is always returned; when the COM property is missing its
                 // ObjectId stays 0 and it resolves no object.
-                JaltaVex.CRSSChannelImage tmp = (JaltaVex.CRSSChannelImage)GetProperty("Image", null);
-                if (tmp != null)
+                JaltaVex.CRSSChannelImage comImage = (JaltaVex.CRSSChannelImage)GetProperty("Image", null);
+                if (comImage != null)
                 {
-                    image.ObjectId = tmp.RSSChannelImageId;
+                    image.ObjectId = comImage.RSSChannelImageId;
                 }
                 return image;
             }
@@ -460,12 +460,10 @@ namespace TVTonicMCE
         {
             get
             {
-                JaltaVex.CRSSCategoryCollection obj = (JaltaVex.CRSSCategoryCollection)GetProperty("Categories", null);
+                JaltaVex.CRSSCategoryCollection comCategories = (JaltaVex.CRSSCategoryCollection)GetProperty("Categories", null);
                 // The wrapper is built from this channel's id and the property name; the fetched
                 // COM collection is not used for it.
-                RSSCategoryCollection Categories = new RSSCategoryCollection(ObjectId, "Categories");
-
-                return Categories;
+                return new RSSCategoryCollection(ObjectId, "Categories");
             }
         }
 
@@ -498,12 +496,10 @@ namespace TVTonicMCE
         {
             get
             {
-                JaltaVex.CCustomPropertyCollection obj = (JaltaVex.CCustomPropertyCollection)GetProperty("CustomProperties", null);
+                JaltaVex.CCustomPropertyCollection comProperties = (JaltaVex.CCustomPropertyCollection)GetProperty("CustomProperties", null);
                 // Built from this channel's id and the property name; the fetched COM collection
                 // is not used for it.
-                CustomPropertyCollection Categories = new CustomPropertyCollection(ObjectId, "CustomProperties");
-
-                return Categories;
+                return new CustomPropertyCollection(ObjectId, "CustomProperties");
             }
         }
 
@@ -535,10 +531,10 @@ namespace TVTonicMCE
                 // so callers must check that rather than null.
                 CacheGroup group = new CacheGroup();
 
-                JaltaVex.ICacheGroup tmp = (JaltaVex.ICacheGroup)GetProperty("CacheGroup", null);
-                if (tmp != null)
+                JaltaVex.ICacheGroup comGroup = (JaltaVex.ICacheGroup)GetProperty("CacheGroup", null);
+                if (comGroup != null)
                 {
-                    group.ObjectId = tmp.CacheGroupId;
+                    group.ObjectId = comGroup.CacheGroupId;
                 }
                 return group;
             }

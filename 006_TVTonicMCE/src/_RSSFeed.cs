@@ -30,7 +30,7 @@ namespace TVTonicMCE
 				try 
 				{
 					if (Object == null) return "";
-					return (string)GetPropStringValue("Version");
+					return GetPropStringValue("Version");
 				} 
 				catch(System.Exception) { }
 				return "";
@@ -49,7 +49,7 @@ namespace TVTonicMCE
 				try 
 				{
 					if (Object == null) return 0;
-					return (int)GetPropIntValue("Checksum");
+					return GetPropIntValue("Checksum");
 				} 
 				catch(System.Exception) { }
 				return 0;
@@ -68,7 +68,7 @@ namespace TVTonicMCE
 				try 
 				{
 					if (Object == null) return 0;
-					return (int)GetPropIntValue("ChannelCount");
+					return GetPropIntValue("ChannelCount");
 				} 
 				catch(System.Exception) { }
 				return 0;
@@ -83,10 +83,9 @@ namespace TVTonicMCE
 		{
 			get
 			{
-				CRSSChannelCollection temp = (CRSSChannelCollection)GetProperty("Channels", null);
+				CRSSChannelCollection comChannels = (CRSSChannelCollection)GetProperty("Channels", null);
 
-				RSSChannelCollection objTemp = new RSSChannelCollection( ObjectId, "Channels");
-				return objTemp;
+				return new RSSChannelCollection( ObjectId, "Channels");
 			}
 		}
 		
@@ -98,10 +97,9 @@ namespace TVTonicMCE
 		{
 			get
 			{
-				CCustomPropertyCollection temp = (CCustomPropertyCollection)GetProperty("CustomProperties", null);
+				CCustomPropertyCollection comProperties = (CCustomPropertyCollection)GetProperty("CustomProperties", null);
 
-				CustomPropertyCollection objTemp = new CustomPropertyCollection( ObjectId, "CustomProperties");
-				return objTemp;				
+				return new CustomPropertyCollection( ObjectId, "CustomProperties");
 			}
 		}
 		
@@ -112,7 +110,7 @@ namespace TVTonicMCE
 				try 
 				{
 					if (Object == null) return "";
-					return (string)GetPropStringValue("DefaultPath");
+					return GetPropStringValue("DefaultPath");
 				} 
 				catch(System.Exception) { }
 				return "";
@@ -131,7 +129,7 @@ namespace TVTonicMCE
 				try 
 				{
 					if (Object == null) return 0;
-					return (int)GetPropIntValue("RSSFeedId");
+					return GetPropIntValue("RSSFeedId");
 				} 
 				catch(System.Exception) { }
 				return 0;
@@ -151,13 +149,13 @@ namespace TVTonicMCE
 		{
 			get
 			{
-				CacheObject temp = new CacheObject();
-				JaltaVex.ICacheObject obj =
+				CacheObject cacheObject = new CacheObject();
+				JaltaVex.ICacheObject comCacheObject =
 					(JaltaVex.ICacheObject)GetProperty("CacheObject", null);
 				
-				if (obj != null) temp.ObjectId = obj.CacheObjectId;
+				if (comCacheObject != null) cacheObject.ObjectId = comCacheObject.CacheObjectId;
 
-				return temp;
+				return cacheObject;
 			}
 		}
 		
@@ -190,7 +188,7 @@ namespace TVTonicMCE
 				try 
 				{
 					if (Object == null) return "";
-					return (string)GetPropStringValue("URL");
+					return GetPropStringValue("URL");
 				} 
 				catch(System.Exception) { }
 				return "";
@@ -204,7 +202,7 @@ namespace TVTonicMCE
 				try 
 				{
 					if (Object == null) return "";
-					return (string)GetPropStringValue("PollingRate");
+					return GetPropStringValue("PollingRate");
 				} 
 				catch(System.Exception) { }
 				return "";
@@ -223,7 +221,7 @@ namespace TVTonicMCE
 				try 
 				{
 					if (Object == null) return DateTime.MinValue;
-					return (DateTime)GetPropDateTimeValue("LastRefresh");
+					return GetPropDateTimeValue("LastRefresh");
 				} 
 				catch(System.Exception) { }
 				return DateTime.MinValue;
@@ -237,7 +235,7 @@ namespace TVTonicMCE
 				try 
 				{
 					if (Object == null) return "";
-					return (string)GetPropStringValue("ExpandedLocalPathName");
+					return GetPropStringValue("ExpandedLocalPathName");
 				} 
 				catch(System.Exception) { }
 				return "";
@@ -251,7 +249,7 @@ namespace TVTonicMCE
 				try 
 				{
 					if (Object == null) return "";
-					return (string)GetPropStringValue("LocalPathName");
+					return GetPropStringValue("LocalPathName");
 				} 
 				catch(System.Exception) { }
 				return "";
@@ -265,7 +263,7 @@ namespace TVTonicMCE
 				try 
 				{
 					if (Object == null) return 0;
-					return (double)GetPropDoubleValue("DiskSpaceUsed");
+					return GetPropDoubleValue("DiskSpaceUsed");
 				} 
 				catch(System.Exception) { }
 				return 0;
@@ -279,7 +277,7 @@ namespace TVTonicMCE
 				try 
 				{
 					if (Object == null) return "";
-					return (string)GetPropStringValue("Type");
+					return GetPropStringValue("Type");
 				} 
 				catch(System.Exception) { }
 				return "";
@@ -310,7 +308,7 @@ namespace TVTonicMCE
 				try 
 				{
 					if (Object == null) return DateTime.MinValue;
-					return (DateTime)GetPropDateTimeValue("PubDate");
+					return GetPropDateTimeValue("PubDate");
 				} 
 				catch(System.Exception) { }
 				return DateTime.MinValue;
@@ -324,7 +322,7 @@ namespace TVTonicMCE
 				try 
 				{
 					if (Object == null) return "";
-					return (string)GetPropStringValue("Info");
+					return GetPropStringValue("Info");
 				} 
 				catch(System.Exception) { }
 				return "";
@@ -418,7 +416,7 @@ namespace TVTonicMCE
 				try 
 				{
 					if (Object == null) return "";
-					return (string)GetPropStringValue("ServiceUUID");
+					return GetPropStringValue("ServiceUUID");
 				} 
 				catch(System.Exception) { }
 				return "";
@@ -437,7 +435,7 @@ namespace TVTonicMCE
 				try 
 				{
 					if (Object == null) return "";
-					return (string)GetPropStringValue("ObjectType");
+					return GetPropStringValue("ObjectType");
 				} 
 				catch(System.Exception) { }
 				return "";
@@ -451,13 +449,13 @@ namespace TVTonicMCE
 		{
 			get
 			{
-				RSSChannel temp = new RSSChannel();
-	      CRSSChannel obj =
+				RSSChannel channel = new RSSChannel();
+	      CRSSChannel comChannel =
 				 (CRSSChannel)GetProperty("Channel", null);
 
-				if (obj != null) temp.ObjectId = obj.RSSChannelId;
+				if (comChannel != null) channel.ObjectId = comChannel.RSSChannelId;
 
-				return temp;
+				return channel;
 			}
 		}
 						
@@ -468,7 +466,7 @@ namespace TVTonicMCE
 				try 
 				{
 					if (Object == null) return "";
-					return (string)GetPropStringValue("AdService");
+					return GetPropStringValue("AdService");
 				} 
 				catch(System.Exception) { }
 				return "";
@@ -487,7 +485,7 @@ namespace TVTonicMCE
 				try 
 				{
 					if (Object == null) return DateTime.MinValue;
-					return (DateTime)GetPropDateTimeValue("DateSubscribed");
+					return GetPropDateTimeValue("DateSubscribed");
 				} 
 				catch(System.Exception) { }
 				return DateTime.MinValue;
@@ -502,7 +500,7 @@ namespace TVTonicMCE
 				{
 					if (Object == null) return "";
 
-					return (string)GetPropStringValue("TalriTorCategory");
+					return GetPropStringValue("TalriTorCategory");
 				}
 				catch (System.Exception) { }
 				return "";
@@ -596,8 +594,7 @@ namespace TVTonicMCE
 		{
 			Object[] arguments = new Object[] { ArgbsUrl };
 
-			Object returnValue = InvokeMethod("IsSame", arguments);
-			return (bool)returnValue;
+			return (bool)InvokeMethod("IsSame", arguments);
 		}
 	}
 }

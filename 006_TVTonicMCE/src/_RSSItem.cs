@@ -201,12 +201,11 @@ namespace TVTonicMCE {
             get {
                 // This read is not wrapped in try, so unlike the scalar getters a failure here
                 // reaches the caller.
-                JaltaVex.CRSSEnclosureCollection coll = (JaltaVex.CRSSEnclosureCollection)GetProperty("Enclosures", null);
-                RSSEnclosureCollection col = new RSSEnclosureCollection(
+                JaltaVex.CRSSEnclosureCollection comEnclosures = (JaltaVex.CRSSEnclosureCollection)GetProperty("Enclosures", null);
+                return new RSSEnclosureCollection(
                     ObjectId,
                     "Enclosures"
                     );
-                return col;
             }
         }
         #endregion Enclosures Collection
@@ -217,12 +216,11 @@ namespace TVTonicMCE {
         /// </summary>
         public RSSCategoryCollection Categories {
             get {
-                JaltaVex.CRSSCategoryCollection coll = (JaltaVex.CRSSCategoryCollection)GetProperty("Categories", null);
-                RSSCategoryCollection col = new RSSCategoryCollection(
+                JaltaVex.CRSSCategoryCollection comCategories = (JaltaVex.CRSSCategoryCollection)GetProperty("Categories", null);
+                return new RSSCategoryCollection(
                     ObjectId,
                     "Categories"
                     );
-                return col;
             }
         }
         #endregion Categories Collection
@@ -233,12 +231,11 @@ namespace TVTonicMCE {
         /// </summary>
         public CustomPropertyCollection CustomProperties {
             get {
-                JaltaVex.CCustomPropertyCollection coll = (JaltaVex.CCustomPropertyCollection)GetProperty("CustomProperties", null);
-                CustomPropertyCollection col = new CustomPropertyCollection(
+                JaltaVex.CCustomPropertyCollection comProperties = (JaltaVex.CCustomPropertyCollection)GetProperty("CustomProperties", null);
+                return new CustomPropertyCollection(
                     ObjectId,
                     "CustomProperties"
                     );
-                return col;
             }
         }
         #endregion CustomProperties Collection
@@ -534,12 +531,11 @@ namespace TVTonicMCE {
         /// </summary>
         public RSSItemBannerCollection Banners {
             get {
-                JaltaVex.CRSSItemBannerCollection coll = (JaltaVex.CRSSItemBannerCollection)GetProperty("Banners", null);
-                RSSItemBannerCollection col = new RSSItemBannerCollection(
+                JaltaVex.CRSSItemBannerCollection comBanners = (JaltaVex.CRSSItemBannerCollection)GetProperty("Banners", null);
+                return new RSSItemBannerCollection(
                     ObjectId,
                     "Banners"
                     );
-                return col;
             }
         }
         #endregion Banners Collection
@@ -673,9 +669,7 @@ namespace TVTonicMCE {
             object[] args = new object[2];
             args[0] = ArgbsDomain;
             args[1] = ArgbsValue;
-            object argreturnValue = InvokeMethod("CategoryCheck", args);
-            bool returnValue = (bool)argreturnValue;
-            return returnValue;
+            return (bool)InvokeMethod("CategoryCheck", args);
         }
         #endregion CategoryCheck
 
@@ -683,9 +677,7 @@ namespace TVTonicMCE {
         public bool StatusCheck(JaltaVex.ObjectStatus ArgStatus) {
             object[] args = new object[1];
             args[0] = ArgStatus;
-            object argreturnValue = InvokeMethod("StatusCheck", args);
-            bool returnValue = (bool)argreturnValue;
-            return returnValue;
+            return (bool)InvokeMethod("StatusCheck", args);
         }
         #endregion StatusCheck
 
