@@ -89,8 +89,7 @@ namespace TVTonicMCE
 
                 // The returned collection finds its instance again by this group's Id and the
                 // property name, not by the value just read.
-                CacheObjectCollection oCacheObjectCollection = new CacheObjectCollection(this.ObjectId, "Objects");
-                return oCacheObjectCollection;
+                return new CacheObjectCollection(this.ObjectId, "Objects");
             }
         }
         public double DiskSpaceUsed

@@ -42,8 +42,7 @@ namespace TVTonicMCE
                 
                 // The collection is rebound from this manager's Id and the property name each time
                 // Groups is read.
-                CacheGroupCollection oCacheGroupCollection = new CacheGroupCollection(CacheMgrId, "Groups");
-                return oCacheGroupCollection;
+                return new CacheGroupCollection(CacheMgrId, "Groups");
             }
         }
         public double DefaultMaxDiskSpace
@@ -209,8 +208,7 @@ namespace TVTonicMCE
             Object retVal = InvokeMethod("ScriptingAdvise", aryParms);
             // Unboxing throws if the component returns null or a non-int; the returned cookie is
             // what ScriptingUnadvise takes.
-            int nRetVal = (int)retVal;
-            return nRetVal;
+            return (int)retVal;
         }
         /// <summary>
         /// Pass the cookie returned by ScriptingAdvise.

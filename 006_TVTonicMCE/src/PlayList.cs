@@ -104,7 +104,7 @@ namespace TVTonicMCE
 					eSortDirection = TVTonicManager.Current.VJ.ItemSortDirection;
 					
 					// show all items for the channel regardless of their state
-					m_Col = clientChannel.get_ItemsFiltered( 0, sSortProperty, (eSortDirection==VideoJock.VJ.SortDirection.ASC)?(int)1:(int)0 );
+					m_Col = clientChannel.get_ItemsFiltered( 0, sSortProperty, (eSortDirection==VideoJock.VJ.SortDirection.ASC)?1:0 );
 					TVTonicManager.Current.Log.Info( String.Format ("PlayList Item Count: {0}", m_Col.Count) );
 				}
 			}

@@ -175,10 +175,10 @@ namespace TVTonicMCE
         {
             // A missing COM item yields a wrapper with id 0 rather than null.
             RSSCategory retObject = new RSSCategory();
-            CRSSCategory rName = (CRSSCategory)((IRSSCategoryCollection)Object)[oIndex];
-            if (rName != null)
+            CRSSCategory category = (CRSSCategory)((IRSSCategoryCollection)Object)[oIndex];
+            if (category != null)
             {
-                retObject.ObjectId = ((IRSSCategory)rName).RSSCategoryId;
+                retObject.ObjectId = category.RSSCategoryId;
             }
             return retObject;
         }

@@ -28,10 +28,10 @@ namespace TVTonicMCE
 			// A missing COM item yields a wrapper with id 0, unlike ChannelByIndex, which returns
 			// null.
 			RSSChannel retObject = new RSSChannel();
-			CRSSChannel rName = (CRSSChannel)((IRSSChannelCollection)Object)[oIndex];		
-			if (rName != null)
+			CRSSChannel channel = (CRSSChannel)((IRSSChannelCollection)Object)[oIndex];		
+			if (channel != null)
 			{
-				retObject.ObjectId = ((IRSSChannel)rName).RSSChannelId;
+				retObject.ObjectId = channel.RSSChannelId;
 			}
 			return retObject;
 		}
@@ -90,8 +90,7 @@ namespace TVTonicMCE
             object[] parms = { ArgbsCategoryName, ArgvCategoryValue };			
             object obj = InvokeMethod("ChannelsByCategoryWith",parms);
 		
-            RSSChannelCollection newCol = new RSSChannelCollection((CRSSChannelCollection)obj);
-            return newCol;
+            return new RSSChannelCollection((CRSSChannelCollection)obj);
         }
 
         public void RemoveByTitle(string ArgbsTitle)

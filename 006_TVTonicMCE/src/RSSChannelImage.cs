@@ -158,13 +158,13 @@ namespace TVTonicMCE
             {
                 // Never null; check ObjectId, which stays at the default when no cache object
                 // exists.
-                CacheObject co = new CacheObject();
-                ICacheObject iCache = (ICacheObject)GetProperty("CacheObject");
-                if (iCache != null)
+                CacheObject cacheObject = new CacheObject();
+                ICacheObject comCacheObject = (ICacheObject)GetProperty("CacheObject");
+                if (comCacheObject != null)
                 {
-                    co.ObjectId = iCache.CacheObjectId;
+                    cacheObject.ObjectId = comCacheObject.CacheObjectId;
                 }
-                return co;
+                return cacheObject;
             }
         }
 #endregion

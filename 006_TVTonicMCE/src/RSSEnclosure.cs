@@ -40,8 +40,7 @@ namespace TVTonicMCE
                 CCustomPropertyCollection col = (CCustomPropertyCollection)GetProperty("CustomProperties");
                 // Each call builds a new wrapper bound to this object's id, so no state is shared
                 // between calls.
-                CustomPropertyCollection managedCol = new CustomPropertyCollection(ObjectId, "CustomProperties");										
-                return managedCol;
+                return new CustomPropertyCollection(ObjectId, "CustomProperties");
             }
 
         }
@@ -83,13 +82,13 @@ namespace TVTonicMCE
             {
                 // Always returns a wrapper; when there is no cache object its ObjectId stays at
                 // the default, so check that rather than null.
-                CacheObject co = new CacheObject();
-                ICacheObject iCache = (ICacheObject)GetProperty("CacheObject");
-                if (iCache != null)
+                CacheObject cacheObject = new CacheObject();
+                ICacheObject comCacheObject = (ICacheObject)GetProperty("CacheObject");
+                if (comCacheObject != null)
                 {
-                    co.ObjectId = iCache.CacheObjectId;
+                    cacheObject.ObjectId = comCacheObject.CacheObjectId;
                 }
-                return co;
+                return cacheObject;
             }
         }
 #endregion

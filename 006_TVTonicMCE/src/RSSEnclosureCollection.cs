@@ -50,10 +50,10 @@ namespace TVTonicMCE
 			RSSEnclosure retObject = new RSSEnclosure();
 			// The index object goes to the COM indexer unchanged; its type and range are checked
 			// only on the COM side.
-			CRSSEnclosure rName = (CRSSEnclosure)((IRSSEnclosureCollection)Object)[oIndex];
-			if (rName != null)
+			CRSSEnclosure enclosure = (CRSSEnclosure)((IRSSEnclosureCollection)Object)[oIndex];
+			if (enclosure != null)
 			{
-				retObject.ObjectId = ((IRSSEnclosure)rName).RSSEnclosureId;
+				retObject.ObjectId = enclosure.RSSEnclosureId;
 			}
 			return retObject;
 		}

@@ -56,7 +56,7 @@ namespace TVTonicMCE
 			item = (JaltaVex.CRSSFeed)((JaltaVex.IRSSFeedCollection)Object)[oIndex];
 
 			if (item != null)
-				ret.ObjectId = ((JaltaVex.IRSSFeed)item).RSSFeedId;
+				ret.ObjectId = item.RSSFeedId;
 
 			return ret;
 		}
@@ -152,9 +152,7 @@ namespace TVTonicMCE
 
 			object resulttemp = InvokeMethod ("FeedsBy", _params);
 
-			RSSFeedCollection anOutVal = new RSSFeedCollection((JaltaVex.CRSSFeedCollection)resulttemp);
-
-			return  anOutVal;
+			return new RSSFeedCollection((JaltaVex.CRSSFeedCollection)resulttemp);
 		}
 		public TVTonicMCE.RSSFeed ItemByIndex (System.Int32 ArgnIndex)
 		{

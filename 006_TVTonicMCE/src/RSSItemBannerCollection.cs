@@ -45,10 +45,10 @@ namespace TVTonicMCE
         {
             // A null COM item gives a wrapper with id 0, while ItemByIndex returns null.
             RSSItemBanner retObject = new RSSItemBanner();
-            CRSSItemBanner rName = (CRSSItemBanner)((IRSSItemBannerCollection)Object)[oIndex];		
-            if (rName != null)
+            CRSSItemBanner banner = (CRSSItemBanner)((IRSSItemBannerCollection)Object)[oIndex];		
+            if (banner != null)
             {
-                retObject.ObjectId = ((IRSSItemBanner)rName).RSSItemBannerId;
+                retObject.ObjectId = banner.RSSItemBannerId;
             }
             return retObject;
         }

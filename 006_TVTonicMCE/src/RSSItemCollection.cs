@@ -53,10 +53,10 @@ namespace TVTonicMCE
       RSSItem item = new RSSItem();
       // Unlike the other lookups, this indexes the live object directly, so a null Object throws
       // here instead of returning null.
-      JaltaVex.CRSSItem m_Item = (JaltaVex.CRSSItem)((IRSSItemCollection)Object)[oIndex];
-      if (m_Item != null)
+      JaltaVex.CRSSItem comItem = (JaltaVex.CRSSItem)((IRSSItemCollection)Object)[oIndex];
+      if (comItem != null)
       {
-        item.ObjectId = m_Item.RSSItemId;
+        item.ObjectId = comItem.RSSItemId;
       }
       return item;
     }
@@ -129,8 +129,7 @@ namespace TVTonicMCE
     {
       object[] __params = { ArgbsEnclosurePropertyName, ArgvEnclosurePropertyVal };
       object prop = InvokeMethod("ItemsByEnclosuresWith", __params); // returns an object
-      RSSItemCollection returnCol = new RSSItemCollection((JaltaVex.CRSSItemCollection)prop);
-      return returnCol;
+      return new RSSItemCollection((JaltaVex.CRSSItemCollection)prop);
     }
 
 

@@ -53,9 +53,7 @@ namespace TVTonicMCE
 
 				// The fetched COM collection is unused; the wrapper is rebuilt from this manager's
 				// id and property name, so it reads the property again when used.
-				RSSFeedCollection ret = new RSSFeedCollection(this.ObjectId, "Feeds");
-
-				return ret;
+				return new RSSFeedCollection(this.ObjectId, "Feeds");
 			}
 		}
 		public RSSFeed Feed
@@ -69,7 +67,7 @@ namespace TVTonicMCE
 				// A null COM result leaves the returned wrapper at its default ObjectId instead of
 				// returning null.
 				if (item != null)
-					ret.ObjectId = ((JaltaVex.IRSSFeed)item).RSSFeedId;
+					ret.ObjectId = item.RSSFeedId;
 
 				return ret;
 			}
@@ -83,7 +81,7 @@ namespace TVTonicMCE
 				item = (JaltaVex.CRSSChannel)this.GetProperty("Channel", null);
 
 				if (item != null)
-					ret.ObjectId = ((JaltaVex.IRSSChannel)item).RSSChannelId;
+					ret.ObjectId = item.RSSChannelId;
 
 				return ret;
 			}
@@ -97,8 +95,7 @@ namespace TVTonicMCE
 			JaltaVex.CRSSChannelCollection pVal;
 			pVal=(JaltaVex.CRSSChannelCollection)this.GetProperty("Channels", _params1);
 
-			RSSChannelCollection RSSChannels = new RSSChannelCollection(pVal);
-			return RSSChannels;
+			return new RSSChannelCollection(pVal);
 		}
 		
 		public RSSChannelCollection ChannelItems (Int32 ArglFilter, string ArgbsSortProperty, Int32 ArglSortDirection)
@@ -109,8 +106,7 @@ namespace TVTonicMCE
 			JaltaVex.CRSSChannelCollection pVal;
 			pVal=(JaltaVex.CRSSChannelCollection)this.GetProperty("ChannelItems", _params1);
 
-			RSSChannelCollection RSSChannels = new RSSChannelCollection(pVal);
-			return RSSChannels;
+			return new RSSChannelCollection(pVal);
 		}
 		public RSSEnclosure Enclosure
 		{
@@ -121,7 +117,7 @@ namespace TVTonicMCE
 				item = (JaltaVex.CRSSEnclosure)this.GetProperty("Enclosure", null);
 
 				if (item != null)
-					ret.ObjectId = ((JaltaVex.IRSSEnclosure)item).RSSEnclosureId;
+					ret.ObjectId = item.RSSEnclosureId;
 
 				return ret;
 			}
@@ -156,9 +152,7 @@ namespace TVTonicMCE
 				JaltaVex.CCustomPropertyCollection col;
 				col=(JaltaVex.CCustomPropertyCollection)this.GetProperty("CustomProperties", null);
 
-				CustomPropertyCollection ret = new CustomPropertyCollection(this.ObjectId, "CustomProperties");
-
-				return ret;
+				return new CustomPropertyCollection(this.ObjectId, "CustomProperties");
 			}
 		}
 
@@ -170,9 +164,7 @@ namespace TVTonicMCE
 				col=(JaltaVex.CTrackingRecordCollection)this.GetProperty("TrackingRecords", null);
 
 				// Built from this manager's id and the property name, like Feeds.
-				TrackingRecordCollection ret = new TrackingRecordCollection(this.ObjectId, "TrackingRecords");
-
-				return ret;
+				return new TrackingRecordCollection(this.ObjectId, "TrackingRecords");
 			}
 		}
 		public System.String ObjectType
@@ -511,9 +503,7 @@ namespace TVTonicMCE
 			object resulttemp = InvokeMethod ("OpenPlaybackRecord", _params);
 
 			// Unboxing throws if COM returns null or a non-Int32 value.
-			Int32 anOutVal = (Int32)resulttemp;
-
-			return  anOutVal;
+			return (Int32)resulttemp;
 		}
 		public System.Int32 ClassifyVideo (System.String ArgbsMime)
 		{
@@ -522,9 +512,7 @@ namespace TVTonicMCE
 
 			object resulttemp = InvokeMethod ("ClassifyVideo", _params);
 
-			Int32 anOutVal = (Int32)resulttemp;
-
-			return  anOutVal;
+			return (Int32)resulttemp;
 		}
 		public System.String ClassifyVideoEx (System.String ArgbsMime)
 		{
@@ -535,9 +523,7 @@ namespace TVTonicMCE
 
 			// The cast passes null through, so a missing classification reaches the caller as
 			// null.
-			String anOutVal = (String)resulttemp;
-
-			return  anOutVal;
+			return (String)resulttemp;
 		}
 		
 		#endregion
