@@ -45,8 +45,7 @@ namespace TVTonicMCE
 		{
 			get
 			{
-				RSSChannel oChannel = (RSSChannel)m_oAllChannelsHash[ sTitle ];
-				return oChannel;
+				return (RSSChannel)m_oAllChannelsHash[ sTitle ];
 			}
 			// LEAVE OUT THE SETTER OR IT WILL NOT BE STORED IN THE m_oAllChannelsHash
 		}

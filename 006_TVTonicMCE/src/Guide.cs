@@ -210,8 +210,7 @@ namespace TVTonicMCE
 					return null;
 				}
 				
-				Category oCategory = (Category)m_oCategoriesHash[sName];
-				return oCategory;
+				return (Category)m_oCategoriesHash[sName];
 			}
 		}
 		
@@ -335,8 +334,7 @@ namespace TVTonicMCE
 					return defaultValue;
 				}
 				
-				string sValue = attribute.Value;
-				return double.Parse(sValue);
+				return double.Parse(attribute.Value);
 			}
 			catch(Exception e)
 			{
@@ -355,8 +353,7 @@ namespace TVTonicMCE
 					return 0;
 				}
 				
-				string sValue = attribute.Value;
-				return Int32.Parse(sValue);
+				return Int32.Parse(attribute.Value);
 			}
 			catch(Exception e)
 			{
@@ -375,8 +372,7 @@ namespace TVTonicMCE
 					return false;
 				}
 				
-				string sValue = attribute.Value;
-				return RSSChannel.ConvertToBoolean(sValue);
+				return RSSChannel.ConvertToBoolean(attribute.Value);
 			}
 			catch(Exception e)
 			{
@@ -396,9 +392,7 @@ namespace TVTonicMCE
 					return "";
 				}
 				
-				string sValue = attribute.Value;
-				
-				return sValue;
+				return attribute.Value;
 			}
 			catch(Exception e)
 			{
@@ -416,7 +410,7 @@ namespace TVTonicMCE
 			CRSSFeedCollection oFeeds = null;
 			try
 			{
-				oFeeds = ((IRSSMgr)TVTonicManager.Current.RSSMgr.Object).Feeds;
+				oFeeds = TVTonicManager.Current.RSSMgr.Object.Feeds;
 			}
 			catch (Exception e)
 			{
@@ -611,7 +605,7 @@ namespace TVTonicMCE
 
 						foreach(string sCategory in sCategories.Split(','))
 						{
-							Category oCategory = (Category)this[sCategory];
+							Category oCategory = this[sCategory];
 							if (oCategory == null)
 							{
 								oCategory = (Category) TVTonicManager.Current.GetWrapper(0, typeof(Category));
@@ -670,8 +664,7 @@ namespace TVTonicMCE
         {
             get
             {
-                string sPathName = Path.Combine(Shrek.CacheDir, FileName);
-                return sPathName;
+                return Path.Combine(Shrek.CacheDir, FileName);
             }
         }
 
@@ -679,8 +672,7 @@ namespace TVTonicMCE
         {
             get
             {
-                string sPathName = Path.Combine(Shrek.CacheDir, "Old_" + FileName);
-                return sPathName;
+                return Path.Combine(Shrek.CacheDir, "Old_" + FileName);
             }
 
         }
@@ -765,7 +757,7 @@ namespace TVTonicMCE
 
                 TVTonicManager.Current.Log.Info(String.Format("Download {0}\n", sURI));
 
-                string sPathName = Path.Combine(Path.GetTempPath(), Path.GetTempFileName());
+                string sTempPathName = Path.Combine(Path.GetTempPath(), Path.GetTempFileName());
                 HttpWebRequest wr = (HttpWebRequest) HttpWebRequest.Create(sURI);
                 wr.UserAgent = TVTonicManager.Current.UserAgent;
                 wr.Method = "POST"; // We are sending something to the server
@@ -791,8 +783,8 @@ namespace TVTonicMCE
                     receiveStream.Close();
                     wrsp.Close();
 
-                    TVTonicManager.Current.Log.Debug(string.Format("Guide.Download Save '{0}'", sPathName));
-                    doc.Save(sPathName);
+                    TVTonicManager.Current.Log.Debug(string.Format("Guide.Download Save '{0}'", sTempPathName));
+                    doc.Save(sTempPathName);
 
                     XmlNode errorNode = doc.SelectSingleNode("/Error");
                     if (errorNode != null)
@@ -811,10 +803,10 @@ namespace TVTonicMCE
                     }
 
                     // If we downloaded a new version of the file - copy it over the current guide file...
-                    if (File.Exists(sPathName))
+                    if (File.Exists(sTempPathName))
                     {
-                        TVTonicManager.Current.Log.Debug(string.Format("Guide.Download Copy '{0}' to {1}", sPathName, PathName));
-                        File.Copy(sPathName, PathName, true);
+                        TVTonicManager.Current.Log.Debug(string.Format("Guide.Download Copy '{0}' to {1}", sTempPathName, PathName));
+                        File.Copy(sTempPathName, PathName, true);
                         if (File.Exists(PathName))
                         {
                             return(true);
@@ -836,7 +828,7 @@ namespace TVTonicMCE
                 finally
                 {
                     if (wrsp != null) wrsp.Close();
-                    File.Delete(sPathName);
+                    File.Delete(sTempPathName);
                 }
             }
             catch (Exception e)

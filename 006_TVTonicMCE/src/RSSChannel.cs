@@ -299,7 +299,7 @@ namespace TVTonicMCE
         /// The default is 720 hours. A guide channel carries this value into Object.TTL when it
         /// subscribes.
         /// </summary>
-        private int m_sTTL = 720;     // hours
+        private int m_nTTL = 720;     // hours
 
         public int TTL
         {
@@ -307,7 +307,7 @@ namespace TVTonicMCE
             {
                 if (IsGuideChannel)
                 {
-                    return m_sTTL;
+                    return m_nTTL;
                 }
                 else
                 {
@@ -318,7 +318,7 @@ namespace TVTonicMCE
             {
                 if (IsGuideChannel)
                 {
-                    m_sTTL = value;
+                    m_nTTL = value;
                 }
                 else
                 {
@@ -762,20 +762,20 @@ namespace TVTonicMCE
             {
                 // Newlines become spaces and the ends are trimmed. For example, "  News\nDaily "
                 // becomes "News Daily". The setter raises no notification.
-                string sT="";
+                string sTitle="";
 
                 if (IsGuideChannel)
                 {
-                    sT += m_sTitle;
+                    sTitle += m_sTitle;
                 }
                 else
                 {
-                    sT += base.Title;
+                    sTitle += base.Title;
                 }
-                sT = sT.Replace('\n',' ');
-                sT = sT.Trim();
+                sTitle = sTitle.Replace('\n',' ');
+                sTitle = sTitle.Trim();
 
-                return sT;
+                return sTitle;
             }
             set
             {
@@ -1225,17 +1225,17 @@ namespace TVTonicMCE
         }
         #endregion
         #region PlayBackTime
-        private double m_nPlayBackTime;
+        private double m_dPlayBackTime;
 
         public double PlayBackTime
         {
             get
             {
-                return m_nPlayBackTime;
+                return m_dPlayBackTime;
             }
             set
             {
-                m_nPlayBackTime = value;
+                m_dPlayBackTime = value;
                 FirePropertyUpdated("PlayBackTime");
             }
         }
@@ -1325,13 +1325,10 @@ namespace TVTonicMCE
             {
                 try
                 {
-                    string Info = "";
-
                     // The short labels are: CW for this wrapper's id, C for the channel id, FW and
                     // F for the feed wrapper and feed ids, GC for guide channel, and Pr for live
                     // preview.
-                    Info = string.Format("CW {0} C {1} FW {2} F {3} GC {4} Pr {5}", MyUniqueId, ObjectId, Feed.MyUniqueId, Feed.ObjectId, IsGuideChannel, (Feed.ObjectId != 0) && (Feed.IsPreview));
-                    return Info;
+                    return string.Format("CW {0} C {1} FW {2} F {3} GC {4} Pr {5}", MyUniqueId, ObjectId, Feed.MyUniqueId, Feed.ObjectId, IsGuideChannel, (Feed.ObjectId != 0) && (Feed.IsPreview));
                 }
                 catch (Exception)
                 {
@@ -1386,7 +1383,7 @@ namespace TVTonicMCE
 
                 if (oFeed == null)
                 {
-                    // With no real feed, the wrapper registered under id 0 is used.
+                    // With no real feed, a new feed wrapper bound to no object (id 0) is used.
                     oFeed = (RSSFeed)TVTonicManager.Current.GetWrapper(0, typeof(RSSFeed));
                 }
                 if (oFeed == null)

@@ -124,8 +124,7 @@ namespace TVTonicMCE
             {
                 JaltaVex.CRSSItem pCRSSItem = base.Object;
                 if (pCRSSItem == null) return null;
-                JaltaVex.CRSSCategory pCRSSCategory = (JaltaVex.CRSSCategory)((JaltaVex.IRSSCategoryCollection)pCRSSItem.Categories)[sName];
-                return pCRSSCategory;
+                return (JaltaVex.CRSSCategory)((JaltaVex.IRSSCategoryCollection)pCRSSItem.Categories)[sName];
             }
             catch (Exception ex)
             {
@@ -285,8 +284,7 @@ namespace TVTonicMCE
                 int nChannelId = 0;
                 JaltaVex.CRSSChannel pCRSSChannel = (JaltaVex.CRSSChannel)GetProperty("Channel", null);
                 if (pCRSSChannel != null) nChannelId = pCRSSChannel.RSSChannelId;
-                RSSChannel retVal = (RSSChannel)TVTonicManager.Current.GetWrapper(nChannelId, typeof(RSSChannel));
-                return retVal;
+                return (RSSChannel)TVTonicManager.Current.GetWrapper(nChannelId, typeof(RSSChannel));
             }
         }
         #endregion Channel<EXTENSION>
@@ -296,14 +294,14 @@ namespace TVTonicMCE
         /// Parses Descriptor as XML on every call, with external resolution off. Returns "" when
         /// the path matches no node; an empty or malformed descriptor throws.
         /// </summary>
-        public string GetDescriptorValue(string Path)
+        public string GetDescriptorValue(string sXPath)
         {
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.LoadXml(this.Descriptor);
-            XmlNode nd = doc.SelectSingleNode(Path);
-            if (nd != null)
-                return nd.InnerText;
+            XmlNode oNode = doc.SelectSingleNode(sXPath);
+            if (oNode != null)
+                return oNode.InnerText;
             else
                 return "";
         }
@@ -397,8 +395,8 @@ namespace TVTonicMCE
                     CRSSMgr pCRSSMgr = (CRSSMgr)Shrek.GetClientPlugIn("RSSMgr");
                     if (pCRSSMgr != null)
                     {
-                        string rVal = pCRSSMgr.ClassifyVideoEx(this.Type);
-                        return (rVal.ToUpper() == "QUICKTIME");
+                        string sVideoClass = pCRSSMgr.ClassifyVideoEx(this.Type);
+                        return (sVideoClass.ToUpper() == "QUICKTIME");
                     }
                 }
                 catch (System.Exception e1)
@@ -445,10 +443,10 @@ namespace TVTonicMCE
         /// </summary>
         public bool DeleteWithConfirmation()
         {
-            Microsoft.MediaCenter.DialogResult r = 
+            Microsoft.MediaCenter.DialogResult eResult = 
                         Microsoft.MediaCenter.Hosting.AddInHost.Current.MediaCenterEnvironment.Dialog(
                         "Are you sure you want to delete this item?", "TVTonic", Microsoft.MediaCenter.DialogButtons.No|Microsoft.MediaCenter.DialogButtons.Yes, 0, true);
-            if (r != Microsoft.MediaCenter.DialogResult.Yes)
+            if (eResult != Microsoft.MediaCenter.DialogResult.Yes)
                 return false;
             else
             {

@@ -33,35 +33,35 @@ namespace TVTonicMCE
             // that.
             if (! oNewChannel.OnChannelMenu) return -1;
             if (oNewChannel.IsPreview) return -1;
-            int l = Count - 1; 				//calculate the left index and the right index of the items in the list
+            int nHigh = Count - 1; 				//calculate the left index and the right index of the items in the list
             // The search starts at index 1 when a preview channel is set, so its slot 0 stays fixed
             // and is not compared.
             int nPreviewChannelId = TVTonicManager.Current.VJ.PreviewChannelId;
-            int r = (nPreviewChannelId != 0) ? 1 : 0;
-            // Binary search on title; on a miss m ends at the insertion point, on an exact title
+            int nLow = (nPreviewChannelId != 0) ? 1 : 0;
+            // Binary search on title; on a miss nMid ends at the insertion point, on an exact title
             // match at that match.
-            int m = r + (l - r) / 2; 			// use binary search to insert the new item in the correct position
+            int nMid = nLow + (nHigh - nLow) / 2; 			// use binary search to insert the new item in the correct position
 
-            RSSChannel tempChannel = null;
-            string ChannelTitle = oNewChannel.Title;
+            RSSChannel oMidChannel = null;
+            string sTitle = oNewChannel.Title;
 
-            while (r <= l) {
-                RSSChannel sLeft = (RSSChannel)this[l];
-                tempChannel = (RSSChannel)this[m];
-                RSSChannel sRight = (RSSChannel)this[r];
-                if (ChannelTitle.CompareTo(tempChannel.Title) < 0) {
-                    l = m - 1;
+            while (nLow <= nHigh) {
+                RSSChannel oHighChannel = (RSSChannel)this[nHigh];
+                oMidChannel = (RSSChannel)this[nMid];
+                RSSChannel oLowChannel = (RSSChannel)this[nLow];
+                if (sTitle.CompareTo(oMidChannel.Title) < 0) {
+                    nHigh = nMid - 1;
                 }
-                else if (ChannelTitle.CompareTo(tempChannel.Title) > 0) {
-                    r = m + 1;
+                else if (sTitle.CompareTo(oMidChannel.Title) > 0) {
+                    nLow = nMid + 1;
                 }
                 else {
                     break;
                 }
-                m = r + (l - r) / 2;
+                nMid = nLow + (nHigh - nLow) / 2;
             };
 
-            int nIndex = m;       // position to place the item to be added
+            int nIndex = nMid;       // position to place the item to be added
             if (nIndex < 0) nIndex = 0;
             if (nIndex > Count)
                 nIndex = Count - 1;
@@ -90,8 +90,7 @@ namespace TVTonicMCE
             if (channel != null) {
                 if (!m_knownObjects.ContainsKey(channel.RSSChannelId)) {
                     m_knownObjects[channel.RSSChannelId] = true;
-                    int retVal = base.Add(a);
-                    return retVal;
+                    return base.Add(a);
                 }
             }
             return -1;
@@ -111,7 +110,7 @@ namespace TVTonicMCE
         }
         #endregion Remove
 
-        #region RemoteAt
+        #region RemoveAt
         public new void RemoveAt(int index) {
             RSSChannel channel = (RSSChannel)this[index];
             if (channel != null) {
@@ -119,7 +118,7 @@ namespace TVTonicMCE
                 base.RemoveAt(index);
             }
         }
-        #endregion RemoteAt
+        #endregion RemoveAt
 
         #endregion
 
@@ -127,12 +126,12 @@ namespace TVTonicMCE
 
         #region AddWrapper
         /// <summary>
-        /// Adds the shared wrapper for OID once; the unsorted Add(object) is used, so order comes
-        /// from the sorted query.
+        /// Adds the shared wrapper for nChannelId once; the unsorted Add(object) is used, so order
+        /// comes from the sorted query.
         /// </summary>
-        private void AddWrapper(int OID)
+        private void AddWrapper(int nChannelId)
         {
-            RSSChannel channel = (RSSChannel) TVTonicManager.Current.GetWrapper(OID, typeof(RSSChannel));
+            RSSChannel channel = (RSSChannel) TVTonicManager.Current.GetWrapper(nChannelId, typeof(RSSChannel));
             if (channel != null)
             {
                 if (this.IndexOf(channel) == -1)
@@ -178,13 +177,13 @@ namespace TVTonicMCE
                 {
                     AddWrapper(nPreviewChannelId);
                 }
-                int n = colChannels.Count;
+                int nChannelCount = colChannels.Count;
 
                 foreach (CRSSChannel channel in colChannels)
                 {
                     if (channel.Program == TVTonicManager.Current.Program)
                     {
-                        bool ocm = channel.Feed.OnChannelMenu;
+                        bool bFeedOnChannelMenu = channel.Feed.OnChannelMenu;
                         // The preview channel was already added above, so it is skipped here.
                         if (channel.RSSChannelId != nPreviewChannelId)
                         {

@@ -170,11 +170,7 @@ namespace TVTonicMCE
                             break;
 
                         case PlatformID.Win32NT:
-                            int iMaj;
-
-                            iMaj = os.Version.Major;
-
-                            switch (iMaj)
+                            switch (os.Version.Major)
                             {
                                 case 4:
                                     // NT 4.0 is only named when the build is exactly 1381, and any
