@@ -83,8 +83,8 @@ namespace TVTonicMCE
         {
             get
             {
-                // This read's result is not used, but it still runs, so a failing read throws
-                // before the wrapper is built.
+                // This read's result is not used, but it still runs, so a value of another type
+                // makes the cast throw before the wrapper is built.
                 CCacheObjectCollection oCCacheObjectCollection = (CCacheObjectCollection)GetProperty("Objects");
 
                 // The returned collection finds its instance again by this group's Id and the

@@ -36,8 +36,8 @@ namespace TVTonicMCE
         {
             get
             {
-                // The read result is not used, but a failing read still throws before the wrapper
-                // is built.
+                // The read result is not used, but a value of another type still makes the cast
+                // throw before the wrapper is built.
                 CCacheGroupCollection oCCacheGroupCollection = (CCacheGroupCollection)GetProperty("Groups");
                 
                 // The collection is rebound from this manager's Id and the property name each time

@@ -35,8 +35,8 @@ namespace TVTonicMCE
             get
             {
                 CacheMgr oCacheMgr = new CacheMgr();
-                // This read has no try/catch, so a failing GetProperty or a non-CCacheMgr value
-                // throws to the caller, unlike the scalar getters.
+                // This read has no try/catch, so a non-CCacheMgr value throws to the caller,
+                // unlike the scalar getters.
                 WXCacheMgr.CCacheMgr oObject = (WXCacheMgr.CCacheMgr)GetProperty("CacheMgr");
                 if (oObject != null)
                     oCacheMgr.ObjectId = oObject.CacheMgrId;
@@ -69,8 +69,8 @@ namespace TVTonicMCE
             }
             set
             {
-                // The notice fires only after SetProperty returns; if the write throws, no
-                // property-changed notice is raised.
+                // SetProperty swallows a failed write, so the property-changed notice is raised
+                // either way.
                 SetProperty("RefreshType", value); FirePropertyChanged("RefreshType");
             }
         }
@@ -325,7 +325,7 @@ namespace TVTonicMCE
             get
             {
                 Task oTask = new Task();
-                // No try/catch here, so a missing Object or a failing read throws rather than
+                // No try/catch here, so a value that is not an ITask throws rather than
                 // defaulting.
                 JaltaVex.ITask oObject = (JaltaVex.ITask)GetProperty("DownloadTask");
                 if (oObject != null)
@@ -423,8 +423,8 @@ namespace TVTonicMCE
             return;
         }
         /// <summary>
-        /// Methods go through InvokeMethod with no try/catch, so component errors reach the caller,
-        /// unlike property reads.
+        /// Methods go through InvokeMethod, which swallows component errors as the property reads
+        /// and writes do.
         /// </summary>
         public void Refresh(bool ArgvbOnDemand)
         {

@@ -61,9 +61,9 @@ namespace TVTonicMCE
 			}
 			set 
 			{
-                // Unlike the getters, setters have no null check or catch, so a write with no
-                // wrapped object, or one the object rejects, throws to the caller and no change
-                // notice is raised.
+                // Unlike the getters, setters have no null check or catch of their own; SetProperty
+                // swallows a write with no wrapped object, or one the object rejects, and the
+                // change notice is raised all the same.
                 SetPropStringValue("RemotePath", value);
 				// Fired only after the write returned, so listeners re-reading the property see
 				// the new value.

@@ -189,7 +189,7 @@ namespace TVTonicMCE
             }
             set
             {
-                // Passed to COM untyped; change notification follows only a successful write.
+                // Passed to COM untyped; change notification follows the write, failed or not.
                 SetProperty("RefreshType", value);
                 FirePropertyChanged("RefreshType");
             }

@@ -66,8 +66,8 @@ namespace TVTonicMCE
             }
             set
             {
-                // Setting the id writes it to the COM object; change notification fires only after
-                // the write, and if the write throws, no event is raised.
+                // Setting the id writes it to the COM object; change notification fires after the
+                // write, also when the write failed, since SetPropIntValue swallows errors.
                 SetPropIntValue("RSSEnclosureId", value);
                 FirePropertyChanged("RSSEnclosureId");
             }

@@ -293,8 +293,8 @@ namespace TVTonicMCE
             }
             set
             {
-                // Every setter writes to COM first and raises the change event only after the
-                // write succeeds.
+                // Every setter writes to COM first and raises the change event after it, whether
+                // or not the write succeeded.
                 SetPropStringValue("ItemGUID", value);
                 FirePropertyChanged("ItemGUID");
             }

@@ -42,8 +42,8 @@ namespace TVTonicMCE
 			}
 			set
 			{
-				// The change notification is raised only after the write returns; if the write
-				// throws, no notification is sent.
+				// The change notification is raised after the write returns; a failed write is
+				// swallowed, so the notification is sent either way.
 				this.SetPropIntValue("TrackingRecordId", value);
                 this.FirePropertyChanged("TrackingRecordId");
 			}

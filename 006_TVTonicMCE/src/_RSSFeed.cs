@@ -587,8 +587,8 @@ namespace TVTonicMCE
 		}
 		
 		/// <summary>
-		/// Unlike the getters, this lets host exceptions and a non-bool result propagate to the
-		/// caller.
+		/// Unlike the getters, a failed call (which gives null) or a non-bool result makes the cast
+		/// throw to the caller.
 		/// </summary>
 		public bool IsSame(string ArgbsUrl)
 		{

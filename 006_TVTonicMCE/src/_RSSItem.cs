@@ -199,8 +199,8 @@ namespace TVTonicMCE {
         /// </summary>
         public RSSEnclosureCollection Enclosures {
             get {
-                // This read is not wrapped in try, so unlike the scalar getters a failure here
-                // reaches the caller.
+                // This read is not wrapped in try, so unlike the scalar getters a value of another
+                // type makes the cast throw to the caller.
                 JaltaVex.CRSSEnclosureCollection comEnclosures = (JaltaVex.CRSSEnclosureCollection)GetProperty("Enclosures", null);
                 return new RSSEnclosureCollection(
                     ObjectId,
