@@ -85,12 +85,12 @@ namespace TVTonicMCE
         /// <summary>
         /// Ignores nulls and ids already present, returning -1, so the list never holds duplicates.
         /// </summary>
-        public new int Add(object a) {
-            RSSChannel channel = (RSSChannel)a;
+        public new int Add(object item) {
+            RSSChannel channel = (RSSChannel)item;
             if (channel != null) {
                 if (!m_knownObjects.ContainsKey(channel.RSSChannelId)) {
                     m_knownObjects[channel.RSSChannelId] = true;
-                    return base.Add(a);
+                    return base.Add(item);
                 }
             }
             return -1;
