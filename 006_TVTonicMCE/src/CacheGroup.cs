@@ -83,14 +83,13 @@ namespace TVTonicMCE
         {
             get
             {
-                // This read's result is not used, but it still runs, so a failing read throws
-                // before the wrapper is built.
+                // This read's result is not used, but it still runs, so a value of another type
+                // makes the cast throw before the wrapper is built.
                 CCacheObjectCollection oCCacheObjectCollection = (CCacheObjectCollection)GetProperty("Objects");
 
                 // The returned collection finds its instance again by this group's Id and the
                 // property name, not by the value just read.
-                CacheObjectCollection oCacheObjectCollection = new CacheObjectCollection(this.ObjectId, "Objects");
-                return oCacheObjectCollection;
+                return new CacheObjectCollection(this.ObjectId, "Objects");
             }
         }
         public double DiskSpaceUsed
