@@ -177,12 +177,12 @@ namespace client
 		
 		public String getPlaylist(String content_id)
 		{
-			String str = null;
+			String playlist_text = null;
 			System.IO.DirectoryInfo playlist_content_dir = new System.IO.DirectoryInfo(playlist_dir_base_path+"/"+content_id);
 			if(!playlist_content_dir.Exists) {
 				logger.Debug("playlists folder for content id : " + content_id + " does not exists. It may be downloading the playlists. Please try after some time");
-				str = "";
-				return str;
+				playlist_text = "";
+				return playlist_text;
 			}
 			System.IO.FileInfo[] playlist_file_list = playlist_content_dir.GetFiles();			
 			if(playlist_file_list.Length > 0 && playlist_file_list[0] != null) {		
@@ -192,7 +192,7 @@ namespace client
 					reader = new System.IO.StreamReader(playlist_file_list[0].FullName);
 					while(!reader.EndOfStream)
 					{
-						str = str + reader.ReadLine() + "\n";
+						playlist_text = playlist_text + reader.ReadLine() + "\n";
 					}
 					reader.Close();
 				}catch(System.IO.IOException e)
@@ -202,9 +202,9 @@ namespace client
 				}
 			}else{
 				logger.Debug("Requested Adblock does not exists");
-				return str;
+				return playlist_text;
 			}
-			return str;
+			return playlist_text;
 		}
 
 		public void set_content_list(TalritorServiceHandle handle, List<ContentInfo> a_contentItems, bool content_added) {
@@ -405,11 +405,11 @@ namespace client
 
 			// Each cycle starts from an empty "_temp" tree. Playlists are fetched there and only
 			// swapped into the live directory in update_playlists.
-			System.IO.DirectoryInfo Temp_old_playlist_content_dir = new System.IO.DirectoryInfo(playlist_dir_base_path + "_temp");
-			if(Temp_old_playlist_content_dir.Exists) {
-				Temp_old_playlist_content_dir.Delete(true);
+			System.IO.DirectoryInfo temp_playlist_dir = new System.IO.DirectoryInfo(playlist_dir_base_path + "_temp");
+			if(temp_playlist_dir.Exists) {
+				temp_playlist_dir.Delete(true);
 			}
-			Temp_old_playlist_content_dir.Create();
+			temp_playlist_dir.Create();
 
 			for(int i = 0; i<tempContentItems.Length; i++) {
 				System.IO.FileInfo playlist_local_file = new System.IO.FileInfo(playlist_dir_base_path +"_temp/"+tempContentItems[i].getContentId()+"/ad_playlist.xml");
@@ -420,8 +420,7 @@ namespace client
 
 				if(companionBannerTypes != null) {
 					foreach(player.CompanionBannerType banner_type in companionBannerTypes) {
-						String region = "&imu=" + banner_type.getRegion();
-						url += region;
+						url += "&imu=" + banner_type.getRegion();
 					}
 				}
 
@@ -470,41 +469,41 @@ namespace client
 					continue;
 				}
 				
-				ExtractCreativesSrcUrls Urls = new ExtractCreativesSrcUrls(vformat, aformat, iformat, logger);
+				ExtractCreativesSrcUrls urlExtractor = new ExtractCreativesSrcUrls(vformat, aformat, iformat, logger);
 				foreach(System.IO.FileInfo currentFile in fileInfo) {
-					List<string> playListInfo = Urls.parsePlayListAds(currentFile.FullName);
+					List<string> playListInfo = urlExtractor.parsePlayListAds(currentFile.FullName);
 					foreach(String url in playListInfo) {
-						String myFile = url.Substring(url.IndexOf("content"));
-						System.IO.FileInfo mockLocalFile = new System.IO.FileInfo(ad_dir_base_path+"/"+myFile);
+						String relativePath = url.Substring(url.IndexOf("content"));
+						System.IO.FileInfo localFile = new System.IO.FileInfo(ad_dir_base_path+"/"+relativePath);
 						// Relative segments such as ".." in the URL could resolve outside the ad
 						// directory. Such creatives are rejected so nothing is written or kept
 						// outside it.
-						if(!is_inside_ad_dir(mockLocalFile))
+						if(!is_inside_ad_dir(localFile))
 						{
 							logger.Error("Creative path outside ad directory, skipping url:"+url);
 							continue;
 						}
 						// When several playlists reference the same local file, the first URL seen
 						// is kept.
-						if(!creatives_needed_map.Contains(mockLocalFile.FullName))
+						if(!creatives_needed_map.Contains(localFile.FullName))
 						{
-							creatives_needed_map.Add(mockLocalFile.FullName, url);
+							creatives_needed_map.Add(localFile.FullName, url);
 						}
 					}
 
-					List<string>[] playlistCompanionDisplayInfoList = Urls.parsePlayListAdComponents(currentFile.FullName);
+					List<string>[] playlistCompanionDisplayInfoList = urlExtractor.parsePlayListAdComponents(currentFile.FullName);
 					foreach(List<string> playlistCompanionDisplayInfo in playlistCompanionDisplayInfoList) {
 						foreach(String url in playlistCompanionDisplayInfo) {
-							String myFile = url.Substring(url.IndexOf("content"));
-							System.IO.FileInfo mockLocalFile = new System.IO.FileInfo(ad_dir_base_path+"/"+myFile);
-							if(!is_inside_ad_dir(mockLocalFile))
+							String relativePath = url.Substring(url.IndexOf("content"));
+							System.IO.FileInfo localFile = new System.IO.FileInfo(ad_dir_base_path+"/"+relativePath);
+							if(!is_inside_ad_dir(localFile))
 							{
 								logger.Error("Creative path outside ad directory, skipping url:"+url);
 								continue;
 							}
-							if(!creatives_needed_map.Contains(mockLocalFile.FullName))
+							if(!creatives_needed_map.Contains(localFile.FullName))
 							{
-								creatives_needed_map.Add(mockLocalFile.FullName, url);
+								creatives_needed_map.Add(localFile.FullName, url);
 							}
 						}
 					}
@@ -526,7 +525,7 @@ namespace client
 			return file.FullName.StartsWith(base_path, StringComparison.OrdinalIgnoreCase);
 		}
 		
-		// find the downloded ss
+		// find the ads already downloaded
 		private void get_downloaded_ads()
 		{
 			System.IO.DirectoryInfo mydir = new System.IO.DirectoryInfo(ad_dir_base_path);
@@ -556,7 +555,7 @@ namespace client
 			}
 		}
 		
-		// download teh form teh ad servers
+		// download the ads from the ad servers
 		void download_ads()
 		{
 			if(downloads_paused)
@@ -753,12 +752,12 @@ namespace client
 			}
 		}
 		
-		//download and parse the playlist.html page and make the new directory and save the playlist file in the client
+		// point the fetched playlists at the downloaded ads and swap them into the playlist directory
 		public void update_playlists()
 		{
-			String[] keyArray = new String[creatives_needed_map.Keys.Count];	// contains downloded ads
+			String[] keyArray = new String[creatives_needed_map.Keys.Count];	// local paths of the needed ads
 			creatives_needed_map.Keys.CopyTo(keyArray, 0);
-			String[] valueArray = new String[creatives_needed_map.Values.Count];	// contains url does not download the ad
+			String[] valueArray = new String[creatives_needed_map.Values.Count];	// their urls
 			creatives_needed_map.Values.CopyTo(valueArray, 0);
 			
 			ContentInfo[] tempContentItems = new ContentInfo[contentItems.Count];
@@ -771,12 +770,12 @@ namespace client
 					foreach(System.IO.FileInfo file in fileInfo) {
 						// OpenWrite followed by Close only confirms the file can be opened for
 						// writing. It does not truncate the file.
-						System.IO.FileStream zfs = file.OpenWrite();
-						zfs.Close();
+						System.IO.FileStream writeCheckStream = file.OpenWrite();
+						writeCheckStream.Close();
 						System.IO.StreamWriter sw1 = new System.IO.StreamWriter(playlist_dir_base_path+"_temp/"+tempContentItems[i].getContentId()+"/temp.xml");
 						System.IO.StreamReader sr1 = new System.IO.StreamReader(file.FullName);
 						String[] DownloadedFilesPath = new String[keyArray.Length];
-						int[] nonDownloadFilePath = new int[keyArray.Length];
+						int[] nonDownloadAdNumbers = new int[keyArray.Length];
 						int downLoadedFilesCount = 0;
 						int nonDownloadFileCount = 0;
 						int currentAdCount = 0;
@@ -806,14 +805,14 @@ namespace client
 							}
 							for(int j = 0; j < keyArray.Length; j++) {
 								// check for the downloaded files and overwrite the path there
-								System.IO.FileInfo CheckIfFileExists = new System.IO.FileInfo(keyArray[j]);
-								if(currentData.IndexOf(keyArray[j].Substring(keyArray[j].LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1)) > 0 && CheckIfFileExists.Exists) {	
+								System.IO.FileInfo creativeFile = new System.IO.FileInfo(keyArray[j]);
+								if(currentData.IndexOf(keyArray[j].Substring(keyArray[j].LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1)) > 0 && creativeFile.Exists) {	
 									// if file exitst change its url to local destination for it to play locally
 									String newValue = currentData;
 									if(newValue.IndexOf("streaming") > 0) {
 										newValue = newValue.Replace("streaming_url", "downloaded_path");
                                                                                 download_url = newValue.Substring(newValue.IndexOf(">") + 1, currentData.LastIndexOf("<") - (currentData.IndexOf(">") + 1));
-										newValue = newValue.Replace(download_url, CheckIfFileExists.FullName);
+										newValue = newValue.Replace(download_url, creativeFile.FullName);
 										DownloadedFilesPath[downLoadedFilesCount] = newValue;
 										downLoadedFilesCount ++;
 									}
@@ -821,39 +820,39 @@ namespace client
                                                                         {
 										newValue = newValue.Replace("swf_url","swf_downloaded_path");
                                                                                 download_swf_url = newValue.Substring(newValue.IndexOf(">") +1, currentData.LastIndexOf("<") - (currentData.IndexOf(">") + 1));
-										newValue = newValue.Replace(download_swf_url, CheckIfFileExists.FullName);
+										newValue = newValue.Replace(download_swf_url, creativeFile.FullName);
 										DownloadedFilesPath[downLoadedFilesCount] = newValue;
 										downLoadedFilesCount++;
                                                                         }
 									if(newValue.IndexOf("online_creative") >=0 && fixFlashCompanionAd) {
 										newValue = newValue.Replace("online_creative","online_creative_downloaded");
 										download_url = newValue.Substring(newValue.IndexOf(">")+1, currentData.LastIndexOf("<") - (currentData.IndexOf(">") + 1));
-										newValue = newValue.Replace(download_url, CheckIfFileExists.FullName);
+										newValue = newValue.Replace(download_url, creativeFile.FullName);
 										download_companion_url = newValue;
 									}else if(newValue.IndexOf("online_creative") >=0) {
 										newValue = newValue.Replace("online_creative","online_creative_downloaded");
 										download_url = newValue.Substring(newValue.IndexOf(">")+1, currentData.LastIndexOf("<") - (currentData.IndexOf(">") + 1));
-										newValue = newValue.Replace(download_url, CheckIfFileExists.FullName);
+										newValue = newValue.Replace(download_url, creativeFile.FullName);
 										download_online_url = newValue;
 									}
 									else if ((newValue.IndexOf("creative") > 0)) {
 										newValue = newValue.Replace("creative", "creative_downloaded");
 										download_url = newValue.Substring(newValue.IndexOf(">") + 1, currentData.LastIndexOf("<") - (currentData.IndexOf(">") + 1));
-										newValue = newValue.Replace(download_url, CheckIfFileExists.FullName);
+										newValue = newValue.Replace(download_url, creativeFile.FullName);
 										download_static_url = newValue;
 									}
 									// if filename and format in the playlist data matches, take note of this
-								}else if(currentData.IndexOf(keyArray[j].Substring(keyArray[j].LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1)) > 0 && currentData.IndexOf(vformat.ToString()) > 0 && !(CheckIfFileExists.Exists)) {
+								}else if(currentData.IndexOf(keyArray[j].Substring(keyArray[j].LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1)) > 0 && currentData.IndexOf(vformat.ToString()) > 0 && !(creativeFile.Exists)) {
 									// The 1-based ordinal of the current ad is stored here. The
 									// second pass compares it with its own running count of "<ad>"
 									// lines to decide which ad blocks to drop.
-									if(nonDownloadFileCount == nonDownloadFilePath.Length) {
-										Array.Resize(ref nonDownloadFilePath, nonDownloadFileCount + 1);
+									if(nonDownloadFileCount == nonDownloadAdNumbers.Length) {
+										Array.Resize(ref nonDownloadAdNumbers, nonDownloadFileCount + 1);
 									}
-									nonDownloadFilePath[nonDownloadFileCount] = currentAdCount;
+									nonDownloadAdNumbers[nonDownloadFileCount] = currentAdCount;
 									nonDownloadFileCount++;
 									currentData = "<!--" + currentData + "-->";
-								}else if(currentData.IndexOf(keyArray[j].Substring(keyArray[j].LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1)) > 0 && !(CheckIfFileExists.Exists)) {
+								}else if(currentData.IndexOf(keyArray[j].Substring(keyArray[j].LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1)) > 0 && !(creativeFile.Exists)) {
 									currentData = "<!--" + currentData + "-->";
 								}
 							}
@@ -887,10 +886,10 @@ namespace client
 						sr1.Close();
 						// only add one <ad></ad> part of the content file
 
-						System.IO.FileInfo dummy = new System.IO.FileInfo(playlist_dir_base_path+"_temp/"+tempContentItems[i].getContentId()+"/temp11.xml");
-						System.IO.FileStream zfs1 = dummy.OpenWrite();
-						zfs1.Close();
-						System.IO.StreamWriter sw2 = new System.IO.StreamWriter(dummy.FullName);
+						System.IO.FileInfo filteredFile = new System.IO.FileInfo(playlist_dir_base_path+"_temp/"+tempContentItems[i].getContentId()+"/temp11.xml");
+						System.IO.FileStream filteredFileStream = filteredFile.OpenWrite();
+						filteredFileStream.Close();
+						System.IO.StreamWriter sw2 = new System.IO.StreamWriter(filteredFile.FullName);
 						int countLocal = 0;
 						bool ignoreIfInvalid = false;
 						sr1 = new System.IO.StreamReader(playlist_dir_base_path+"_temp/"+tempContentItems[i].getContentId()+"/temp.xml");
@@ -903,8 +902,8 @@ namespace client
 
 							if(data.IndexOf("<ad>") > 0) {
 								countLocal = countLocal + 1;
-								for(int j = 0; j < nonDownloadFilePath.Length; j++) {
-									if(nonDownloadFilePath[j] == countLocal) {
+								for(int j = 0; j < nonDownloadAdNumbers.Length; j++) {
+									if(nonDownloadAdNumbers[j] == countLocal) {
 										ignoreIfInvalid = true;
 									}
 								}
@@ -923,7 +922,7 @@ namespace client
 						// keeps the previous contents in temp1.xml, which is deleted right after.
 						// The rewritten file keeps its original name, so getPlaylist still finds
 						// it as the first file in the folder.
-						dummy.Replace(playlist_dir_base_path+"_temp/"+tempContentItems[i].getContentId()+"/"+file.Name, playlist_dir_base_path+"_temp/temp1.xml");
+						filteredFile.Replace(playlist_dir_base_path+"_temp/"+tempContentItems[i].getContentId()+"/"+file.Name, playlist_dir_base_path+"_temp/temp1.xml");
 						System.IO.FileInfo deleteExcessFile = new System.IO.FileInfo(playlist_dir_base_path+"_temp/temp1.xml");
 						deleteExcessFile.Delete();
 
