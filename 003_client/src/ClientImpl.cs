@@ -363,13 +363,13 @@ namespace client
 			// Expects at least one ads element. Slot elements are read from the grandchildren of
 			// that element.
 			XmlNode ads = adsNodeList.Item(0);
-			XmlNodeList slotNodes = ads.ChildNodes;
+			XmlNodeList adNodes = ads.ChildNodes;
 			List<XmlNode> slotNodeList = new List<XmlNode>();
 			List<Int32> slotGroups = new List<Int32>();
-			for (int i = 0; i < slotNodes.Count; i++)
+			for (int i = 0; i < adNodes.Count; i++)
 			{
-				XmlNode slotNode = slotNodes.Item(i);
-				XmlNodeList childList = slotNode.ChildNodes;
+				XmlNode adNode = adNodes.Item(i);
+				XmlNodeList childList = adNode.ChildNodes;
 				for (int j = 0; j < childList.Count; j++)
 				{
 					XmlNode child = childList.Item(j);
@@ -401,7 +401,7 @@ namespace client
 			for (int k = 0; k < slotNodeList.Count; k++)
 			{	
 				XmlNode node = slotNodeList[k];
-				String str = node.InnerText;
+				String slotName = node.InnerText;
 				Int32 playorder = 0;
 				Int32 adgroup = 0;
 				if (node.Attributes["playorder"] != null)
@@ -413,21 +413,21 @@ namespace client
 					adgroup = Convert.ToInt32(node.Attributes["adgroup"].Value);
 				}
 
-				if (str == "PREROLL")
+				if (slotName == "PREROLL")
 				{
 					if(playorder > Convert.ToInt32(ret_length[0].ToString()))
 					{
 						ret_length[0] = playorder;
 					}
 				}
-				else if (str == "POSTROLL")
+				else if (slotName == "POSTROLL")
 				{
 					if(playorder > Convert.ToInt32(ret_length[1].ToString()))
 					{
 						ret_length[1] = playorder;
 					}
 				}
-				else if (str == "MIDROLL")
+				else if (slotName == "MIDROLL")
 				{
 					int[] mid_lengths = (int[])ret_length[2];
 					// Adgroups are 1-based, so group n is stored at index n-1. Values outside
@@ -988,8 +988,8 @@ namespace client
 					}
 					else
 					{
-						String[] domPathSchema = CookieUtils.getDomAndPathFromUrl(click_url);
-						List<Cookie> dpcookies = cookieUtils.getCookiesForDomainAndPath(domPathSchema[0], domPathSchema[1]);
+						String[] domAndPath = CookieUtils.getDomAndPathFromUrl(click_url);
+						List<Cookie> dpcookies = cookieUtils.getCookiesForDomainAndPath(domAndPath[0], domAndPath[1]);
 						foreach (Cookie dpcookie in dpcookies)
 						{
 							if (dpcookie.getName().Equals("viewer"))
