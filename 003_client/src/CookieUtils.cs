@@ -7,7 +7,7 @@ using log4net.Config;
 namespace client {
     public class CookieUtils {
 
-        private static DateTime dateFormat;
+        private static DateTime unsetDate;
 
         private DatabaseManager dbManager;
         private InternalLogger logger;
@@ -148,7 +148,7 @@ namespace client {
                         } else if (key.Equals("expires", StringComparison.OrdinalIgnoreCase)) {
                             DateTime d = DateTime.Now;
                             try {
-                                d = dateFormat;
+                                d = unsetDate;
                                 val = val.Substring(0, val.IndexOf("GMT") + 3);
                                 d = System.DateTime.Parse(val);
                             } catch (Exception) {
@@ -240,17 +240,17 @@ namespace client {
                         continue;
                     }
 
-                    String name = c.getPath();
+                    String path = c.getPath();
                     String otherPath = cookieInList.getPath();
-                    if (name.IndexOf(".") == 0) {
-                        name = name.Substring(1);
+                    if (path.IndexOf(".") == 0) {
+                        path = path.Substring(1);
                     }
 
                     if (otherPath.IndexOf(".") == 0) {
                         otherPath = otherPath.Substring(1);
                     }
 
-                    if (name.Equals(otherPath)) {
+                    if (path.Equals(otherPath)) {
                         dbManager.deleteCookie(cookieInList);
                     }
                 }
