@@ -54,9 +54,9 @@ namespace client.player
         /// <summary>
         /// The value is stored as seconds, the same unit getImageOnSec returns.
         /// </summary>
-        public void setImageOnSec(int imageOnMS)
+        public void setImageOnSec(int imageOnSec)
         {
-            this.imageOnSec = imageOnMS;
+            this.imageOnSec = imageOnSec;
         }
 
         public ImagePosition getPosition()
@@ -64,9 +64,9 @@ namespace client.player
             return position;
         }
 
-        public void setPosition(ImagePosition region)
+        public void setPosition(ImagePosition position)
         {
-            this.position = region;
+            this.position = position;
         }
 
         /// <summary>

@@ -583,25 +583,25 @@ namespace client.player
             // Progress beacons are placed by integer division of the length in milliseconds. For
             // 10,002 ms the offsets are 2500, 5001 and 7500; 10002 / 4 * 3 divides first, so it
             // gives 7500, not 7501.
-            int offf = playbackLengthMS / 4;
+            int offsetMs = playbackLengthMS / 4;
 
             // The beacons join the image and third-party tracker entries that play() queued, and
             // timelineEventId keeps counting, so the beacon ids do not clash with them.
-            timelineEvents.Add(new TimelineEvent(timelineEventId, offf));
+            timelineEvents.Add(new TimelineEvent(timelineEventId, offsetMs));
 
 			eventMap.Add(timelineEventId, new Event(EventType.BEACON_25));
 
 			timelineEventId++;
 
-			offf = playbackLengthMS / 2;
-			timelineEvents.Add(new TimelineEvent(timelineEventId, offf));
+			offsetMs = playbackLengthMS / 2;
+			timelineEvents.Add(new TimelineEvent(timelineEventId, offsetMs));
 
 			eventMap.Add(timelineEventId, new Event(EventType.BEACON_50));
 
 			timelineEventId++;
 
-			offf = playbackLengthMS / 4 * 3;
-			timelineEvents.Add(new TimelineEvent(timelineEventId, offf));
+			offsetMs = playbackLengthMS / 4 * 3;
+			timelineEvents.Add(new TimelineEvent(timelineEventId, offsetMs));
 
 			eventMap.Add(timelineEventId, new Event(EventType.BEACON_75));
 
