@@ -6,7 +6,6 @@ using client.player;
 using System.Collections.Generic;
 
 using System.Xml;
-using client;
 
 namespace client{
     /// <summary>
@@ -462,30 +461,23 @@ namespace client{
 				String startInSec = value;
 				// The literal text "null" means no start time was given.
 				if(!startInSec.Equals("null")) {
-					int start = Convert.ToInt32(startInSec);
-					image.setImageOnSec(start);
+					image.setImageOnSec(Convert.ToInt32(startInSec));
 				}
 			} else if (inImageCustomization && localName.Equals("duration")) {
 				String durationInSec = value;
 				if(durationInSec.Length > 0 && !durationInSec.Equals("null")) {
-					int duration = Convert.ToInt32(durationInSec);
-					image.setImageDurationSec(duration);
+					image.setImageDurationSec(Convert.ToInt32(durationInSec));
 				}
 			} else if (inImageCustomization && localName.Equals("x_dimension")) {
-				int x = Convert.ToInt32(value);
-				imagePosition.setLeftPercent(x);
+				imagePosition.setLeftPercent(Convert.ToInt32(value));
 			} else if (inImageCustomization && localName.Equals("y_dimension")) {
-				int y = Convert.ToInt32(value);
-				imagePosition.setTopPercent(y);
+				imagePosition.setTopPercent(Convert.ToInt32(value));
 			} else if (inImageCustomization && localName.Equals("z_index")) {
-				int z = Convert.ToInt32(value);
-				imagePosition.setZIndex(z);
+				imagePosition.setZIndex(Convert.ToInt32(value));
 			} else if (inImageCustomization && localName.Equals("height")) {
-				int height = Convert.ToInt32(value);
-				imagePosition.setHeightPercent( height );
+				imagePosition.setHeightPercent( Convert.ToInt32(value) );
 			} else if (inImageCustomization && localName.Equals("width")) {
-				int w = Convert.ToInt32(value);
-				imagePosition.setWidthPercent(w);
+				imagePosition.setWidthPercent(Convert.ToInt32(value));
 			} else if (inImageCustomization && localName.Equals("creative_downloaded")) {
 				image.setImageFilePath(value);
 			} else if (inImageCustomization && localName.Equals("image_ad")) {//End of image_ad tag
@@ -627,8 +619,7 @@ namespace client{
         /// </summary>
         private void parseXmlNode(XmlNode node) {
             if (node.ChildNodes.Count > 0) {
-                XmlAttributeCollection attr = node.Attributes;
-                startElement(node.Name, attr);
+                startElement(node.Name, node.Attributes);
                 foreach(XmlNode child in node.ChildNodes) {
                     parseXmlNode(child);
                 }
