@@ -112,8 +112,7 @@ namespace client {
         * @return     DateTime
         */
         private DateTime getAccessTime(System.IO.FileInfo f) {
-            var accessTime = f.LastAccessTime;
-            return accessTime;
+            return f.LastAccessTime;
         }
     }
 }

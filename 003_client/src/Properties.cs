@@ -86,8 +86,7 @@ namespace client
                             // types from that call.
                             throw new TalriTorException("Unknown companion banner format: " + name.Trim());
                         }
-                        String debugMsg = "Adding compainion banner type:" + cbType.getParamval();
-                        logger.Debug(debugMsg);
+                        logger.Debug("Adding compainion banner type:" + cbType.getParamval());
                         list.Add(cbType);
                     }
                     // The container gets the complete parsed list only after every name has
