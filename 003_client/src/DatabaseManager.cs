@@ -37,7 +37,6 @@ namespace client
 			FileInfo info = new FileInfo(dbFilePath);
 			if (!(info.Exists))
 			{
-				SQLiteException sqlError;
 				try
 				{
 					// CreateFile makes an empty database file, and the connection then opens it
@@ -48,7 +47,6 @@ namespace client
 				}
 				catch (SQLiteException e)
 				{
-					sqlError = e;
 					logger.Debug("Could not connect to database " + dbFilePath);
 					return false;
 				}
@@ -68,8 +66,7 @@ namespace client
 				}
 				catch (SQLiteException e)
 				{
-					sqlError = e;
-					logger.Debug("Exception creating tables", sqlError);
+					logger.Debug("Exception creating tables", e);
 					return false;
 				}
 				finally
@@ -141,7 +138,6 @@ namespace client
 			ServiceNotificationData data = null;
 			SQLiteConnection dbConnection = null;
 			SQLiteDataReader reader = null;
-			String sql = "";
 			try
 			{
 				dbConnection = new SQLiteConnection("Data Source=" + dbFilePath + ";New=False;Version=3");
@@ -383,10 +379,10 @@ namespace client
 		}
 
 		/// <summary>
-		/// Query to get a url for a clicked div
+		/// Query to get the url of a stored click
 		/// </summary>
-		/// <param name="info">Information about the div that was clicked</param>
-		/// <returns>The url for the div clicked</returns>
+		/// <param name="info">Information about the stored click</param>
+		/// <returns>The url of the click</returns>
 		public String getClickUrlForInfo(ClickInfo info)
 		{
 			SQLiteConnection dbConnection = null;
@@ -439,9 +435,9 @@ namespace client
 		}
 
 		/// <summary>
-		/// Query to delete a record of a clicked div in teh skinning library and the associate image created
+		/// Query to delete a stored click record and the associate image created
 		/// </summary>
-		/// <param name="info">Information about the div that was clicked</param>
+		/// <param name="info">Information about the stored click</param>
 		public void deleteClickInfo(ClickInfo info)
 		{
 			StringBuilder buf = new StringBuilder();
@@ -475,7 +471,7 @@ namespace client
 		}
 
 		/// <summary>
-		/// Gets all click data stored in the skinning library
+		/// Gets all click data stored in the database
 		/// </summary>
 		/// <returns>List of ClickInfo that contains all the click data stored</returns>
 		public List<ClickInfo> getAllClickInfo()
