@@ -28,7 +28,7 @@ namespace client
 
         /**
          * Setter method for click_url.
-         * Legacy Java Comment: click_url to set.
+         * click_url to set.
          * @param click_url
          * @return void
          * @see getClick_url()
@@ -40,7 +40,7 @@ namespace client
         
         /**
          * Getter method for display_url.
-         * Legacy Java Comment: display_url to get.
+         * display_url to get.
          * @param none
          * @return display_url
          * @see getDisplay_url()
@@ -52,7 +52,7 @@ namespace client
 
         /**
          * Setter method for display_url.
-         * Legacy Java Comment: display_url to set.
+         * display_url to set.
          * @param display_url
          * @return void
          * @see getDisplay_url()
@@ -64,7 +64,7 @@ namespace client
         
         /**
          * Getter method for description.
-         * Legacy Java Comment: description to get.
+         * description to get.
          * @param none
          * @return description
          * @see getDescription()
@@ -76,7 +76,7 @@ namespace client
 
         /**
          * Setter method for description.
-         * Legacy Java Comment: description to set.
+         * description to set.
          * @param description
          * @return void
          * @see getDescription()
@@ -88,7 +88,7 @@ namespace client
         
         /**
          * Getter method for image_file_path.
-         * Legacy Java Comment: image_file_path to get.
+         * image_file_path to get.
          * @param none
          * @return image_file_path
          * @see getImage_file_path()
@@ -100,7 +100,7 @@ namespace client
 
         /**
          * Setter method for image_file_path.
-         * Legacy Java Comment: image_file_path to set.
+         * image_file_path to set.
          * @param image_file_path
          * @return void
          * @see getImage_file_path()
