@@ -71,7 +71,7 @@ namespace client.player
 		/**
 	 *  Sets the file name to that passed in.
 	 *  
-	 *  @param vidFilePath
+	 *  @param videoFilePath
 	 *                the file name
 	 */
 		public void setVideoFilePath(string videoFilePath)
@@ -110,7 +110,7 @@ namespace client.player
 		/**
 	 *  Sets the mime type to that passed in.
 	 *  
-	 *  @param mimetype
+	 *  @param videoMimeType
 	 *                the mime type
 	 */
 		public void setVideoMimeType(string videoMimeType)
@@ -119,7 +119,7 @@ namespace client.player
 		}
 
 		/// <summary>
-		/// Gets the online creative of the content.
+		/// Gets the mime type of the online creative.
 		/// </summary>
 		/// <returns></returns>
 		public string getOnlineCreativeMimeType()
@@ -149,7 +149,7 @@ namespace client.player
 		/**
 	 *  Sets the width to that passed in.
 	 *  
-	 *  @param width  the width
+	 *  @param videoWidth  the width
 	 */
 		public void setVideoWidth(int videoWidth)
 		{
@@ -169,7 +169,7 @@ namespace client.player
 		/**
 	 *  Sets the height to that passed in.
 	 *  
-	 *  @param height
+	 *  @param videoHeight
 	 *                the height
 	 */
 		public void setVideoHeight(int videoHeight)
