@@ -528,10 +528,10 @@ namespace client
 		// find the ads already downloaded
 		private void get_downloaded_ads()
 		{
-			System.IO.DirectoryInfo mydir = new System.IO.DirectoryInfo(ad_dir_base_path);
-			System.IO.FileInfo[] myfiles = mydir.GetFiles("*",System.IO.SearchOption.AllDirectories);
+			System.IO.DirectoryInfo ad_dir = new System.IO.DirectoryInfo(ad_dir_base_path);
+			System.IO.FileInfo[] ad_files = ad_dir.GetFiles("*",System.IO.SearchOption.AllDirectories);
 			
-			foreach(System.IO.FileInfo file in myfiles)
+			foreach(System.IO.FileInfo file in ad_files)
 			{
 				// Hashtable.Add throws on a duplicate key. The map must be empty at this point,
 				// which reschedule_thread ensures by clearing it at the end of each cycle.
@@ -975,10 +975,10 @@ namespace client
 				
 		void delete_unneeded_ads()
 		{
-			System.IO.DirectoryInfo mydir2 = new System.IO.DirectoryInfo(ad_dir_base_path);
-			System.IO.FileInfo[] myfiles2 = mydir2.GetFiles("*",System.IO.SearchOption.AllDirectories);
+			System.IO.DirectoryInfo ad_dir = new System.IO.DirectoryInfo(ad_dir_base_path);
+			System.IO.FileInfo[] ad_files = ad_dir.GetFiles("*",System.IO.SearchOption.AllDirectories);
 			
-			foreach(System.IO.FileInfo file in myfiles2)
+			foreach(System.IO.FileInfo file in ad_files)
 			{
 				new_resident_creatives_list.Add(file.FullName, "");
 			}
